@@ -1,0 +1,32 @@
+using System.Diagnostics;
+using Obmerio.Core.Data;
+using Obmerio.EntityFrameworkCore.Generic;
+
+namespace Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Services;
+
+public class BackupDataService : GenericDataServiceBase, IBackupService
+{
+    public BackupDataService()
+    {
+    }
+
+    public async Task BackupDatabaseAsync(string dbName, string path)
+    {
+        try
+        {
+            // Closing brackets in the name are doubled and single quotes in the path are doubled,
+            // so each value stays inside its bracket or string literal. INIT overwrites an
+            // existing backup file at that path.
+            var sql = $"BACKUP DATABASE [{dbName?.Replace("]", "]]")}] TO DISK = N'{path?.Replace("'", "''")}' WITH INIT, COPY_ONLY, COMPRESSION";
+
+            await ExecuteSql(sql);
+        }
+        catch (Exception ex)
+        {
+            Debug.WriteLine("Error during backup: " + ex.Message);
+            // Rethrown after logging so callers still see the failure; the debug line is the only
+            // trace kept here.
+            throw;
+        }
+    }
+}

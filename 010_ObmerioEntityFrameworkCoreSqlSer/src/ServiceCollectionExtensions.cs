@@ -1,0 +1,21 @@
+using Microsoft.Extensions.DependencyInjection;
+using Obmerio.Core.Data;
+using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Services;
+
+namespace Obmerio.EntityFrameworkCore.SqlServer;
+
+public static class ServiceCollectionExtensions
+{
+    public static IServiceCollection AddObmerioEntityFrameworkCoreSqlServer(this IServiceCollection services)
+    {
+        // Throws ArgumentNullException on a null collection, since the extension method can be
+        // called as a static method with null.
+        ArgumentNullException.ThrowIfNull(services);
+
+        // Transient, so every resolution of IBackupDataService gets a new BackupDataService
+        // instance.
+        services.AddTransient<IBackupDataService, BackupDataService>();
+
+        return services;
+    }
+}

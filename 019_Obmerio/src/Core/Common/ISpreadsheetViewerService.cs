@@ -1,0 +1,8 @@
+namespace Obmerio.Core.Common;
+
+/// <summary>
+/// Takes the event-args object, which carries any result callback.
+/// </summary>
+public interface ISpreadsheetViewerService {
+    void Show(SpreadsheetViewerEventArgs args);
+}

@@ -1,0 +1,13 @@
+using Obmerio.Wpf.Abstractions.Controls;
+using System.Windows.Controls;
+
+namespace Obmerio.Updater.Wpf.Views;
+
+public partial class ManualUpdateView : SimpleView
+{
+    public ManualUpdateView()
+    {
+        // Loads the XAML markup; without it the view shows nothing.
+        this.InitializeComponent();
+    }
+}

@@ -1,0 +1,15 @@
+using Obmerio.Wpf.Abstractions.Controls;
+using Obmerio.Wpf.Abstractions.Helpers;
+
+namespace Obmerio.ZalnoRen.Lite.Views;
+
+public partial class AddOrEditProductGroup : AddOrEditView
+{
+    /// <summary>
+    /// Group add/edit form; all behaviour lives in its XAML and AddOrEditView base.
+    /// </summary>
+    public AddOrEditProductGroup()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,10 @@
+using Obmerio.Core.Data;
+using Obmerio.ZalnoRen.Lite.Identity.Domain.Entities;
+using System.Net;
+namespace Obmerio.ZalnoRen.Lite.Identity.Domain.DataServices;
+
+public interface IUserDataService : IDataService<UserEntity, int>, IListDataService<UserEntity, int>
+{
+	Task<ServiceResponse<UserEntity>> GetByUserNameAsync(string username);
+	Task<ServiceResponse<bool>> AuthenticateUserAsync(NetworkCredential credential);
+}

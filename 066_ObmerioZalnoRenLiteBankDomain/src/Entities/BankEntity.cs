@@ -1,0 +1,12 @@
+using System.ComponentModel.DataAnnotations.Schema;
+using Obmerio.ZalnoRen.Lite.Domain.Shared;
+
+namespace Obmerio.ZalnoRen.Lite.Bank.Domain.Entities;
+
+/// <summary>
+/// Stored in table Banks; every field comes from ZalnoRenEntity.
+/// </summary>
+[Table("Banks")]
+public class BankEntity : ZalnoRenEntity
+{
+}

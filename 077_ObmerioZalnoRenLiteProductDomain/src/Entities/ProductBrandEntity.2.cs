@@ -1,0 +1,12 @@
+namespace Obmerio.ZalnoRen.Lite.Product.Domain.Entities;
+
+/// <summary>
+/// Stored in the ProductBrands table; the name is limited to 255 characters.
+/// </summary>
+[System.ComponentModel.DataAnnotations.Schema.Table("ProductBrands")]
+public class ProductBrandEntity : Obmerio.Core.Data.Entity<int>
+{
+    [System.ComponentModel.DataAnnotations.MaxLength(255)]
+    public string? BrandName { get; set; }
+    public bool IsActive { get; set; }
+}

@@ -1,0 +1,13 @@
+using System.ComponentModel.DataAnnotations.Schema;
+using Obmerio.ZalnoRen.Lite.Domain.Shared;
+
+namespace Obmerio.ZalnoRen.Lite.Product.Domain.Entities;
+
+/// <summary>
+/// The mapped table name is fixed here, independent of the class name.
+/// </summary>
+[Table("ProductProperties")]
+public class ProductPropertyEntity : ZalnoRenEntity
+{
+    
+}

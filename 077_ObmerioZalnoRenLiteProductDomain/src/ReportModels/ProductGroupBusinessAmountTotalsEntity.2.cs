@@ -1,0 +1,12 @@
+namespace Obmerio.ZalnoRen.Lite.Product.Domain.ReportModels;
+
+/// <summary>
+/// Same shape as the brand totals, but grouped by product group.
+/// </summary>
+public class ProductGroupBusinessAmountTotalsEntity : Obmerio.Core.Data.Entity<int>
+{
+    public string? GroupName { get; set; }
+    public bool IsActive { get; set; }
+    public decimal? BuyingAmount { get; set; }
+    public decimal? SellingAmount { get; set; }
+}

@@ -1,0 +1,16 @@
+using Obmerio.Wpf.Abstractions.Controls;
+using System.Windows;
+
+namespace Obmerio.ZalnoRen.Lite.Installment.Wpf.Views
+{
+    public partial class EditInstallmentPromissoryNoteParameters : AddOrEditView
+    {
+        /// <summary>
+        /// InitializeComponent loads the paired XAML, which holds only an empty addOrEditViewGrid.
+        /// </summary>
+        public EditInstallmentPromissoryNoteParameters()
+        {
+            InitializeComponent();
+        }
+    }
+}

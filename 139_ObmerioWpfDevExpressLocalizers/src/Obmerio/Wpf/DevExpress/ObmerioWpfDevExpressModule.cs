@@ -1,0 +1,11 @@
+using Autofac;
+
+namespace Obmerio.Wpf.DevExpress;
+
+public class ObmerioWpfDevExpressModule : Module
+{
+	protected override void Load(ContainerBuilder builder)
+	{
+
+	}
+}

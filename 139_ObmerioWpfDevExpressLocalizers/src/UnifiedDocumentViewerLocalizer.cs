@@ -1,0 +1,37 @@
+using DevExpress.Xpf.DocumentViewer;
+using DevExpress.Utils.Localization.Internal;
+using Obmerio.Wpf.Primitives.DevExpress;
+using System;
+using System.Globalization;
+using System.Collections;
+using System.Resources;
+
+namespace Obmerio.Wpf.DevExpress.Localizers;
+
+/// <summary>
+/// Fills the document viewer text table from the shared resource table using the
+/// "DocumentViewerStringId." prefix.
+/// </summary>
+public class UnifiedDocumentViewerLocalizer : DocumentViewerLocalizer
+{
+    protected override void PopulateStringTable()
+    {
+        CultureInfo culture = CultureInfo.CurrentUICulture;
+        // Falls back through parent cultures for keys the current culture does not define.
+        ResourceSet set = Strings.ResourceManager.GetResourceSet(culture, true, true);
+
+        foreach (DictionaryEntry entry in set)
+        {
+            string key = entry.Key.ToString();
+            string value = entry.Value == null ? "" : entry.Value.ToString();
+            if (key.StartsWith("DocumentViewerStringId."))
+            {
+                // Key "DocumentViewerStringId.X" yields "X"; unknown names are skipped.
+                if (Enum.TryParse<DocumentViewerStringId>(key.Replace("DocumentViewerStringId.", ""), out var id))
+                {
+                    AddString(id, value);
+                }
+            }
+        }
+    }
+}

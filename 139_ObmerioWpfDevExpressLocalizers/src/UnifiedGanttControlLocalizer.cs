@@ -1,0 +1,37 @@
+using DevExpress.Xpf.Gantt.Localization;
+using DevExpress.Utils.Localization.Internal;
+using Obmerio.Wpf.Primitives.DevExpress;
+using System;
+using System.Globalization;
+using System.Collections;
+using System.Resources;
+
+namespace Obmerio.Wpf.DevExpress.Localizers;
+
+/// <summary>
+/// Fills the Gantt text table from the shared resource table using the "GanttControlStringId."
+/// prefix.
+/// </summary>
+public class UnifiedGanttControlLocalizer : GanttControlLocalizer
+{
+    protected override void PopulateStringTable()
+    {
+        CultureInfo culture = CultureInfo.CurrentUICulture;
+        // Missing culture entries fall back to parent cultures, ending at the neutral resources.
+        ResourceSet set = Strings.ResourceManager.GetResourceSet(culture, true, true);
+
+        foreach (DictionaryEntry entry in set)
+        {
+            string key = entry.Key.ToString();
+            string value = entry.Value == null ? "" : entry.Value.ToString();
+            if (key.StartsWith("GanttControlStringId."))
+            {
+                // Key "GanttControlStringId.X" yields "X"; unknown names are skipped.
+                if (Enum.TryParse<GanttControlStringId>(key.Replace("GanttControlStringId.", ""), out var id))
+                {
+                    AddString(id, value);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using DevExpress.XtraPrinting.Localization;
+using DevExpress.Utils.Localization.Internal;
+using Obmerio.Wpf.Primitives.DevExpress;
+using System;
+using System.Globalization;
+using System.Collections;
+using System.Resources;
+
+namespace Obmerio.Wpf.DevExpress.Localizers;
+
+/// <summary>
+/// Fills the print preview text table from the shared resource table using the "PreviewStringId."
+/// prefix.
+/// </summary>
+public class UnifiedPreviewLocalizer : PreviewLocalizer
+{
+    protected override void PopulateStringTable()
+    {
+        CultureInfo culture = CultureInfo.CurrentUICulture;
+        // Falls back through parent cultures for keys the current culture does not define.
+        ResourceSet set = Strings.ResourceManager.GetResourceSet(culture, true, true);
+
+        foreach (DictionaryEntry entry in set)
+        {
+            string key = entry.Key.ToString();
+            string value = entry.Value == null ? "" : entry.Value.ToString();
+            if (key.StartsWith("PreviewStringId."))
+            {
+                // Key "PreviewStringId.X" yields "X"; unknown names are skipped.
+                if (Enum.TryParse<PreviewStringId>(key.Replace("PreviewStringId.", ""), out var id))
+                {
+                    AddString(id, value);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using Obmerio.Wpf.Abstractions.Controls;
+
+namespace Obmerio.ZalnoRen.Lite.Case.Wpf.Views;
+
+public partial class EditCaseTransactionGroup : AddOrEditView
+{
+    /// <summary>
+    /// Layout comes from the XAML loaded by InitializeComponent.
+    /// </summary>
+    public EditCaseTransactionGroup()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,6 @@
+namespace Obmerio.Updater;
+
+public interface IAppVersionProvider
+{
+    Version GetCurrentVersion();
+}

@@ -1,0 +1,6 @@
+namespace Obmerio.Updater;
+
+public interface IUpdateManifestClient
+{
+    Task<UpdateManifest> GetManifestAsync(Uri manifestUri, CancellationToken cancellationToken);
+}

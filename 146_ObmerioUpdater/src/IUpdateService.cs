@@ -1,0 +1,6 @@
+namespace Obmerio.Updater;
+
+public interface IUpdateService
+{
+    Task<UpdateDecision> CheckForUpdatesAsync(Uri manifestUri, CancellationToken cancellationToken);
+}

@@ -1,0 +1,16 @@
+using Obmerio.Core.Data;
+using Obmerio.Data;
+using System;
+using System.Linq.Expressions;
+using System.Threading.Tasks;
+using Telerik.DataSource;
+
+namespace Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.CustomerActivities;
+
+/// <summary>
+/// Customer activity service that adds a detail list query driven by a Telerik data source request.
+/// </summary>
+public interface ICustomerActivityAppService : ICustomerActivityAppService<CreateCustomerActivityInput, UpdateCustomerActivityInput, CustomerActivityDto, Guid>
+{
+    Task<ServiceResponse<DataSourceResult>> GetDetailListAsync(DataSourceRequest dataSourceRequest);
+}

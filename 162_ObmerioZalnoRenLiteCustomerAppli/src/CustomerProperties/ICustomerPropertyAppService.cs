@@ -1,0 +1,16 @@
+using Obmerio.Core.Data;
+using Obmerio.Data;
+using System;
+using System.Collections.Generic;
+using System.Linq.Expressions;
+using System.Threading.Tasks;
+
+namespace Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.CustomerProperties;
+
+/// <summary>
+/// Customer property service that adds a way to fetch all properties belonging to one customer.
+/// </summary>
+public interface ICustomerPropertyAppService : ICustomerPropertyAppService<CreateCustomerPropertyInput, UpdateCustomerPropertyInput, CustomerPropertyDto, Guid>
+{
+    Task<ServiceResponse<List<CustomerPropertyDto>>> GetPropertiesAsync(Guid customerId);
+}

@@ -1,0 +1,14 @@
+using System.ComponentModel.DataAnnotations.Schema;
+
+using Obmerio.Core.Data;
+
+namespace Obmerio.ZalnoRen.Lite.Note.Domain.Entities;
+
+[Table("Notes")]
+public class NoteEntity : Entity<int>
+{
+/// <summary>
+/// Nullable, so a note may be stored without any remark text.
+/// </summary>
+public string? Remark { get; set; }
+}

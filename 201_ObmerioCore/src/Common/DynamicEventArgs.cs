@@ -1,0 +1,6 @@
+namespace Obmerio.Core.Common;
+
+/// <summary>
+/// This is the handler for events that carry a dynamic payload.
+/// </summary>
+public delegate void DynamicEventHandler(object sender, DynamicEventArgs e);

@@ -1,0 +1,26 @@
+namespace Obmerio.ZalnoRen.Lite.DatabaseCopier.Application.DatabaseCopier;
+
+/// <summary>
+/// Settings for one copy run; source and target may use different engines.
+/// </summary>
+public class DatabaseCopyOptions
+{
+    public DatabaseProviderType SourceProvider { get; set; }
+
+    public string SourceConnectionString { get; set; } = null!;
+
+    public DatabaseProviderType TargetProvider { get; set; }
+
+    public string TargetConnectionString { get; set; } = null!;
+
+    public bool RecreateTargetDatabase { get; set; } = true;
+
+    public bool ClearTargetDataBeforeCopy { get; set; } = true;
+
+    public int BatchSize { get; set; } = 500;
+
+    /// <summary>
+    /// Names of entities to copy, matched against the entity definitions.
+    /// </summary>
+    public IReadOnlyCollection<string>? SelectedEntityNames { get; set; }
+}
