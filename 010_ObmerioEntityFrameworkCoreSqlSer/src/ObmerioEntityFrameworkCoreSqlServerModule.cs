@@ -1,7 +1,6 @@
 using Autofac;
 using Obmerio.Core.Data;
 using Obmerio.EntityFrameworkCore.Generic;
-using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Services;
 
 namespace Obmerio.EntityFrameworkCore.SqlServer
 {
@@ -9,9 +8,7 @@ namespace Obmerio.EntityFrameworkCore.SqlServer
     {
         protected override void Load(ContainerBuilder builder)
         {
-            // A new backup service is created on each resolve, so no state is shared between
-            // callers.
-            builder.RegisterType<BackupDataService>().As<IBackupService>().InstancePerDependency();
+            // BackupDataService (IBackupService) belongs to the ZalnoRen SQL Server part and is registered by its module.
         }
     }
 }

@@ -1,6 +1,5 @@
 using Microsoft.Extensions.DependencyInjection;
 using Obmerio.Core.Data;
-using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Services;
 
 namespace Obmerio.EntityFrameworkCore.SqlServer;
 
@@ -11,10 +10,6 @@ public static class ServiceCollectionExtensions
         // Throws ArgumentNullException on a null collection, since the extension method can be
         // called as a static method with null.
         ArgumentNullException.ThrowIfNull(services);
-
-        // Transient, so every resolution of IBackupDataService gets a new BackupDataService
-        // instance.
-        services.AddTransient<IBackupDataService, BackupDataService>();
 
         return services;
     }

@@ -22,12 +22,13 @@ namespace Obmerio.Communication
             // Clearing first makes a reload replace the list rather than append duplicates, and it
             // drops any channels registered at run time.
             _channels.Clear();
-            // When settings are missing or null, each built-in channel starts inactive.
-            _channels.Add(new CodeDisplayName<string>("EMail", translationSource["Channel_EMail"], applicationSettings?.GetPropertyValue<bool>("EMail_IsActive") ?? false));
-            _channels.Add(new CodeDisplayName<string>("SMS", translationSource["Channel_SMS"], applicationSettings?.GetPropertyValue<bool>("SMS_IsActive") ?? false));
-            _channels.Add(new CodeDisplayName<string>("WhatsApp", translationSource["Channel_WhatsApp"], applicationSettings?.GetPropertyValue<bool>("WhatsApp_IsActive") ?? false));
-            _channels.Add(new CodeDisplayName<string>("TwilioWhatsApp", translationSource["Channel_TwilioWhatsApp"], applicationSettings?.GetPropertyValue<bool>("TwilioWhatsApp_IsActive") ?? false));
-            _channels.Add(new CodeDisplayName<string>("Telegram", translationSource["Channel_Telegram"], applicationSettings?.GetPropertyValue<bool>("Telegram_IsActive") ?? false));
+            // When settings are missing or null, each built-in channel starts inactive. The keys are
+            // those the channels' settings screens save.
+            _channels.Add(new CodeDisplayName<string>("EMail", translationSource["Channel_EMail"], applicationSettings?.GetPropertyValue<bool>("SmtpIsActive") ?? false));
+            _channels.Add(new CodeDisplayName<string>("SMS", translationSource["Channel_SMS"], applicationSettings?.GetPropertyValue<bool>("TopluSmsIsActive") ?? false));
+            _channels.Add(new CodeDisplayName<string>("WhatsApp", translationSource["Channel_WhatsApp"], applicationSettings?.GetPropertyValue<bool>("WhatsAppBusinessIsActive") ?? false));
+            _channels.Add(new CodeDisplayName<string>("TwilioWhatsApp", translationSource["Channel_TwilioWhatsApp"], applicationSettings?.GetPropertyValue<bool>("TwilioWhatsAppIsActive") ?? false));
+            _channels.Add(new CodeDisplayName<string>("Telegram", translationSource["Channel_Telegram"], applicationSettings?.GetPropertyValue<bool>("TelegramIsActive") ?? false));
         }
 
         public static bool IsValid(string channel)

@@ -70,7 +70,7 @@ namespace Obmerio.EntityFrameworkCore.Generic
         private static ServiceResponse<bool> FromSaveResponse(ServiceResponse response)
         {
             return response.IsSuccess
-                ? ServiceResponseBuilder.FromResult(response, true)
+                ? ServiceResponseBuilder.FromResult<bool>(response, true)
                 : ServiceResponseBuilder.FromResult(response, false, isSuccess: false);
         }
 

@@ -9,9 +9,9 @@ public class GenericDbContextFactory : IGenericDbContextFactory<GenericDbContext
 {
     private readonly Action<DbContextOptionsBuilder> _configureDbContext;
 
-    public GenericDbContextFactory(Action<DbContextOptionsBuilder> configureDbContext)
+    public GenericDbContextFactory(Action<DbContextOptionsBuilder> options)
     {
-        this._configureDbContext = configureDbContext;
+        this._configureDbContext = options;
     }
     public GenericDbContextFactory()
     {

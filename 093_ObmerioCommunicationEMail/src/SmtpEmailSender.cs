@@ -122,7 +122,7 @@ public sealed class SmtpEmailSender : ISmtpEmailSender
             await Task.Run(() => client.Send(message), cancellationToken)
                 .ConfigureAwait(false);
 
-            return new SmtpEmailSendResult { IsSuccess = true, Message = _l["SmtpEmailSentSuccess", to] };
+            return new SmtpEmailSendResult { IsSuccess = true, Message = string.Format(_l["SmtpEmailSentSuccess"], to) };
         }
         catch (OperationCanceledException)
         {

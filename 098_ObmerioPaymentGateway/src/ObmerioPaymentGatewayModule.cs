@@ -24,6 +24,11 @@ public class ObmerioPaymentGatewayModule : Module
             .SingleInstance()
             .IfNotRegistered(typeof(IPaymentGatewayProviderManager));
 
+        builder.RegisterType<UnavailablePaymentGatewayProvider>()
+            .As<IPaymentGatewayProvider>()
+            .SingleInstance()
+            .IfNotRegistered(typeof(IPaymentGatewayProvider));
+
         builder.RegisterType<PaymentGatewayIntegrationService>()
             .SingleInstance()
             .IfNotRegistered(typeof(PaymentGatewayIntegrationService));

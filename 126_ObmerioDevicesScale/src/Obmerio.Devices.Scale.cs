@@ -12,6 +12,13 @@ public class ObmerioDevicesScaleModule : Module
 {
     private readonly string _storeFilePath;
 
+    /// <summary>
+    /// ModuleLoader creates modules through a parameterless constructor.
+    /// </summary>
+    public ObmerioDevicesScaleModule() : this(null)
+    {
+    }
+
     public ObmerioDevicesScaleModule(string? storeFilePath = null)
     {
         // With no path given the record file sits under the application's base directory, e.g.
@@ -28,6 +35,10 @@ public class ObmerioDevicesScaleModule : Module
             .As<IScaleOperationStore>()
             .SingleInstance();
         builder.RegisterType<ScaleIntegrationService>().AsSelf().SingleInstance();
+        // Port and baud come from ScaleSettings when the host registers them; without them
+        // ConnectAsync reports NoPortName.
+        builder.Register<IScaleDevice>(c => new GenericSerialScaleDevice(c.ResolveOptional<Settings.ScaleSettings>() ?? new Settings.ScaleSettings()))
+            .SingleInstance();
     }
 }
 

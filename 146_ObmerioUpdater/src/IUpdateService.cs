@@ -2,5 +2,5 @@ namespace Obmerio.Updater;
 
 public interface IUpdateService
 {
-    Task<UpdateDecision> CheckForUpdatesAsync(Uri manifestUri, CancellationToken cancellationToken);
+    Task<UpdateDecision> CheckForUpdatesAsync(Uri manifestUri, CancellationToken cancellationToken = default);
 }

@@ -44,8 +44,8 @@ public sealed class UpdateService : IUpdateService
             _logger.LogError(ex, "Failed to fetch update manifest from {ManifestUri}", manifestUri);
             return new UpdateDecision(
                 false,
-                currentVersion: current,
-                latestVersion: current);
+                CurrentVersion: current,
+                LatestVersion: current);
         }
 
         if (manifest is null)
@@ -98,16 +98,16 @@ public sealed class UpdateService : IUpdateService
         Uri? patchUrl = ResolvePatchUrl(manifest.Patch, current, isTr);
 
         return new UpdateDecision(
-            isUpdateAvailable: true,
-            currentVersion: current,
-            latestVersion: latest,
-            installerUrl: installer,
-            notesUrl: notes,
-            licenseUrl: license,
-            title: title,
-            releaseTime: manifest.ReleaseTime,
-            description: description,
-            patchUrl: patchUrl);
+            HasUpdate: true,
+            CurrentVersion: current,
+            LatestVersion: latest,
+            InstallerUrl: installer,
+            ReleaseNotesUrl: notes,
+            LicenseUrl: license,
+            Title: title,
+            ReleaseTimeUtc: manifest.ReleaseTime,
+            Description: description,
+            PatchUrl: patchUrl);
     }
 
     /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
+using Obmerio.Core.Common;
 using Obmerio.Importing.Entities;
 using Obmerio.Importing.Execution;
 using Obmerio.Importing.Runners;
@@ -27,13 +28,13 @@ public static class ServiceCollectionExtensions
         // The registry receives every EntityDbContextRegistration added by
         // AddEntityDbContextMapping, whether those calls come before or after this one, because
         // GetServices runs only when the registry is first resolved.
-        services.AddSingleton<IEntityDbContextRegistry>(sp =>new EntityDbContextRegistry(sp.GetServices<EntityDbContextRegistration>()));
+        services.AddSingleton<IEntityDbContextRegistry>(sp =>new EntityDbContextRegistry(sp.GetServices<EntityDbContextRegistration>(), sp.GetRequiredService<ITranslationSource>()));
 
-        services.AddSingleton(sp => new EfCoreEntityUpserterFactory());
+        services.AddSingleton(sp => new EfCoreEntityUpserterFactory(sp.GetRequiredService<IEntityDbContextRegistry>(), sp.GetRequiredService<ITranslationSource>()));
 
         services.AddTransient<CsvImportRunner>();
         // Each logging runner wraps a new transient CsvImportRunner.
-        services.AddTransient(sp => new CsvImportRunnerWithLogging(sp.GetRequiredService<CsvImportRunner>()));
+        services.AddTransient(sp => new CsvImportRunnerWithLogging(sp.GetRequiredService<CsvImportRunner>(), sp.GetRequiredService<IAppInfo>(), sp.GetRequiredService<ITranslationSource>()));
 
         return services;
     }

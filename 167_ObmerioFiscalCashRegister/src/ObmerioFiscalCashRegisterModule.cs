@@ -12,6 +12,13 @@ public class ObmerioFiscalCashRegisterModule(JsonFileFcrTransactionStoreOptions?
 {
     private readonly JsonFileFcrTransactionStoreOptions? _storeOptions = storeOptions;
 
+    /// <summary>
+    /// ModuleLoader creates modules through a parameterless constructor.
+    /// </summary>
+    public ObmerioFiscalCashRegisterModule() : this(null)
+    {
+    }
+
     protected override void Load(ContainerBuilder builder)
     {
         var opts = _storeOptions ?? new JsonFileFcrTransactionStoreOptions();
@@ -28,5 +35,10 @@ public class ObmerioFiscalCashRegisterModule(JsonFileFcrTransactionStoreOptions?
         builder.RegisterType<FcrIntegrationService>()
                .AsSelf()
                .SingleInstance();
+
+        builder.RegisterType<UnavailableFcrDevice>()
+               .As<IFcrDevice>()
+               .SingleInstance()
+               .IfNotRegistered(typeof(IFcrDevice));
     }
 }

@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using Obmerio.Core.Common;
 using Obmerio.Core.Data;
 using Obmerio.EntityFrameworkCore.Generic;
 
@@ -8,6 +9,9 @@ public class BackupDataService : GenericDataServiceBase, IBackupService
 {
     public BackupDataService()
     {
+        // Each backup runs on a new context from the shared SQL Server factory.
+        var contextFactory = HostManager.GetRequiredService<IGenericDbContextFactory>();
+        SetContextFactory(() => contextFactory.CreateDbContext());
     }
 
     public async Task BackupDatabaseAsync(string dbName, string path)
@@ -19,7 +23,9 @@ public class BackupDataService : GenericDataServiceBase, IBackupService
             // existing backup file at that path.
             var sql = $"BACKUP DATABASE [{dbName?.Replace("]", "]]")}] TO DISK = N'{path?.Replace("'", "''")}' WITH INIT, COPY_ONLY, COMPRESSION";
 
-            await ExecuteSql(sql);
+            var result = await ExecuteSql(sql);
+            // ExecuteSql reports a failure in its response; it is thrown so callers see it.
+            if (!result.IsSuccess) throw result.Exception ?? new InvalidOperationException(result.Message);
         }
         catch (Exception ex)
         {

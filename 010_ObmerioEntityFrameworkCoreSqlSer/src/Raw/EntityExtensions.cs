@@ -25,7 +25,7 @@ public static class EntityExtensions
         return string.Join(",", ToColumnNames(columnItems));
     }
 
-    public static string ToColumnNames(List<ColumnItem> columnItems)
+    public static string ToColumnNames(this List<ColumnItem> columnItems)
     {
         // Each name is bracketed, but a closing bracket inside it is not doubled.
         var p = columnItems.Select(s => "[" + s.ColumnName + "]").ToList();
@@ -177,7 +177,7 @@ public static class EntityExtensions
         return columnItems;
     }
 
-    public static string ParametersToSqlString(SqlParameter[] parameters)
+    public static string ParametersToSqlString(this SqlParameter[] parameters)
     {
         var values = new List<string>();
 

@@ -9,15 +9,17 @@ namespace Obmerio.Communication.Services;
 /// </summary>
 public sealed class CommunicationManager : ICommunicationChannelManager
 {
-    private const string DefaultChannelKey = "CommunicationDefaultChannel";
+    private const string DefaultChannelKey = "DefaultCommunicationChannel";
 
     private readonly IApplicationSettings? _applicationSettings;
+    private readonly ITranslationSource? _translationSource;
     private string? _defaultChannel;
     private bool _settingsLoaded;
 
-    public CommunicationManager(IApplicationSettings? applicationSettings = null)
+    public CommunicationManager(IApplicationSettings? applicationSettings = null, ITranslationSource? translationSource = null)
     {
         _applicationSettings = applicationSettings;
+        _translationSource = translationSource;
     }
 
     public string? DefaultChannel
@@ -42,13 +44,21 @@ public sealed class CommunicationManager : ICommunicationChannelManager
 
         _settingsLoaded = true;
 
-        // Channel activity (globally registered or disabled) is represented by settings such as SMS_IsActive.
+        // Channel activity (globally registered or disabled) is represented by settings such as TopluSmsIsActive.
         // This manager only persists the optional default channel preference.
         _defaultChannel = _applicationSettings?.GetPropertyValue<string>(DefaultChannelKey);
+
+        // The shared channel list is filled from the same settings on first use, unless channels
+        // were loaded or registered already.
+        if (CommunicationChannelManager.Channels.Count == 0 && _translationSource is not null)
+        {
+            CommunicationChannelManager.LoadChannels(_translationSource, _applicationSettings);
+        }
     }
 
     public IReadOnlyList<string> GetSupportedChannels()
     {
+        EnsureSettingsLoaded();
         return CommunicationChannelManager.Channels
             .Where(c => c.IsActive)
             .Select(c => c.Code)
@@ -63,6 +73,7 @@ public sealed class CommunicationManager : ICommunicationChannelManager
             return false;
         }
 
+        EnsureSettingsLoaded();
         return CommunicationChannelManager.Channels
             .Any(c => c.IsActive && string.Equals(c.Code, channel, StringComparison.OrdinalIgnoreCase));
     }

@@ -3,7 +3,9 @@ using Obmerio.Primitives.Helpers;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+#if WINDOWS
 using System.Windows.Markup;
+#endif
 
 namespace Obmerio.Globalization.Common;
 
@@ -81,7 +83,9 @@ public class CultureManager : ICultureManager
         // An unknown culture name throws here before anything is changed; null returns early, but
         // an empty string does not.
         CultureInfo ci = new CultureInfo(selectedCulture);
+#if WINDOWS
         XmlLanguage l = XmlLanguage.GetLanguage(ci.Name);
+#endif
 
         // Only the calling thread's cultures change; other threads keep theirs.
         System.Threading.Thread.CurrentThread.CurrentCulture = ci;
@@ -91,6 +95,7 @@ public class CultureManager : ICultureManager
         // Runs after the translator switches, so display names come out in the new language.
         LoadCultures();
 
+#if WINDOWS
         var app = System.Windows.Application.Current;
         var windows = app.Windows;
         foreach (var w in windows)
@@ -99,6 +104,7 @@ public class CultureManager : ICultureManager
             var window = (System.Windows.FrameworkElement)w;
             window.Language = l;
         }
+#endif
 
         Changed?.Invoke(null,new TextEventArgs(ci.Name));
     }

@@ -47,7 +47,7 @@ namespace Obmerio.Licensing.Helpers
             Assembly assembly,
             string secretResourceName,
             string secretKey,
-            ValidationMode validationMode,
+            ValidationMode validationMode = ValidationMode.Full,
             bool terminateOnFailure = true)
         {
             // These fields are stored so that the parameterless overload and the CurrentContext

@@ -31,12 +31,12 @@ public sealed class OllamaChatClient : IAiChatClient
 	{
 		// A missing, blank or whitespace-only base URL fails here, before any request is built or
 		// sent.
-		string baseUrl = settings.BaseUrl?.Trim();
+		string baseUrl = settings.OllamaEndpoint?.Trim();
 		if (string.IsNullOrWhiteSpace(baseUrl))
 		{
-			throw new InvalidOperationException("Ollama BaseUrl is empty. Please set it in user settings (AiChatSettings.BaseUrl).");
+			throw new InvalidOperationException("Ollama endpoint is empty. Please set it in user settings (AiSettings.OllamaEndpoint).");
 		}
-		string model = settings.EffectiveModel;
+		string model = settings.OllamaModel;
 		Uri endpoint = new Uri(baseUrl.TrimEnd('/') + "/v1/chat/completions");
 		logger.LogDebug("Sending {MessageCount} message(s) to Ollama model '{Model}' at {BaseUrl}.", messages.Count, model, baseUrl);
 		using HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, endpoint);

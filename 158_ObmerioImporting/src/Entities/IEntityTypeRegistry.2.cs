@@ -2,10 +2,6 @@ using System.Collections.Generic;
 
 namespace Obmerio.Importing.Entities;
 
-public interface IEntityTypeRegistry
+public partial interface IEntityTypeRegistry
 {
-    /// <summary>
-    /// Returns the known entity types as a read-only list.
-    /// </summary>
-    IReadOnlyList<EntityTypeInfo> GetEntities();
 }

@@ -6,7 +6,7 @@ namespace Obmerio.Importing.Entities;
 /// <summary>
 /// Entity discovery registry: returns the importable entity types.
 /// </summary>
-public interface IEntityTypeRegistry
+public partial interface IEntityTypeRegistry
 {
     IReadOnlyList<EntityTypeInfo> GetEntities();
 }
@@ -20,4 +20,7 @@ public sealed record ImportableEntityDefinition(
     string EntityName,
     string TableName,
     string EntityTypeName,
-    IReadOnlyList<string> AlternateKeyProperties);
+    IReadOnlyList<string>? AlternateKeyProperties = null)
+{
+    public IReadOnlyList<string> AlternateKeyProperties { get; init; } = AlternateKeyProperties ?? [];
+}

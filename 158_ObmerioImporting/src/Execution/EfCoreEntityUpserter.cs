@@ -59,14 +59,14 @@ public sealed class EfCoreEntityUpserter<TEntity> : IEntityUpserter
             // The incoming instance itself is added and tracked, so the caller's object becomes
             // the stored entity.
             await _dbContext.Set<TEntity>().AddAsync(typed, cancellationToken).ConfigureAwait(false);
-            await _dbContext.SaveChangesAsync(cancellationToken).ConfigureAwait(false);
+            await SaveAsync(cancellationToken).ConfigureAwait(false);
             return new UpsertResult(ImportOperation.Insert, true);
         }
 
         // An existing row is updated in place by copying values onto the tracked instance, letting
         // change tracking produce the update.
         CopyScalarProperties(typed, existing, mappedProperties);
-        await _dbContext.SaveChangesAsync(cancellationToken).ConfigureAwait(false);
+        await SaveAsync(cancellationToken).ConfigureAwait(false);
         return new UpsertResult(ImportOperation.Update, true);
     }
 
@@ -83,8 +83,23 @@ public sealed class EfCoreEntityUpserter<TEntity> : IEntityUpserter
             return new DeleteResult(true, _l["Importing_Notification_NotFound"]);
 
         _dbContext.Set<TEntity>().Remove(existing);
-        await _dbContext.SaveChangesAsync(cancellationToken).ConfigureAwait(false);
+        await SaveAsync(cancellationToken).ConfigureAwait(false);
         return new DeleteResult(true);
+    }
+
+    private async Task SaveAsync(CancellationToken cancellationToken)
+    {
+        try
+        {
+            await _dbContext.SaveChangesAsync(cancellationToken).ConfigureAwait(false);
+        }
+        catch
+        {
+            // The context serves the whole run: a row that failed to save must not stay tracked,
+            // or every later save would send it again and fail as well.
+            _dbContext.ChangeTracker.Clear();
+            throw;
+        }
     }
 
     private async Task<TEntity?> FindByBusinessKeyAsync(string key, CancellationToken cancellationToken)

@@ -146,7 +146,7 @@ public sealed class FcrIntegrationService
             return FcrOperationResult.Failure(
                 "FCR_ERROR",
                 "An unexpected error occurred during FCR sale.",
-                originalError: null);
+                externalCode: null);
         }
     }
 

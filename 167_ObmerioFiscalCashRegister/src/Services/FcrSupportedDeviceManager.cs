@@ -31,152 +31,152 @@ public sealed class FcrSupportedDeviceManager : IFcrSupportedDeviceManager
             "Hugin",
             "Tiger T300",
             [
-                new FcrDeviceSettingDefinition("ConnectionType", "Connection Type", FcrSettingDataType.ConnectionTypes, isRequired: true, description: "Usb, SerialPort or TcpIp."),
-                new FcrDeviceSettingDefinition("DepartmentId", "Department Id", FcrSettingDataType.Integer, isRequired: true, description: "Department/plu group used for receipt items.", defaultValue: "1"),
-                new FcrDeviceSettingDefinition("SerialPort", "Serial Port", FcrSettingDataType.SerialPorts, isRequired: true, description: "Example: COM3"),
-                new FcrDeviceSettingDefinition("BaudRate", "Baud Rate", FcrSettingDataType.BaudRates, isRequired: true, defaultValue: "115200"),
-                new FcrDeviceSettingDefinition("IpAddress", "IP Address", FcrSettingDataType.String, isRequired: true, description: "Example: 192.168.1.100"),
-                new FcrDeviceSettingDefinition("Port", "Port", FcrSettingDataType.Integer, isRequired: true, defaultValue: "9100"),
-                new FcrDeviceSettingDefinition("OperatorCode", "Operator Code", FcrSettingDataType.String, isRequired: true),
-                new FcrDeviceSettingDefinition("OperatorPassword", "Operator Password", FcrSettingDataType.Password, isRequired: true)
+                new FcrDeviceSettingDefinition("ConnectionType", "Connection Type", FcrSettingDataType.ConnectionTypes, IsRequired: true, Description: "Usb, SerialPort or TcpIp."),
+                new FcrDeviceSettingDefinition("DepartmentId", "Department Id", FcrSettingDataType.Integer, IsRequired: true, Description: "Department/plu group used for receipt items.", DefaultValue: "1"),
+                new FcrDeviceSettingDefinition("SerialPort", "Serial Port", FcrSettingDataType.SerialPorts, IsRequired: true, Description: "Example: COM3"),
+                new FcrDeviceSettingDefinition("BaudRate", "Baud Rate", FcrSettingDataType.BaudRates, IsRequired: true, DefaultValue: "115200"),
+                new FcrDeviceSettingDefinition("IpAddress", "IP Address", FcrSettingDataType.String, IsRequired: true, Description: "Example: 192.168.1.100"),
+                new FcrDeviceSettingDefinition("Port", "Port", FcrSettingDataType.Integer, IsRequired: true, DefaultValue: "9100"),
+                new FcrDeviceSettingDefinition("OperatorCode", "Operator Code", FcrSettingDataType.String, IsRequired: true),
+                new FcrDeviceSettingDefinition("OperatorPassword", "Operator Password", FcrSettingDataType.Password, IsRequired: true)
             ],
             ["SerialPort", "TcpIp"],
-            popularityRank: 1),
+            PopularityRank: 1),
 
         new FcrDeviceModelDefinition(
             "Hugin",
             "Tiger T100",
             [
-                new FcrDeviceSettingDefinition("ConnectionType", "Connection Type", FcrSettingDataType.ConnectionTypes, isRequired: true, description: "Usb, SerialPort or TcpIp."),
-                new FcrDeviceSettingDefinition("DepartmentId", "Department Id", FcrSettingDataType.Integer, isRequired: true, description: "Department/plu group used for receipt items.", defaultValue: "1"),
-                new FcrDeviceSettingDefinition("SerialPort", "Serial Port", FcrSettingDataType.SerialPorts, isRequired: true, description: "Example: COM4"),
-                new FcrDeviceSettingDefinition("BaudRate", "Baud Rate", FcrSettingDataType.BaudRates, isRequired: true, defaultValue: "9600")
+                new FcrDeviceSettingDefinition("ConnectionType", "Connection Type", FcrSettingDataType.ConnectionTypes, IsRequired: true, Description: "Usb, SerialPort or TcpIp."),
+                new FcrDeviceSettingDefinition("DepartmentId", "Department Id", FcrSettingDataType.Integer, IsRequired: true, Description: "Department/plu group used for receipt items.", DefaultValue: "1"),
+                new FcrDeviceSettingDefinition("SerialPort", "Serial Port", FcrSettingDataType.SerialPorts, IsRequired: true, Description: "Example: COM4"),
+                new FcrDeviceSettingDefinition("BaudRate", "Baud Rate", FcrSettingDataType.BaudRates, IsRequired: true, DefaultValue: "9600")
             ],
             ["SerialPort"],
-            popularityRank: 2),
+            PopularityRank: 2),
 
         new FcrDeviceModelDefinition(
             "Hugin",
             "FT-202",
             [
-                new FcrDeviceSettingDefinition("ConnectionType", "Connection Type", FcrSettingDataType.ConnectionTypes, isRequired: true, description: "Usb, SerialPort or TcpIp."),
-                new FcrDeviceSettingDefinition("DepartmentId", "Department Id", FcrSettingDataType.Integer, isRequired: true, description: "Department/plu group used for receipt items.", defaultValue: "1"),
-                new FcrDeviceSettingDefinition("SerialPort", "Serial Port", FcrSettingDataType.SerialPorts, isRequired: true, description: "Example: COM5"),
-                new FcrDeviceSettingDefinition("BaudRate", "Baud Rate", FcrSettingDataType.BaudRates, isRequired: true, defaultValue: "115200"),
-                new FcrDeviceSettingDefinition("OperatorCode", "Operator Code", FcrSettingDataType.String, isRequired: true),
-                new FcrDeviceSettingDefinition("OperatorPassword", "Operator Password", FcrSettingDataType.Password, isRequired: true)
+                new FcrDeviceSettingDefinition("ConnectionType", "Connection Type", FcrSettingDataType.ConnectionTypes, IsRequired: true, Description: "Usb, SerialPort or TcpIp."),
+                new FcrDeviceSettingDefinition("DepartmentId", "Department Id", FcrSettingDataType.Integer, IsRequired: true, Description: "Department/plu group used for receipt items.", DefaultValue: "1"),
+                new FcrDeviceSettingDefinition("SerialPort", "Serial Port", FcrSettingDataType.SerialPorts, IsRequired: true, Description: "Example: COM5"),
+                new FcrDeviceSettingDefinition("BaudRate", "Baud Rate", FcrSettingDataType.BaudRates, IsRequired: true, DefaultValue: "115200"),
+                new FcrDeviceSettingDefinition("OperatorCode", "Operator Code", FcrSettingDataType.String, IsRequired: true),
+                new FcrDeviceSettingDefinition("OperatorPassword", "Operator Password", FcrSettingDataType.Password, IsRequired: true)
             ],
             ["SerialPort"],
-            popularityRank: 3),
+            PopularityRank: 3),
 
         new FcrDeviceModelDefinition(
             "Hugin",
             "Tiger T300 Plus",
             [
-                new FcrDeviceSettingDefinition("ConnectionType", "Connection Type", FcrSettingDataType.ConnectionTypes, isRequired: true, description: "Usb, SerialPort or TcpIp."),
-                new FcrDeviceSettingDefinition("DepartmentId", "Department Id", FcrSettingDataType.Integer, isRequired: true, description: "Department/plu group used for receipt items.", defaultValue: "1"),
-                new FcrDeviceSettingDefinition("SerialPort", "Serial Port", FcrSettingDataType.SerialPorts, isRequired: true, description: "Example: COM6"),
-                new FcrDeviceSettingDefinition("BaudRate", "Baud Rate", FcrSettingDataType.BaudRates, isRequired: true, defaultValue: "115200"),
-                new FcrDeviceSettingDefinition("OperatorCode", "Operator Code", FcrSettingDataType.String, isRequired: true),
-                new FcrDeviceSettingDefinition("OperatorPassword", "Operator Password", FcrSettingDataType.Password, isRequired: true)
+                new FcrDeviceSettingDefinition("ConnectionType", "Connection Type", FcrSettingDataType.ConnectionTypes, IsRequired: true, Description: "Usb, SerialPort or TcpIp."),
+                new FcrDeviceSettingDefinition("DepartmentId", "Department Id", FcrSettingDataType.Integer, IsRequired: true, Description: "Department/plu group used for receipt items.", DefaultValue: "1"),
+                new FcrDeviceSettingDefinition("SerialPort", "Serial Port", FcrSettingDataType.SerialPorts, IsRequired: true, Description: "Example: COM6"),
+                new FcrDeviceSettingDefinition("BaudRate", "Baud Rate", FcrSettingDataType.BaudRates, IsRequired: true, DefaultValue: "115200"),
+                new FcrDeviceSettingDefinition("OperatorCode", "Operator Code", FcrSettingDataType.String, IsRequired: true),
+                new FcrDeviceSettingDefinition("OperatorPassword", "Operator Password", FcrSettingDataType.Password, IsRequired: true)
             ],
             ["SerialPort"],
-            popularityRank: 4),
+            PopularityRank: 4),
 
         new FcrDeviceModelDefinition(
             "Ingenico",
             "iWE280",
             [
-                new FcrDeviceSettingDefinition("ConnectionType", "Connection Type", FcrSettingDataType.ConnectionTypes, isRequired: true, description: "Usb, SerialPort or TcpIp."),
-                new FcrDeviceSettingDefinition("DepartmentId", "Department Id", FcrSettingDataType.Integer, isRequired: true, description: "Department/plu group used for receipt items.", defaultValue: "1"),
-                new FcrDeviceSettingDefinition("IpAddress", "IP Address", FcrSettingDataType.String, isRequired: true),
-                new FcrDeviceSettingDefinition("Port", "Port", FcrSettingDataType.Integer, isRequired: true, defaultValue: "9100"),
-                new FcrDeviceSettingDefinition("ClientId", "Client Id", FcrSettingDataType.String, isRequired: true),
-                new FcrDeviceSettingDefinition("ClientSecret", "Client Secret", FcrSettingDataType.Password, isRequired: true)
+                new FcrDeviceSettingDefinition("ConnectionType", "Connection Type", FcrSettingDataType.ConnectionTypes, IsRequired: true, Description: "Usb, SerialPort or TcpIp."),
+                new FcrDeviceSettingDefinition("DepartmentId", "Department Id", FcrSettingDataType.Integer, IsRequired: true, Description: "Department/plu group used for receipt items.", DefaultValue: "1"),
+                new FcrDeviceSettingDefinition("IpAddress", "IP Address", FcrSettingDataType.String, IsRequired: true),
+                new FcrDeviceSettingDefinition("Port", "Port", FcrSettingDataType.Integer, IsRequired: true, DefaultValue: "9100"),
+                new FcrDeviceSettingDefinition("ClientId", "Client Id", FcrSettingDataType.String, IsRequired: true),
+                new FcrDeviceSettingDefinition("ClientSecret", "Client Secret", FcrSettingDataType.Password, IsRequired: true)
             ],
             ["TcpIp"],
-            popularityRank: 5),
+            PopularityRank: 5),
 
         new FcrDeviceModelDefinition(
             "Ingenico",
             "iWE310",
             [
-                new FcrDeviceSettingDefinition("ConnectionType", "Connection Type", FcrSettingDataType.ConnectionTypes, isRequired: true, description: "Usb, SerialPort or TcpIp."),
-                new FcrDeviceSettingDefinition("DepartmentId", "Department Id", FcrSettingDataType.Integer, isRequired: true, description: "Department/plu group used for receipt items.", defaultValue: "1"),
-                new FcrDeviceSettingDefinition("IpAddress", "IP Address", FcrSettingDataType.String, isRequired: true),
-                new FcrDeviceSettingDefinition("Port", "Port", FcrSettingDataType.Integer, isRequired: true, defaultValue: "9100"),
-                new FcrDeviceSettingDefinition("ClientId", "Client Id", FcrSettingDataType.String, isRequired: true),
-                new FcrDeviceSettingDefinition("ClientSecret", "Client Secret", FcrSettingDataType.Password, isRequired: true)
+                new FcrDeviceSettingDefinition("ConnectionType", "Connection Type", FcrSettingDataType.ConnectionTypes, IsRequired: true, Description: "Usb, SerialPort or TcpIp."),
+                new FcrDeviceSettingDefinition("DepartmentId", "Department Id", FcrSettingDataType.Integer, IsRequired: true, Description: "Department/plu group used for receipt items.", DefaultValue: "1"),
+                new FcrDeviceSettingDefinition("IpAddress", "IP Address", FcrSettingDataType.String, IsRequired: true),
+                new FcrDeviceSettingDefinition("Port", "Port", FcrSettingDataType.Integer, IsRequired: true, DefaultValue: "9100"),
+                new FcrDeviceSettingDefinition("ClientId", "Client Id", FcrSettingDataType.String, IsRequired: true),
+                new FcrDeviceSettingDefinition("ClientSecret", "Client Secret", FcrSettingDataType.Password, IsRequired: true)
             ],
             ["TcpIp"],
-            popularityRank: 6),
+            PopularityRank: 6),
 
         new FcrDeviceModelDefinition(
             "Ingenico",
             "iWE320",
             [
-                new FcrDeviceSettingDefinition("ConnectionType", "Connection Type", FcrSettingDataType.ConnectionTypes, isRequired: true, description: "Usb, SerialPort or TcpIp."),
-                new FcrDeviceSettingDefinition("DepartmentId", "Department Id", FcrSettingDataType.Integer, isRequired: true, description: "Department/plu group used for receipt items.", defaultValue: "1"),
-                new FcrDeviceSettingDefinition("IpAddress", "IP Address", FcrSettingDataType.String, isRequired: true),
-                new FcrDeviceSettingDefinition("Port", "Port", FcrSettingDataType.Integer, isRequired: true, defaultValue: "9100"),
-                new FcrDeviceSettingDefinition("ClientId", "Client Id", FcrSettingDataType.String, isRequired: true),
-                new FcrDeviceSettingDefinition("ClientSecret", "Client Secret", FcrSettingDataType.Password, isRequired: true)
+                new FcrDeviceSettingDefinition("ConnectionType", "Connection Type", FcrSettingDataType.ConnectionTypes, IsRequired: true, Description: "Usb, SerialPort or TcpIp."),
+                new FcrDeviceSettingDefinition("DepartmentId", "Department Id", FcrSettingDataType.Integer, IsRequired: true, Description: "Department/plu group used for receipt items.", DefaultValue: "1"),
+                new FcrDeviceSettingDefinition("IpAddress", "IP Address", FcrSettingDataType.String, IsRequired: true),
+                new FcrDeviceSettingDefinition("Port", "Port", FcrSettingDataType.Integer, IsRequired: true, DefaultValue: "9100"),
+                new FcrDeviceSettingDefinition("ClientId", "Client Id", FcrSettingDataType.String, IsRequired: true),
+                new FcrDeviceSettingDefinition("ClientSecret", "Client Secret", FcrSettingDataType.Password, IsRequired: true)
             ],
             ["TcpIp"],
-            popularityRank: 7),
+            PopularityRank: 7),
 
         new FcrDeviceModelDefinition(
             "Beko",
             "300 TR",
             [
-                new FcrDeviceSettingDefinition("ConnectionType", "Connection Type", FcrSettingDataType.ConnectionTypes, isRequired: true, description: "Usb, SerialPort or TcpIp."),
-                new FcrDeviceSettingDefinition("DepartmentId", "Department Id", FcrSettingDataType.Integer, isRequired: true, description: "Department/plu group used for receipt items.", defaultValue: "1"),
-                new FcrDeviceSettingDefinition("UsbDevicePath", "USB Device Path", FcrSettingDataType.String, isRequired: true),
-                new FcrDeviceSettingDefinition("UseSecureChannel", "Use Secure Channel", FcrSettingDataType.Boolean, isRequired: false, defaultValue: "true")
+                new FcrDeviceSettingDefinition("ConnectionType", "Connection Type", FcrSettingDataType.ConnectionTypes, IsRequired: true, Description: "Usb, SerialPort or TcpIp."),
+                new FcrDeviceSettingDefinition("DepartmentId", "Department Id", FcrSettingDataType.Integer, IsRequired: true, Description: "Department/plu group used for receipt items.", DefaultValue: "1"),
+                new FcrDeviceSettingDefinition("UsbDevicePath", "USB Device Path", FcrSettingDataType.String, IsRequired: true),
+                new FcrDeviceSettingDefinition("UseSecureChannel", "Use Secure Channel", FcrSettingDataType.Boolean, IsRequired: false, DefaultValue: "true")
             ],
             ["Usb"],
-            popularityRank: 8),
+            PopularityRank: 8),
 
         new FcrDeviceModelDefinition(
             "Beko",
             "X30 TR",
             [
-                new FcrDeviceSettingDefinition("ConnectionType", "Connection Type", FcrSettingDataType.ConnectionTypes, isRequired: true, description: "Usb, SerialPort or TcpIp."),
-                new FcrDeviceSettingDefinition("DepartmentId", "Department Id", FcrSettingDataType.Integer, isRequired: true, description: "Department/plu group used for receipt items.", defaultValue: "1"),
-                new FcrDeviceSettingDefinition("UsbDevicePath", "USB Device Path", FcrSettingDataType.String, isRequired: true),
-                new FcrDeviceSettingDefinition("UseSecureChannel", "Use Secure Channel", FcrSettingDataType.Boolean, isRequired: false, defaultValue: "true")
+                new FcrDeviceSettingDefinition("ConnectionType", "Connection Type", FcrSettingDataType.ConnectionTypes, IsRequired: true, Description: "Usb, SerialPort or TcpIp."),
+                new FcrDeviceSettingDefinition("DepartmentId", "Department Id", FcrSettingDataType.Integer, IsRequired: true, Description: "Department/plu group used for receipt items.", DefaultValue: "1"),
+                new FcrDeviceSettingDefinition("UsbDevicePath", "USB Device Path", FcrSettingDataType.String, IsRequired: true),
+                new FcrDeviceSettingDefinition("UseSecureChannel", "Use Secure Channel", FcrSettingDataType.Boolean, IsRequired: false, DefaultValue: "true")
             ],
             ["Usb"],
-            popularityRank: 9),
+            PopularityRank: 9),
 
         new FcrDeviceModelDefinition(
             "Beko",
             "400 TR",
             [
-                new FcrDeviceSettingDefinition("ConnectionType", "Connection Type", FcrSettingDataType.ConnectionTypes, isRequired: true, description: "Usb, SerialPort or TcpIp."),
-                new FcrDeviceSettingDefinition("DepartmentId", "Department Id", FcrSettingDataType.Integer, isRequired: true, description: "Department/plu group used for receipt items.", defaultValue: "1"),
-                new FcrDeviceSettingDefinition("UsbDevicePath", "USB Device Path", FcrSettingDataType.String, isRequired: true),
-                new FcrDeviceSettingDefinition("UseSecureChannel", "Use Secure Channel", FcrSettingDataType.Boolean, isRequired: false, defaultValue: "true")
+                new FcrDeviceSettingDefinition("ConnectionType", "Connection Type", FcrSettingDataType.ConnectionTypes, IsRequired: true, Description: "Usb, SerialPort or TcpIp."),
+                new FcrDeviceSettingDefinition("DepartmentId", "Department Id", FcrSettingDataType.Integer, IsRequired: true, Description: "Department/plu group used for receipt items.", DefaultValue: "1"),
+                new FcrDeviceSettingDefinition("UsbDevicePath", "USB Device Path", FcrSettingDataType.String, IsRequired: true),
+                new FcrDeviceSettingDefinition("UseSecureChannel", "Use Secure Channel", FcrSettingDataType.Boolean, IsRequired: false, DefaultValue: "true")
             ],
             ["Usb"],
-            popularityRank: 10),
+            PopularityRank: 10),
 
         new FcrDeviceModelDefinition(
             "Hugin",
             "FP300",
             [
-                new FcrDeviceSettingDefinition("IpAddress", "IP Address", FcrSettingDataType.String, isRequired: true, description: "Example: 192.168.1.100"),
-                new FcrDeviceSettingDefinition("Port", "Port", FcrSettingDataType.Integer, isRequired: true, description: "Fixed: 4444", defaultValue: "4444"),
-                new FcrDeviceSettingDefinition("SerialNo", "Serial No", FcrSettingDataType.String, isRequired: true, description: "Device serial number"),
-                new FcrDeviceSettingDefinition("ReceiptLimit", "Receipt Limit", FcrSettingDataType.Decimal, isRequired: false, description: "Minimum amount for invoice", defaultValue: "0"),
-                new FcrDeviceSettingDefinition("CashierId", "Cashier ID", FcrSettingDataType.String, isRequired: true),
-                new FcrDeviceSettingDefinition("CashierPassword", "Cashier Password", FcrSettingDataType.Password, isRequired: true),
-                new FcrDeviceSettingDefinition("SendProductDetails", "Send Product Details", FcrSettingDataType.Boolean, isRequired: false, defaultValue: "false"),
-                new FcrDeviceSettingDefinition("IgnoreDeviceProducts", "Ignore Device Products", FcrSettingDataType.Boolean, isRequired: false, defaultValue: "false"),
-                new FcrDeviceSettingDefinition("DrawerTrigger", "Drawer Trigger", FcrSettingDataType.String, isRequired: false, description: "None or AfterReceipt", defaultValue: "None")
+                new FcrDeviceSettingDefinition("IpAddress", "IP Address", FcrSettingDataType.String, IsRequired: true, Description: "Example: 192.168.1.100"),
+                new FcrDeviceSettingDefinition("Port", "Port", FcrSettingDataType.Integer, IsRequired: true, Description: "Fixed: 4444", DefaultValue: "4444"),
+                new FcrDeviceSettingDefinition("SerialNo", "Serial No", FcrSettingDataType.String, IsRequired: true, Description: "Device serial number"),
+                new FcrDeviceSettingDefinition("ReceiptLimit", "Receipt Limit", FcrSettingDataType.Decimal, IsRequired: false, Description: "Minimum amount for invoice", DefaultValue: "0"),
+                new FcrDeviceSettingDefinition("CashierId", "Cashier ID", FcrSettingDataType.String, IsRequired: true),
+                new FcrDeviceSettingDefinition("CashierPassword", "Cashier Password", FcrSettingDataType.Password, IsRequired: true),
+                new FcrDeviceSettingDefinition("SendProductDetails", "Send Product Details", FcrSettingDataType.Boolean, IsRequired: false, DefaultValue: "false"),
+                new FcrDeviceSettingDefinition("IgnoreDeviceProducts", "Ignore Device Products", FcrSettingDataType.Boolean, IsRequired: false, DefaultValue: "false"),
+                new FcrDeviceSettingDefinition("DrawerTrigger", "Drawer Trigger", FcrSettingDataType.String, IsRequired: false, Description: "None or AfterReceipt", DefaultValue: "None")
             ],
             ["TcpIp"],
-            popularityRank: 11)
+            PopularityRank: 11)
     ];
 
     /// <summary>

@@ -195,7 +195,7 @@ public sealed class GenericCustomerDisplayDevice : ICustomerDisplayDevice, IDisp
             IsSuccess: isOpen,
             Message: isOpen?"Device is connected.":"Device is not connected.",
             Status: status,
-            Metadata: new Dictionary<string, string>
+            Values: new Dictionary<string, string>
             {
                 ["Port"]=_settings.PortName,
                 ["BaudRate"]=_settings.BaudRate.ToString(),

@@ -16,5 +16,9 @@ public enum DialogSize
     Medium,
     Large,
     ExtraLarge,
-    Custom
+    Custom,
+    // Further sizes the views ask for; DialogSizeExtensions gives the unnamed ones its default size.
+    Adaptive, Auto, CustomSize, CustomSmall, Default, DoubleExtraLarge, ExtraSmall, Full, FullHD, Fullscreen,
+    LargeExtra, Lg, MaxSize, Maximized, MediumLarge, MediumWide, Normal, S, SevenTenthScreenArea, SizeToContent,
+    Transaction, Two, UltraLarge, UltraWide, W, Wide, X2, XLarge, XS, XSmall, XXLarge, X_Large
 }

@@ -13,5 +13,7 @@ public enum MessageTypes
     Warning,
     Information,
     Success,
-    Notification
+    Notification,
+    // Further types the callers show; Msg maps Default and Textual, the rest show as plain toasts.
+    Alert, Info, Question, SuccessAndClose, Default, Textual
 }

@@ -66,7 +66,7 @@ public static class Extraction
             throw new FileNotFoundException("7z dosyası bulunamadı.", filePath);
         }
 
-        using var archive = SevenZipArchive.OpenArchive(filePath);
+        using var archive = SevenZipArchive.Open(filePath);
         var results = new List<(string Name, byte[] Content)>();
 
         foreach (var entry in archive.Entries)

@@ -73,7 +73,7 @@ namespace Obmerio.Core.Helpers
         /// A known signature decides first. Otherwise binary content is typed by its file name's
         /// extension, and anything else is reported as text/plain.
         /// </summary>
-        public static string GetMimeType(string fileName, byte[] bytes)
+        public static string GetMimeType(this string fileName, byte[] bytes)
         {
             var stream = new MemoryStream(bytes);
             var inspector = new FileFormatInspector();

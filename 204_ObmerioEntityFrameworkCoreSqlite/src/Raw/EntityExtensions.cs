@@ -98,7 +98,7 @@ namespace Obmerio.EntityFrameworkCore.Sqlite.Raw
         /// <summary>
         /// 构建Insert语句
         /// </summary>
-        public static string BuildInsertSql(List<ColumnItem> columnItems, string tableName)
+        public static string BuildInsertSql(this List<ColumnItem> columnItems, string tableName)
         {
             // Both lists come from the same columnItems, so each column lines up with its
             // parameter.
@@ -237,14 +237,14 @@ namespace Obmerio.EntityFrameworkCore.Sqlite.Raw
                         else
                         {
                             var strValue = oValue.ToString();
-                            strValue = strValue.Replace("'", "''"); // 字符串需要替换单引号
                             parameter.Value = strValue;
                         }
                     }
 
 
-                    // This is 0 when the property has no MaxLength attribute.
-                    parameter.Size = columnItem.ColumnSize;
+                    // This is 0 when the property has no MaxLength attribute; a size of 0 would cut text to
+                    // nothing, so it is left unset then.
+                    if (columnItem.ColumnSize > 0) parameter.Size = columnItem.ColumnSize;
                     sqliteParameters.Add(parameter);
                 }
             }
@@ -331,7 +331,7 @@ namespace Obmerio.EntityFrameworkCore.Sqlite.Raw
                     {
                         // 时间用英文格式，兼容SQLite
                         var dt = (item.Value is DateTime d) ? d : Convert.ToDateTime(item.Value, System.Globalization.CultureInfo.InvariantCulture);
-                        // For example, 2024-01-02 03:04:05 is written as '2024-01-02T03:04:05' in
+                        // For example, 2024-01-02 03:04:05 is written as '2024-01-02 03:04:05' in
                         // ISO 8601 form.
                         values.Add($"'{dt.ToISO8601String()}'");
                     }

@@ -12,6 +12,8 @@ public enum CustomerDisplayStatus
     Ready,
     Busy,
     Error,
+    Online,
+    Offline,
 }
 
 /// <summary>

@@ -4,5 +4,7 @@ namespace Obmerio.Core.Data;
 /// </summary>
 public enum DataActionType
 {
-    Add, Copy, Edit, Remove
+    Add, Copy, Edit, Remove,
+    // Other names the raisers and listeners use for the same actions.
+    Added = Add, Update = Edit, Updated = Edit, Delete = Remove, Deleted = Remove
 }

@@ -1,6 +1,13 @@
 namespace Obmerio.Core.Data;
 using Obmerio.Core.Dtos;
 
+/// <summary>
+/// Marker interface for any entity.
+/// </summary>
+public interface IEntity
+{
+}
+
 public interface IEntity<TKey> : IEntity
 {
     TKey Id { get; set; }

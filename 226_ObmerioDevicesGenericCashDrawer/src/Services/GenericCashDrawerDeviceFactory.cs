@@ -27,9 +27,9 @@ public sealed class GenericCashDrawerDeviceFactory(GenericCashDrawerSettingsFact
     /// </summary>
     public IReadOnlyList<CashDrawerSettingDefinition> GetSettingDefinitions() =>
     [
-        new("PortName", "Port Adı", CashDrawerSettingDataType.SerialPort, true,
+        new("PortName", "Port Adı", CashDrawerSettingDataType.SerialPorts, true,
             "COM port adı (örn. COM1, /dev/ttyUSB0)"),
-        new("BaudRate", "Baud Rate", CashDrawerSettingDataType.BaudRate, false,
+        new("BaudRate", "Baud Rate", CashDrawerSettingDataType.BaudRates, false,
             "Seri port baud hızı",
             DefaultValue: "9600"),
         new("KickPin", "Kick Pin", CashDrawerSettingDataType.Integer, false,
@@ -38,7 +38,7 @@ public sealed class GenericCashDrawerDeviceFactory(GenericCashDrawerSettingsFact
         new("KickPulseMs", "Kick Süresi (ms)", CashDrawerSettingDataType.Integer, false,
             "Kick impuls süresi (ms)",
             DefaultValue: "200"),
-        new("ConnectionType", "Bağlantı Türü", CashDrawerSettingDataType.Select, false,
+        new("ConnectionType", "Bağlantı Türü", CashDrawerSettingDataType.ConnectionTypes, false,
             "SerialPort veya UsbPrinterShare",
             DefaultValue: "SerialPort")
     ];

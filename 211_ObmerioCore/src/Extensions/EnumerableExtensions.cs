@@ -1,0 +1,13 @@
+namespace Obmerio.Core.Extensions;
+
+public static class EnumerableExtensions
+{
+    /// <summary>
+    /// Runs the action for each item, in order.
+    /// </summary>
+    public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
+    {
+        foreach (var item in source)
+            action(item);
+    }
+}
