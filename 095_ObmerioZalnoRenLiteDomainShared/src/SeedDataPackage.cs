@@ -3,7 +3,7 @@ namespace Obmerio.ZalnoRen.Lite.Domain.Shared;
 /// <summary>
 /// 单个种子数据包。
 /// </summary>
-public sealed record SeedDataPackage(
+public sealed partial record SeedDataPackage(
     string BusinessType,
     string FileName,
     IReadOnlyList<(string Path, byte[] Content)> Files,

@@ -28,5 +28,13 @@ public enum SeedDataProgressState
     /// <summary>
     /// 处理失败。
     /// </summary>
-    Failed
+    Failed,
+
+    /// <summary>
+    /// 各模块沿用的同义名称。
+    /// </summary>
+    Pending = Waiting, Queued = Waiting, NotStarted = Waiting,
+    Processing = Running, InProgress = Running, Started = Running, Starting = Running,
+    Success = Completed, Succeeded = Completed,
+    Empty = Skipped, Interrupted = Skipped
 }

@@ -2,6 +2,7 @@ using Autofac;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Obmerio.Core.Common;
+using Obmerio.Core.Data;
 using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Abstractions;
 
 using Obmerio.EntityFrameworkCore.Generic;
@@ -42,6 +43,10 @@ namespace Obmerio.ZalnoRen.Lite.EntityFrameworkCore.SqlServer
             builder.RegisterInstance(new SqlServerScripts())
             .As<ISqlScriptsService>()
             .SingleInstance();
+
+            // A new backup service is created on each resolve, so no state is shared between
+            // callers.
+            builder.RegisterType<Services.BackupDataService>().As<IBackupService>().InstancePerDependency();
         }
     }
 }

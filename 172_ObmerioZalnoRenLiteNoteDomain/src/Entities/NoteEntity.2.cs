@@ -4,8 +4,7 @@ using Obmerio.Core.Data;
 
 namespace Obmerio.ZalnoRen.Lite.Note.Domain.Entities;
 
-[Table("Notes")]
-public class NoteEntity : Entity<int>
+public partial class NoteEntity
 {
 /// <summary>
 /// Nullable, so a note may be stored without any remark text.

@@ -4,9 +4,9 @@ using Obmerio.ZalnoRen.Lite.Domain.Shared;
 namespace Obmerio.ZalnoRen.Lite.Note.Domain.Entities;
 
 /// <summary>
-/// Maps to the "Notes" table; all columns come from ZalnoRenEntity, since this class adds none.
+/// Maps to the "Notes" table; the key columns come from ZalnoRenEntity, Remark from NoteEntity.2.cs.
 /// </summary>
 [Table("Notes")]
-public class NoteEntity : ZalnoRenEntity
+public partial class NoteEntity : ZalnoRenEntity
 {
 }

@@ -13,7 +13,7 @@ public static class ServiceCollectionExtensions
 
         // Both interfaces map to NoteDataService as transient, so each resolution builds a new
         // instance and its own database context; the two registrations never share one.
-        services.AddTransient<IDataService<NoteEntity, int>, NoteDataService>();
+        services.AddTransient<IDataService<NoteEntity, Guid>, NoteDataService>();
         services.AddTransient<INoteDataService, NoteDataService>();
 
         return services;

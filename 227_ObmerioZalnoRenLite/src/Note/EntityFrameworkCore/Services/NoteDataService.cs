@@ -7,7 +7,7 @@ using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Abstractions.Services;
 
 namespace Obmerio.ZalnoRen.Lite.Note.EntityFrameworkCore.Services;
 
-public class NoteDataService : ZalnoRenDataService<NoteEntity, int>, INoteDataService
+public class NoteDataService : ZalnoRenDataService<NoteEntity, Guid>, INoteDataService
 {
     public NoteDataService()
     {
