@@ -15,11 +15,11 @@ namespace Obmerio.ZalnoRen.Lite.Product.EntityFrameworkCore
         {
             // Each data service is registered twice, under the generic IDataService contract and
             // its own interface, so callers asking for either get the same implementation type.
-            services.AddTransient<Obmerio.Core.Data.IDataService<Domain.Entities.ProductBrandEntity, int>, ProductBrandDataService>();
+            services.AddTransient<Obmerio.Core.Data.IDataService<Domain.Entities.ProductBrandEntity, Guid>, ProductBrandDataService>();
             services.AddTransient<Domain.DataServices.IProductBrandDataService, ProductBrandDataService>();
-            services.AddTransient<Obmerio.Core.Data.IDataService<Domain.Entities.ProductGroupEntity, int>, ProductGroupDataService>();
+            services.AddTransient<Obmerio.Core.Data.IDataService<Domain.Entities.ProductGroupEntity, Guid>, ProductGroupDataService>();
             services.AddTransient<Domain.DataServices.IProductGroupDataService, ProductGroupDataService>();
-            services.AddTransient<Obmerio.Core.Data.IDataService<Domain.Entities.ProductEntity, int>, ProductDataService>();
+            services.AddTransient<Obmerio.Core.Data.IDataService<Domain.Entities.ProductEntity, Guid>, ProductDataService>();
             services.AddTransient<Domain.DataServices.IProductDataService, ProductDataService>();
             // Sales detail and transaction services are registered only under their own
             // interfaces, not under a generic IDataService contract.

@@ -1,6 +1,5 @@
 using Autofac;
 using Obmerio.Core.Common;
-using Obmerio.Core.Modules;
 using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Common;
 
 namespace Obmerio.ZalnoRen.Lite.Product.Application.Contracts

@@ -33,7 +33,7 @@ namespace Obmerio.ZalnoRen.Lite.Product.EntityFrameworkCore.Repositories
             if (exists)
             {
                 // Deletion stops here when any product still references this group.
-                return ServiceResponseBuilder.Failure<bool>(L["RecordCantBeDeletedBecauseAssociatedRecordsExistMessage"], debugMessage: $"Found products with ProductGroupId={id}");
+                return ServiceResponseBuilder.Failure<bool>(L["RecordCantBeDeletedBecauseAssociatedRecordsExistMessage"], details: $"Found products with ProductGroupId={id}");
             }
 
             // The base checks run only after the product check passes.

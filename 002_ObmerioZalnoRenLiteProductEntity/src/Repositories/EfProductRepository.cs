@@ -27,7 +27,7 @@ namespace Obmerio.ZalnoRen.Lite.Product.EntityFrameworkCore.Repositories
         {
             // The dynamic predicate checks the stock transaction list for any row naming this
             // product before the delete is allowed.
-            var anyProductPurchaseInvoice = await HostManager.GetRequiredService<IListBaseRepository>().AnyAsync($"ProductId == {id}");
+            var anyProductPurchaseInvoice = await HostManager.GetRequiredService<IListBaseRepository>("EfStockTransactionDetailRepository").AnyAsync($"ProductId == \"{id}\"");
             // A failed lookup yields no data, so the check falls through to the base rule rather
             // than blocking the delete.
             if (anyProductPurchaseInvoice.TryGetData(out var data) && data)
@@ -57,7 +57,7 @@ namespace Obmerio.ZalnoRen.Lite.Product.EntityFrameworkCore.Repositories
             dataSourceRequest.Filters.Clear();
             if (!response.IsSuccess)
             {
-                return ServiceResponseBuilder.FromResult(response, result: null);
+                return ServiceResponseBuilder.FromResult<DataSourceResult>(response, null);
             }
 
             var dataSourceResult = await response.Data.ToDataSourceResultAsync(dataSourceRequest);

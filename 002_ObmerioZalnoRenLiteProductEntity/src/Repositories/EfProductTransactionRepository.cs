@@ -30,7 +30,7 @@ namespace Obmerio.ZalnoRen.Lite.Product.EntityFrameworkCore.Repositories
             var response = await ExecuteSql<ListOfProductTransaction>(sqlScript, query => query.Where(dataSourceRequest.Filters).Cast<ListOfProductTransaction>());
             if (!response.TryEnsureSuccess(out var data))
             {
-                return ServiceResponseBuilder.FromResult(response, result: null);
+                return ServiceResponseBuilder.FromResult<DataSourceResult>(response, null);
             }
 
             // Clearing after filtering keeps the in-memory paging and sorting from reapplying

@@ -152,7 +152,7 @@ public class ProductSeedService : IModuleSeedPackageService, IModuleSeedProgress
                 }
 
                 matchedGroup.IsActive = seed.IsActive;
-                ServiceResponse<ProductGroupEntity> updatedResponse = await repository.UpdateAsync(matchedGroup.Id, matchedGroup, saveChanges: true);
+                ServiceResponse<ProductGroupEntity> updatedResponse = await repository.UpdateAsync(matchedGroup.Id, matchedGroup, autoSave: true);
                 if (updatedResponse.IsSuccess)
                 {
                     updated++;
@@ -171,7 +171,7 @@ public class ProductSeedService : IModuleSeedPackageService, IModuleSeedProgress
             {
                 GroupName = seed.GroupName,
                 IsActive = seed.IsActive
-            }, saveChanges: true);
+            }, autoSave: true);
             if (createResponse.IsSuccess && createResponse.TryGetData(out ProductGroupEntity? addedGroup) && addedGroup is not null)
             {
                 // The added row is appended so that a duplicate name later in the package matches
@@ -235,7 +235,7 @@ public class ProductSeedService : IModuleSeedPackageService, IModuleSeedProgress
                 }
 
                 matchedBrand.IsActive = seed.IsActive;
-                ServiceResponse<ProductBrandEntity> updatedResponse = await repository.UpdateAsync(matchedBrand.Id, matchedBrand, saveChanges: true);
+                ServiceResponse<ProductBrandEntity> updatedResponse = await repository.UpdateAsync(matchedBrand.Id, matchedBrand, autoSave: true);
                 if (updatedResponse.IsSuccess)
                 {
                     updated++;
@@ -254,7 +254,7 @@ public class ProductSeedService : IModuleSeedPackageService, IModuleSeedProgress
             {
                 BrandName = seed.BrandName,
                 IsActive = seed.IsActive
-            }, saveChanges: true);
+            }, autoSave: true);
             if (createResponse.IsSuccess && createResponse.TryGetData(out ProductBrandEntity? addedBrand) && addedBrand is not null)
             {
                 existing.Add(addedBrand);
@@ -393,7 +393,7 @@ public class ProductSeedService : IModuleSeedPackageService, IModuleSeedProgress
                 {
                     string? previousBarcode = product.BarcodeNumber;
                     product.BarcodeNumber = seed.BarcodeNumber;
-                    ServiceResponse<ProductEntity> updatedResponse = await repository.UpdateAsync(product.Id, product, saveChanges: true);
+                    ServiceResponse<ProductEntity> updatedResponse = await repository.UpdateAsync(product.Id, product, autoSave: true);
                     if (updatedResponse.IsSuccess)
                     {
                         updated++;
@@ -428,7 +428,7 @@ public class ProductSeedService : IModuleSeedPackageService, IModuleSeedProgress
                     Vat = null,
                     BarcodeNumber = seed.BarcodeNumber,
                     AdditionalBarcodeNumbers = null
-                }, saveChanges: true);
+                }, autoSave: true);
                 if (createResponse.IsSuccess && createResponse.TryGetData(out ProductEntity? addedProduct) && addedProduct is not null)
                 {
                     // The new product is recorded so that a later seed with the same code takes

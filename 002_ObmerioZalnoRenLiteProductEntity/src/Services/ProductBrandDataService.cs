@@ -9,7 +9,6 @@ using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Abstractions;
 using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Abstractions.Services;
 using Obmerio.ZalnoRen.Lite.Product.Domain.DataServices;
 using Obmerio.ZalnoRen.Lite.Product.Domain.ReportModels;
-using Obmerio.ZalnoRen.Lite.Stock.Domain.DataServices;
 using Telerik.DataSource.Extensions;
 
 namespace Obmerio.ZalnoRen.Lite.Product.EntityFrameworkCore.Services;
@@ -17,7 +16,7 @@ namespace Obmerio.ZalnoRen.Lite.Product.EntityFrameworkCore.Services;
 /// <summary>
 /// Data service for product brands; a brand cannot be deleted while any product still refers to it.
 /// </summary>
-public class ProductBrandDataService : ZalnoRenDataService<Domain.Entities.ProductBrandEntity, int>, IProductBrandDataService
+public class ProductBrandDataService : ZalnoRenDataService<Domain.Entities.ProductBrandEntity, Guid>, IProductBrandDataService
 {
     private ISqlScriptsService SqlScripts => HostManager.GetRequiredService<ISqlScriptsService>();
 
@@ -28,7 +27,7 @@ public class ProductBrandDataService : ZalnoRenDataService<Domain.Entities.Produ
         SetDbContext(HostManager.GetRequiredService<IGenericDbContextFactory<ProductsDbContext>>().CreateDbContext());
     }
 
-    public override async Task<ServiceResponse<bool>> OnBeforeDelete(int id)
+    public override async Task<ServiceResponse<bool>> OnBeforeDelete(Guid id)
     {
         // The delete is refused only when the lookup succeeds and finds a match; if the lookup
         // itself fails, the check falls through to the base rule.

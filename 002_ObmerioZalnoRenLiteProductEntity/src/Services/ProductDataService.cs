@@ -1,5 +1,4 @@
 using Obmerio.Core.Data;
-using Obmerio.Core.Utilities;
 using Obmerio.EntityFrameworkCore.Generic;
 using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Abstractions;
 using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Abstractions.Services;
@@ -15,7 +14,7 @@ using static Obmerio.Core.Common.HostManager;
 
 namespace Obmerio.ZalnoRen.Lite.Product.EntityFrameworkCore.Services;
 
-public class ProductDataService : ZalnoRenDataService<ProductEntity, int>, IProductDataService
+public class ProductDataService : ZalnoRenDataService<ProductEntity, Guid>, IProductDataService
 {
     ISqlScriptsService SqlScripts => GetRequiredService<ISqlScriptsService>();
     public ProductDataService()
@@ -28,7 +27,7 @@ public class ProductDataService : ZalnoRenDataService<ProductEntity, int>, IProd
     /// Refuses deletion while any stock transaction detail still references this product, then
     /// defers to the base rules.
     /// </summary>
-    public override async Task<ServiceResponse<bool>> OnBeforeDelete(int id)
+    public override async Task<ServiceResponse<bool>> OnBeforeDelete(Guid id)
     {
         // A failed AnyAsync response leaves the check false, so deletion then falls through to the
         // base check instead of being blocked.
@@ -37,7 +36,7 @@ public class ProductDataService : ZalnoRenDataService<ProductEntity, int>, IProd
         {
             return ServiceResponseBuilder.Failure<bool>(
                 L["RecordCantBeDeletedBecauseAssociatedRecordsExistMessage"],
-                loggerMessage: $"Found stock transactions with ProductId={id}");
+                details: $"Found stock transactions with ProductId={id}");
         }
 
         return await base.OnBeforeDelete(id);
@@ -64,9 +63,9 @@ public class ProductDataService : ZalnoRenDataService<ProductEntity, int>, IProd
         dataSourceRequest.Filters.Clear();
 
         if (!sqlList.IsSuccess)
-            return sqlList.FromResult((DataSourceResult?)null);
+            return ServiceResponseBuilder.FromResult<DataSourceResult>(sqlList, null);
 
-        return sqlList.FromResult(await sqlList.Data.ToDataSourceResultAsync(dataSourceRequest));
+        return ServiceResponseBuilder.FromResult(sqlList, await sqlList.Data.ToDataSourceResultAsync(dataSourceRequest));
     }
 
 }

@@ -12,7 +12,7 @@ using static Obmerio.Core.Common.HostManager;
 
 namespace Obmerio.ZalnoRen.Lite.Product.EntityFrameworkCore.Services;
 
-public class ProductGroupDataService : ZalnoRenDataService<ProductGroupEntity, int>, IProductGroupDataService
+public class ProductGroupDataService : ZalnoRenDataService<ProductGroupEntity, Guid>, IProductGroupDataService
 {
     ISqlScriptsService SqlScripts => GetRequiredService<ISqlScriptsService>();
     public ProductGroupDataService()
@@ -25,7 +25,7 @@ public class ProductGroupDataService : ZalnoRenDataService<ProductGroupEntity, i
     /// Refuses deletion while any product still belongs to this group, then defers to the base
     /// rules.
     /// </summary>
-    public override async Task<ServiceResponse<bool>> OnBeforeDelete(int id)
+    public override async Task<ServiceResponse<bool>> OnBeforeDelete(Guid id)
     {
         // A failed AnyAsync response leaves the check false, so only a successful lookup that
         // finds products blocks deletion.
@@ -33,7 +33,7 @@ public class ProductGroupDataService : ZalnoRenDataService<ProductGroupEntity, i
         {
             return ServiceResponseBuilder.Failure<bool>(
                 L["RecordCantBeDeletedBecauseAssociatedRecordsExistMessage"],
-                loggerMessage: $"Found products with ProductGroupId={id}");
+                details: $"Found products with ProductGroupId={id}");
         }
 
         return await base.OnBeforeDelete(id);
@@ -45,11 +45,11 @@ public class ProductGroupDataService : ZalnoRenDataService<ProductGroupEntity, i
         // The date range goes into the SQL itself; either bound may be null.
         var sqlList = await ExecuteSql<ProductGroupBusinessAmountTotalsEntity>(SqlScripts.ProductGroupBusinessAmountTotalsQuery(startDate, endDate));
         if (!sqlList.IsSuccess)
-            return sqlList.FromResult((DataSourceResult?)null);
+            return ServiceResponseBuilder.FromResult<DataSourceResult>(sqlList, null);
 
 
         // Filtering, sorting and paging from the request all run in memory over the full totals
         // list.
-        return sqlList.FromResult(sqlList.Data.ToDataSourceResult(dataSourceRequest));
+        return ServiceResponseBuilder.FromResult(sqlList, sqlList.Data.ToDataSourceResult(dataSourceRequest));
     }
 }

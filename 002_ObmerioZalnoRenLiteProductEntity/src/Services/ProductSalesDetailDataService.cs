@@ -1,6 +1,5 @@
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
-using Obmerio.EntityFrameworkCore.Extensions;
 using Obmerio.EntityFrameworkCore.Generic;
 using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Abstractions;
 using Obmerio.ZalnoRen.Lite.Product.Domain.DataServices;
@@ -31,13 +30,13 @@ public class ProductSalesDetailDataService : GenericDataServiceBase, IProductSal
     public async Task<ServiceResponse<DataSourceResult>> GetListAsync(DataSourceRequest dataSourceRequest)
     {
         var result = await ExecuteSql<ListOfProductSales>(
-            sqlExp: SqlScripts.SalesReportQuery,
-            filterRequest: dataSourceRequest.Filters);
+            sql: SqlScripts.SalesReportQuery,
+            filterDescriptors: dataSourceRequest.Filters);
 
         // On failure the original response is passed on as a DataSourceResult response, so callers
         // get the same error.
         if (!result.TryEnsureSuccess(out var data))
-            return ServiceResponseBuilder.FromResult<DataSourceResult>(result);
+            return ServiceResponseBuilder.FromResult<DataSourceResult>(result, null);
 
         // The filters were already applied by the SQL query, so they are cleared here to keep
         // ToDataSourceResultAsync from applying them a second time; only paging and sorting from

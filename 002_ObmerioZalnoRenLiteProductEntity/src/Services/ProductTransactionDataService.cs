@@ -1,6 +1,5 @@
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
-using Obmerio.EntityFrameworkCore.Extensions;
 using Obmerio.EntityFrameworkCore.Generic;
 using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Abstractions;
 using Obmerio.ZalnoRen.Lite.Product.Domain.DataServices;
@@ -33,16 +32,16 @@ public class ProductTransactionDataService : GenericDataServiceBase, IProductTra
         DataSourceRequest dataSourceRequest,
         DateTime? startDate,
         DateTime? endDate,
-        int? productId)
+        Guid? productId)
     {
         // A null start date, end date or product id is passed on as it is, so the query decides
         // how an open range or missing product is handled.
         var result = await ExecuteSql<ListOfProductTransaction>(
-            sqlExp: SqlScripts.ProductTransactionQuery(startDate, endDate, productId),
-            filterRequest: dataSourceRequest.Filters);
+            sql: SqlScripts.ProductTransactionQuery(startDate, endDate, productId),
+            filterDescriptors: dataSourceRequest.Filters);
 
         if (!result.TryEnsureSuccess(out var data))
-            return ServiceResponseBuilder.FromResult<DataSourceResult>(result);
+            return ServiceResponseBuilder.FromResult<DataSourceResult>(result, null);
 
         // The SQL already filtered the rows, so the grid filters are cleared to stop them being
         // applied again. The same request object is changed, so a caller reusing it will see no

@@ -5,8 +5,8 @@ using Telerik.DataSource;
 namespace Obmerio.ZalnoRen.Lite.Product.Domain.DataServices;
 
 public interface IProductBrandDataService :
-    IDataService<ProductBrandEntity, int>,
-    IListDataService<ProductBrandEntity, int>
+    IDataService<ProductBrandEntity, Guid>,
+    IListDataService<ProductBrandEntity, Guid>
 {
     /// <summary>
     /// Paged grid query; both dates are optional, so null leaves that end of the range open.

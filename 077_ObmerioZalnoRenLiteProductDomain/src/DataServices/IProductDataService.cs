@@ -6,8 +6,8 @@ using Telerik.DataSource;
 namespace Obmerio.ZalnoRen.Lite.Product.Domain.DataServices;
 
 public interface IProductDataService :
-    IDataService<ProductEntity, int>,
-    IListDataService<ProductEntity, int>
+    IDataService<ProductEntity, Guid>,
+    IListDataService<ProductEntity, Guid>
 {
     /// <summary>
     /// Paged, filtered grid for Telerik grids; the overload below returns every row without paging.

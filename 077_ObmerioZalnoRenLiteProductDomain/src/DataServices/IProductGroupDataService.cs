@@ -5,8 +5,8 @@ using Telerik.DataSource;
 namespace Obmerio.ZalnoRen.Lite.Product.Domain.DataServices;
 
 public interface IProductGroupDataService :
-    IDataService<ProductGroupEntity, int>,
-    IListDataService<ProductGroupEntity, int>
+    IDataService<ProductGroupEntity, Guid>,
+    IListDataService<ProductGroupEntity, Guid>
 {
     /// <summary>
     /// Same contract as the brand detail list, with null dates leaving the range open.

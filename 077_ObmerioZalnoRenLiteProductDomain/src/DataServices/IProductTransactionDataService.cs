@@ -13,7 +13,7 @@ public interface IProductTransactionDataService : IBaseDataService
         Telerik.DataSource.DataSourceRequest dataSourceRequest,
         DateTime? startDate,
         DateTime? endDate,
-        int? productId);
+        Guid? productId);
     /// <summary>
     /// Returns every movement without paging or date limits.
     /// </summary>

@@ -3,8 +3,7 @@ namespace Obmerio.ZalnoRen.Lite.Product.Domain.Entities;
 /// <summary>
 /// Stored in the ProductBrands table; the name is limited to 255 characters.
 /// </summary>
-[System.ComponentModel.DataAnnotations.Schema.Table("ProductBrands")]
-public class ProductBrandEntity : Obmerio.Core.Data.Entity<int>
+public partial class ProductBrandEntity
 {
     [System.ComponentModel.DataAnnotations.MaxLength(255)]
     public string? BrandName { get; set; }

@@ -8,7 +8,7 @@ namespace Obmerio.ZalnoRen.Lite.Product.Domain.Entities;
 /// unchanged.
 /// </summary>
 [Table("ProductBrands")]
-public class ProductBrandEntity : ZalnoRenEntity
+public partial class ProductBrandEntity : ZalnoRenEntity
 {
     
 }

@@ -3,11 +3,10 @@ using System;
 namespace Obmerio.ZalnoRen.Lite.Product.Domain.Entities;
 
 /// <summary>
-/// Stored in the Products table; every column except the key is nullable, so a row can be saved
-/// with only a name.
+/// Stored in the Products table; every column here is nullable, so with ProductStatu (in
+/// ProductEntity.cs) a row can be saved with only a name.
 /// </summary>
-[System.ComponentModel.DataAnnotations.Schema.Table("Products")]
-public class ProductEntity : Obmerio.Core.Data.Entity<int>
+public partial class ProductEntity
 {
     [System.ComponentModel.DataAnnotations.MaxLength(255)]
     public string? ProductName { get; set; }
@@ -29,8 +28,8 @@ public class ProductEntity : Obmerio.Core.Data.Entity<int>
     /// Son En son alış maaliyeti
     /// </summary>
     public decimal? BuyPrice { get; set; }
-    public int? ProductBrandId { get; set; }
-    public int? ProductGroupId { get; set; }
+    public Guid? ProductBrandId { get; set; }
+    public Guid? ProductGroupId { get; set; }
     public bool? IsRetailFavorite { get; set; }
     public bool? ShowAtRetail { get; set; }
     public int? Order { get; set; }

@@ -8,7 +8,16 @@ namespace Obmerio.ZalnoRen.Lite.Product.Domain.Entities;
 /// table is mapped.
 /// </summary>
 [Table("Products")]
-public class ProductEntity : ZalnoRenEntity
+public partial class ProductEntity : ZalnoRenEntity
 {
-    
+    [System.ComponentModel.DataAnnotations.MaxLength(100)]
+    public string? ShortName { get; set; }
+
+    /// <summary>
+    /// Draft, Active or Passive (ProductStatuManager); the only required column besides the keys.
+    /// </summary>
+    [System.ComponentModel.DataAnnotations.MaxLength(20)]
+    public string ProductStatu { get; set; } = null!;
+
+    public ICollection<ProductPropertyEntity> Properties { get; set; } = [];
 }

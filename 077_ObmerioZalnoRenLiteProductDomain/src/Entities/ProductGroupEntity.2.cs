@@ -3,8 +3,7 @@ namespace Obmerio.ZalnoRen.Lite.Product.Domain.Entities;
 /// <summary>
 /// Stored in the ProductGroups table; the name is limited to 255 characters.
 /// </summary>
-[System.ComponentModel.DataAnnotations.Schema.Table("ProductGroups")]
-public class ProductGroupEntity : Obmerio.Core.Data.Entity<int>
+public partial class ProductGroupEntity
 {
     [System.ComponentModel.DataAnnotations.MaxLength(255)]
     public string? GroupName { get; set; }

@@ -7,6 +7,6 @@ namespace Obmerio.ZalnoRen.Lite.Product.Domain.Entities;
 /// The table name comes from this attribute, so renaming the class does not rename the table.
 /// </summary>
 [Table("ProductGroups")]
-public class ProductGroupEntity : ZalnoRenEntity
+public partial class ProductGroupEntity : ZalnoRenEntity
 {
 }

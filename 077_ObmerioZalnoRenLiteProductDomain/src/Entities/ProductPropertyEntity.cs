@@ -9,5 +9,13 @@ namespace Obmerio.ZalnoRen.Lite.Product.Domain.Entities;
 [Table("ProductProperties")]
 public class ProductPropertyEntity : ZalnoRenEntity
 {
-    
+    public Guid? ProductId { get; set; }
+
+    [System.ComponentModel.DataAnnotations.MaxLength(200)]
+    public string? Name { get; set; }
+
+    [System.ComponentModel.DataAnnotations.MaxLength(500)]
+    public string? Value { get; set; }
+
+    public ProductEntity? Product { get; set; }
 }

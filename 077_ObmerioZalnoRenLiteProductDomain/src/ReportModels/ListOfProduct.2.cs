@@ -6,7 +6,7 @@ namespace Obmerio.ZalnoRen.Lite.Product.Domain.ReportModels
     /// Flat report row joining a product with its brand and group names and stock quantities. It
     /// has no table attribute, so it is read from a query rather than a table of its own.
     /// </summary>
-    public class ListOfProduct : Obmerio.Core.Data.Entity<int>
+    public partial class ListOfProduct
     {
         public string? ProductName { get; set; }
         public string? UnitType { get; set; }
@@ -16,9 +16,9 @@ namespace Obmerio.ZalnoRen.Lite.Product.Domain.ReportModels
         public decimal? Price4 { get; set; }
         public decimal? Price5 { get; set; }
         public decimal? BuyPrice { get; set; }
-        public int? ProductBrandId { get; set; }
+        public Guid? ProductBrandId { get; set; }
         public string? ProductBrandName { get; set; }
-        public int? ProductGroupId { get; set; }
+        public Guid? ProductGroupId { get; set; }
         public string? ProductGroupName { get; set; }
         /// <summary>
         /// Copied from the group so a list can hide or flag products whose group is inactive

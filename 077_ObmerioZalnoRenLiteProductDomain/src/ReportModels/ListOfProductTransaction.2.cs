@@ -6,12 +6,12 @@ namespace Obmerio.ZalnoRen.Lite.Product.Domain.ReportModels
     /// One stock movement per row; entry and output are separate columns so a grid can sum each
     /// direction.
     /// </summary>
-    public class ListOfProductTransaction : Obmerio.Core.Data.Entity<int>
+    public partial class ListOfProductTransaction
     {
         public DateTime? TransactionDate { get; set; }
-        public int? ReceiptId { get; set; }
+        public Guid? ReceiptId { get; set; }
         public string? ReceiptType { get; set; }
-        public int? ProductId { get; set; }
+        public Guid? ProductId { get; set; }
         public string? UserName { get; set; }
         public string? UnitType { get; set; }
         public decimal? UnitPrice { get; set; }

@@ -4,9 +4,9 @@ using Obmerio.Core.Data;
 namespace Obmerio.ZalnoRen.Lite.Product.Domain.ReportModels;
 
 /// <summary>
-/// This type declares no members of its own; everything it has comes from Entity&lt;Guid&gt;.
+/// Keyed by Guid like the rows it is read from; the columns are in ListOfProductTransaction.2.cs.
 /// </summary>
-public class ListOfProductTransaction : Entity<Guid>
+public partial class ListOfProductTransaction : Entity<Guid>
 {
-    
+    public string? ShortName { get; set; }
 }

@@ -4,7 +4,7 @@ namespace Obmerio.ZalnoRen.Lite.Product.Domain.ReportModels
     /// Per-brand totals at buying and selling price; inactive brands are still included and
     /// flagged.
     /// </summary>
-    public class ProductBrandBusinessAmountTotalsEntity : Obmerio.Core.Data.Entity<int>
+    public partial class ProductBrandBusinessAmountTotalsEntity
     {
         public string? BrandName { get; set; }
         public bool IsActive { get; set; }

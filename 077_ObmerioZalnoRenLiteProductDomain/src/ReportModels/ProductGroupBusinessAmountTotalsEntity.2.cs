@@ -3,7 +3,7 @@ namespace Obmerio.ZalnoRen.Lite.Product.Domain.ReportModels;
 /// <summary>
 /// Same shape as the brand totals, but grouped by product group.
 /// </summary>
-public class ProductGroupBusinessAmountTotalsEntity : Obmerio.Core.Data.Entity<int>
+public partial class ProductGroupBusinessAmountTotalsEntity
 {
     public string? GroupName { get; set; }
     public bool IsActive { get; set; }

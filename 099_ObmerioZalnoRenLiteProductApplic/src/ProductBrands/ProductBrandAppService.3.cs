@@ -8,7 +8,7 @@ using System.Linq.Expressions;
 using Telerik.DataSource;
 
 namespace Obmerio.ZalnoRen.Lite.Product.Application.ProductBrands;
-public class ProductBrandAppService<TCreateDto, TUpdateDto, TListDto> : IProductBrandAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+public class ProductBrandAppService<TCreateDto, TUpdateDto, TListDto> : IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
     where TCreateDto : ValidatableDto<Guid>, new()
      where TUpdateDto : ValidatableDto<Guid>, new()
      where TListDto : ValidatableDto<Guid>, new()

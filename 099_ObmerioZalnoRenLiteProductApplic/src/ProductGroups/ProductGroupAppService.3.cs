@@ -17,7 +17,7 @@ namespace Obmerio.ZalnoRen.Lite.Product.Application.ProductGroups;
 /// Application service implementation for ProductGroupEntity
 /// Provides create, update, delete and query operations for ProductGroupEntity records
 /// </summary>
-public class ProductGroupAppService<TCreateDto, TUpdateDto, TListDto> : IProductGroupAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+public class ProductGroupAppService<TCreateDto, TUpdateDto, TListDto> : IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
     where TCreateDto : ValidatableDto<Guid>, new()
     where TUpdateDto : ValidatableDto<Guid>, new()
     where TListDto : ValidatableDto<Guid>, new()

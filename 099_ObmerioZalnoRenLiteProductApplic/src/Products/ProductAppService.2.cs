@@ -19,7 +19,7 @@ namespace Obmerio.ZalnoRen.Lite.Product.Application.Products
     /// </summary>
     public class ProductAppService<TCreateDto, TUpdateDto, TListDto>(
         IProductRepository repository) :
-        IProductAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+        IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
         where TCreateDto : ValidatableDto<Guid>, new()
         where TUpdateDto : ValidatableDto<Guid>, new()
         where TListDto : ValidatableDto<Guid>, new()

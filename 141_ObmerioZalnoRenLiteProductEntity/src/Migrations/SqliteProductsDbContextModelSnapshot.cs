@@ -3,7 +3,7 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
-using Obmerio.ZalnoRen.Lite.Product.EntityFrameworkCore.Sqlite.Context;
+using Obmerio.ZalnoRen.Lite.Product.EntityFrameworkCore.Sqlite;
 
 #nullable disable
 

@@ -6,7 +6,6 @@ using Microsoft.Extensions.DependencyInjection;
 using Obmerio.Core.Common;
 using Obmerio.Core.Dtos;
 using Obmerio.Core.ViewModels;
-using Obmerio.ZalnoRen.Lite.Core.Common.Validations;
 using Obmerio.ZalnoRen.Lite.Product.Application.Contracts;
 
 namespace Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Dtos

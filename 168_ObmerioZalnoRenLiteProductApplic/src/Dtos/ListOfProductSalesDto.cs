@@ -92,7 +92,7 @@ namespace Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Dtos
         /// <summary>
         /// Unit type for localization
         /// </summary>
-        public string UnitTypeName => L[UnitTypeManager.ResourceKey(UnitType)];
+        public string UnitTypeName => L[Obmerio.Core.Common.HostManager.GetRequiredService<UnitTypeManager>().ResourceKey(UnitType)];
 
         /// <summary>
         /// Quantity

@@ -6,7 +6,7 @@ namespace Obmerio.ZalnoRen.Lite.Product.Application.Contracts.ProductGroups
     /// <summary>
     /// Group service with a detail list filtered by an optional date range.
     /// </summary>
-    public interface IProductGroupAppService: IProductGroupAppService<CreateProductGroupInput, UpdateProductGroupInput, ProductGroupDto, Guid>
+    public interface IProductGroupAppService: IAppService<CreateProductGroupInput, UpdateProductGroupInput, ProductGroupDto, Guid>
     {
         Task<ServiceResponse<DataSourceResult>> GetDetailListAsync(DataSourceRequest dataSourceRequest, DateTime? startDate, DateTime? endDate);
     }

@@ -3,7 +3,7 @@ using Telerik.DataSource;
 
 namespace Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Products
 {
-    public interface IProductAppService : IProductAppService<CreateProductInput, UpdateProductInput, ProductDto, Guid>
+    public interface IProductAppService : IAppService<CreateProductInput, UpdateProductInput, ProductDto, Guid>
     {
         /// <summary>
         /// Paged, sorted grid query; the overload below returns every product unpaged.

@@ -8,7 +8,7 @@ namespace Obmerio.ZalnoRen.Lite.Customer.Domain.DataServices;
 /// <summary>
 /// Interface for customer data service operations
 /// </summary>
-public interface ICustomerDataService : IDataService<CustomerEntity, int>, IListDataService<CustomerEntity, int>, IBaseDataService
+public interface ICustomerDataService : IDataService<CustomerEntity, Guid>, IListDataService<CustomerEntity, Guid>, IBaseDataService
 {
     /// <summary>
     /// Paged, filtered and sorted form of the detail list, driven by the grid request; results come

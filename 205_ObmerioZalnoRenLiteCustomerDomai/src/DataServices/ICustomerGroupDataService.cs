@@ -5,7 +5,7 @@ using Telerik.DataSource;
 
 namespace Obmerio.ZalnoRen.Lite.Customer.Domain.DataServices;
 
-public interface ICustomerGroupDataService : IDataService<CustomerGroupEntity, int>, IListDataService<CustomerGroupEntity, int>, IBaseDataService
+public interface ICustomerGroupDataService : IDataService<CustomerGroupEntity, Guid>, IListDataService<CustomerGroupEntity, Guid>, IBaseDataService
 {
     /// <summary>
     /// Either date may be null; the range narrows the group list alongside the request's own

@@ -7,7 +7,7 @@ namespace Obmerio.ZalnoRen.Lite.Customer.Domain.DataServices;
 /// <summary>
 /// Interface for customer transaction data service operations
 /// </summary>
-public interface ICustomerTransactionDataService : IDataService<CustomerTransactionEntity, int>, IListDataService<CustomerTransactionEntity, int>, IBaseDataService
+public interface ICustomerTransactionDataService : IDataService<CustomerTransactionEntity, Guid>, IListDataService<CustomerTransactionEntity, Guid>, IBaseDataService
 {
     /// <summary>
     /// Paged, filtered detail list of transactions driven by the grid request.

@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 
 namespace Obmerio.ZalnoRen.Lite.Stock.Domain.DataServices
 {
-    public interface IStockTransactionDataService: IDataService<StockTransactionEntity, int>, IListDataService<StockTransactionEntity, int>, IBaseDataService
+    public interface IStockTransactionDataService: IDataService<StockTransactionEntity, Guid>, IListDataService<StockTransactionEntity, Guid>, IBaseDataService
     {
         /// <summary>
         /// Saves the header together with its StockTransactionDetails in one call.
@@ -14,6 +14,6 @@ namespace Obmerio.ZalnoRen.Lite.Stock.Domain.DataServices
         /// Takes the whole entity, unlike the invoice service, which deletes by id.
         /// </summary>
         Task<ServiceResponse<bool>> DeleteWithDetailsAsync(StockTransactionEntity stockTransaction);
-        Task<ServiceResponse<StockTransactionEntity>> UpdateWithDetailsAsync(int id, StockTransactionEntity entity);
+        Task<ServiceResponse<StockTransactionEntity>> UpdateWithDetailsAsync(Guid id, StockTransactionEntity entity);
     }
 }

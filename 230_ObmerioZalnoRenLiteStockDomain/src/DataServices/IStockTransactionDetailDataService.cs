@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 
 namespace Obmerio.ZalnoRen.Lite.Stock.Domain.DataServices
 {
-    public interface IStockTransactionDetailDataService : IDataService<StockTransactionDetailEntity, int>, IListDataService<StockTransactionDetailEntity, int>, IBaseDataService
+    public interface IStockTransactionDetailDataService : IDataService<StockTransactionDetailEntity, Guid>, IListDataService<StockTransactionDetailEntity, Guid>, IBaseDataService
     {
         /// <summary>
         /// Takes a delegate rather than an expression tree.

@@ -7,8 +7,7 @@ namespace Obmerio.ZalnoRen.Lite.Stock.Domain.Entities;
 /// <summary>
 /// Stock transaction detail line (entry / output).
 /// </summary>
-[Table("StockTransactionDetails")]
-public class StockTransactionDetailEntity: Entity<int>
+public partial class StockTransactionDetailEntity
 {
     /// <summary>
     /// Transaction date.
@@ -18,12 +17,12 @@ public class StockTransactionDetailEntity: Entity<int>
     /// <summary>
     /// Header foreign key.
     /// </summary>
-    public int? ReceiptId { get; set; }
+    public Guid? ReceiptId { get; set; }
 
     /// <summary>
     /// Product foreign key.
     /// </summary>
-    public int? ProductId { get; set; }
+    public Guid? ProductId { get; set; }
 
     /// <summary>
     /// User name.

@@ -4,11 +4,11 @@ using System.ComponentModel.DataAnnotations.Schema;
 namespace Obmerio.ZalnoRen.Lite.Stock.Domain.Entities;
 
 /// <summary>
-/// Maps to the StockTransactionDetails table; its columns come only from ZalnoRenEntity, since this
-/// class adds none.
+/// Maps to the StockTransactionDetails table; the line's own columns are declared in the other
+/// part of this class (StockTransactionDetailEntity.2.cs).
 /// </summary>
 [Table("StockTransactionDetails")]
-public class StockTransactionDetailEntity : ZalnoRenEntity
+public partial class StockTransactionDetailEntity : ZalnoRenEntity
 {
 
 }

@@ -7,8 +7,7 @@ namespace Obmerio.ZalnoRen.Lite.Stock.Domain.Entities;
 /// <summary>
 /// Stock transaction header (entry / output).
 /// </summary>
-[Table("StockTransactions")]
-public class StockTransactionEntity: Entity<int>
+public partial class StockTransactionEntity
 {
     /// <summary>
     /// Transaction date.
@@ -30,14 +29,8 @@ public class StockTransactionEntity: Entity<int>
     /// <summary>
     /// Customer id.
     /// </summary>
-    public int CustomerId { get; set; }
+    public Guid CustomerId { get; set; }
 
-    /// <summary>
-    /// Not stored; derived from the Customer navigation and null whenever Customer has not been
-    /// loaded.
-    /// </summary>
-    [NotMapped]
-    public string? CustomerName => Customer?.CustomerName;
     /// <summary>
     /// Payment type.
     /// </summary>
@@ -80,7 +73,7 @@ public class StockTransactionEntity: Entity<int>
     /// <summary>
     /// Case definition (first case).
     /// </summary>
-    public int? CaseDefinitionId { get; set; }
+    public Guid? CaseDefinitionId { get; set; }
 
     /// <summary>
     /// Seller name.
@@ -111,7 +104,7 @@ public class StockTransactionEntity: Entity<int>
     /// <summary>
     /// Case definition (second case).
     /// </summary>
-    public int? CaseDefinitionId2 { get; set; }
+    public Guid? CaseDefinitionId2 { get; set; }
 
     /// <summary>
     /// Maturity date.
