@@ -11,11 +11,11 @@ namespace Obmerio.ZalnoRen.Lite.Identity.EntityFrameworkCore
     {
         public static IServiceCollection AddObmerioZalnoRenLiteIdentityEntityFrameworkCore(this IServiceCollection services)
         {
-            services.AddTransient<IDataService<UserEntity, int>, UserDataService>();
+            services.AddTransient<IDataService<UserEntity, Guid>, UserDataService>();
 
             services.AddTransient<IUserDataService, UserDataService>();
 
-            services.AddTransient<IDataService<UserPermissionEntity, int>, UserPermissionDataService>();
+            services.AddTransient<IDataService<UserPermissionEntity, Guid>, UserPermissionDataService>();
 
             services.AddTransient<IUserPermissionDataService, UserPermissionDataService>();
 

@@ -1,3 +1,5 @@
+using Autofac;
+
 namespace Obmerio.ZalnoRen.Lite.Startup.EntityFrameworkCore
 {
     public class StartupEntityFrameworkCoreModule : Autofac.Module

@@ -1,11 +1,11 @@
-using Obmerio.Core.Data;
+using Obmerio.ZalnoRen.Lite.Domain.Shared;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 
 namespace Obmerio.ZalnoRen.Lite.Identity.Domain.Entities;
 
 [Table("Users")]
-public class UserEntity : Entity<int>
+public class UserEntity : ZalnoRenEntity
 {
     [MaxLength(50)]
     public string? UserName { get; set; }
@@ -18,5 +18,8 @@ public class UserEntity : Entity<int>
     public byte[]? UserPicture { get; set; }
 
     public DateTime? LastLoginDate { get; set; }
+
+    [MaxLength(20)]
+    public string? UserStatu { get; set; }
     public ICollection<UserPermissionEntity> UserPermissions { get; set; } = new List<UserPermissionEntity>();
 }

@@ -4,10 +4,9 @@ using Obmerio.Core.Data;
 
 namespace Obmerio.ZalnoRen.Lite.Identity.Domain.Entities;
 
-[Table("UserPermissions")]
-public class UserPermissionEntity : Entity<int>
+public partial class UserPermissionEntity
 {
-    public int UserId { get; set; }
+    public Guid UserId { get; set; }
 
     public UserEntity? User { get; set; }
 

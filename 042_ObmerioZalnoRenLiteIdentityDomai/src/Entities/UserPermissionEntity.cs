@@ -8,7 +8,7 @@ namespace Obmerio.ZalnoRen.Lite.Identity.Domain.Entities
     /// table.
     /// </summary>
     [Table("UserPermissions")]
-    public class UserPermissionEntity : ZalnoRenEntity
+    public partial class UserPermissionEntity : ZalnoRenEntity
     {
     }
 }

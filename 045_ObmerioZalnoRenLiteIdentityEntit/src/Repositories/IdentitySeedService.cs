@@ -2,7 +2,6 @@ using Microsoft.Extensions.Logging;
 using Obmerio.Abstractions.Data;
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
-using Obmerio.EntityFrameworkCore.Generic.Repositories;
 using Obmerio.ZalnoRen.Lite.Domain.Shared;
 using Obmerio.ZalnoRen.Lite.Identity.Domain.Entities;
 using Obmerio.ZalnoRen.Lite.Identity.Domain.Repositories;

@@ -13,7 +13,7 @@ using System.Threading.Tasks;
 
 namespace Obmerio.ZalnoRen.Lite.Identity.EntityFrameworkCore.Services
 {
-    public class UserDataService : ZalnoRenDataService<UserEntity, int>, IUserDataService
+    public class UserDataService : ZalnoRenDataService<UserEntity, Guid>, IUserDataService
     {
         public UserDataService()
         {

@@ -11,7 +11,7 @@ using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Abstractions.Services;
 
 namespace Obmerio.ZalnoRen.Lite.Identity.EntityFrameworkCore.Services
 {
-    public class UserPermissionDataService : ZalnoRenDataService<UserPermissionEntity, int>, IUserPermissionDataService
+    public class UserPermissionDataService : ZalnoRenDataService<UserPermissionEntity, Guid>, IUserPermissionDataService
     {
         public UserPermissionDataService()
         {

@@ -9,14 +9,14 @@ namespace Obmerio.ZalnoRen.Lite.Adjustment.Domain.DataServices
     /// Defines the contract for Adjustment data services, extending the base data service with domain-specific methods.
     /// </summary>
     public interface IAdjustmentDataService :
-        IDataService<AdjustmentEntity, int>,
-        IListDataService<AdjustmentEntity, int>,
+        IDataService<AdjustmentEntity, Guid>,
+        IListDataService<AdjustmentEntity, Guid>,
         IBaseDataService
     {
         /// <summary>
         /// Gets all properties for a specific adjustment
         /// </summary>
-        Task<ServiceResponse<List<Entities.AdjustmentPropertyEntity>>> GetPropertiesAsync(int adjustmentId);
+        Task<ServiceResponse<List<Entities.AdjustmentPropertyEntity>>> GetPropertiesAsync(Guid adjustmentId);
 
         /// <summary>
         /// Adds a new adjustment property
@@ -26,11 +26,11 @@ namespace Obmerio.ZalnoRen.Lite.Adjustment.Domain.DataServices
         /// <summary>
         /// Updates an existing adjustment property
         /// </summary>
-        Task<ServiceResponse<Entities.AdjustmentPropertyEntity>> UpdatePropertyAsync(int id, Entities.AdjustmentPropertyEntity entity);
+        Task<ServiceResponse<Entities.AdjustmentPropertyEntity>> UpdatePropertyAsync(Guid id, Entities.AdjustmentPropertyEntity entity);
 
         /// <summary>
         /// Deletes an adjustment property
         /// </summary>
-        Task<ServiceResponse<bool>> DeletePropertyAsync(int id);
+        Task<ServiceResponse<bool>> DeletePropertyAsync(Guid id);
     }
 }

@@ -1,3 +1,5 @@
+#nullable disable
+
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
@@ -13,8 +15,7 @@ namespace Obmerio.ZalnoRen.Lite.Adjustment.Domain.Entities
     /// <summary>
     ///     Entity class for Adjustment
     /// </summary>
-    [Table("Adjustments")]
-    public class AdjustmentEntity : Entity<int>
+    public partial class AdjustmentEntity
     {
         /// <summary>
         /// Adjustment properties
@@ -89,7 +90,7 @@ namespace Obmerio.ZalnoRen.Lite.Adjustment.Domain.Entities
         /// <summary>
         ///     Company ID
         /// </summary>
-        public int? CompanyId { get; set; }
+        public Guid? CompanyId { get; set; }
 
         /// <summary>
         ///     Application date

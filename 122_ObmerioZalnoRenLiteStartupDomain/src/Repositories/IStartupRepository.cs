@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Obmerio.ZalnoRen.Lite.Core.Common;
 
 namespace Obmerio.ZalnoRen.Lite.Startup.Domain.Repositories
 {
@@ -23,6 +25,21 @@ namespace Obmerio.ZalnoRen.Lite.Startup.Domain.Repositories
         /// 加载现有 .mrp 并执行数据库升级
         /// </summary>
         Task ExecuteAsync();
+
+        /// <summary>
+        /// 投放全部种子数据并报告进度
+        /// </summary>
+        Task ExecuteAsync(Action<StartupSeedProgress> progress);
+
+        /// <summary>
+        /// 只投放所选数据类型
+        /// </summary>
+        Task ExecuteAsync(IReadOnlyCollection<string> selectedDataTypes, Action<StartupSeedProgress> progress);
+
+        /// <summary>
+        /// 从所选业务类型的数据包投放所选数据类型
+        /// </summary>
+        Task ExecuteAsync(IReadOnlyCollection<string> selectedDataTypes, string businessType, Action<StartupSeedProgress> progress);
 
         /// <summary>
         /// 返回应该加载的 SeedData 类型名列表

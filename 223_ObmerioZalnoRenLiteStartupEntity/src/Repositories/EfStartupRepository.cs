@@ -316,7 +316,7 @@ namespace Obmerio.ZalnoRen.Lite.Startup.EntityFrameworkCore.Repositories
             if (!File.Exists(path))
                 throw new InvalidDataException($"Business data package was not found: {path}.");
 
-            var files = Obmerio.Core.Helpers.Extraction.ExtractZip(path).ToArray();
+            (string path, byte[] bytes)[] files = Obmerio.Core.Helpers.Extraction.ExtractZip(path).ToArray();
             // Entries are matched by file name only, ignoring folders and case. Two entries
             // sharing a name would make that lookup ambiguous, so this is rejected.
             var duplicate = files.GroupBy(file => Path.GetFileName(file.path), StringComparer.OrdinalIgnoreCase)

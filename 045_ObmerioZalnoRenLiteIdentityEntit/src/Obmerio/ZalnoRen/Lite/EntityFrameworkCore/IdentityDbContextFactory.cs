@@ -4,7 +4,7 @@ using Obmerio.EntityFrameworkCore.Generic;
 
 namespace Obmerio.ZalnoRen.Lite.EntityFrameworkCore;
 
-public class IdentityDbContextFactory: IGenericDbContextFactory<IdentityDbContext>
+public class IdentityDbContextFactory: IGenericDbContextFactory<IdentityDbContext>, IRuntimeDbContextFactory
 {
     private readonly Action<DbContextOptionsBuilder> _configureDbContext;
 

@@ -1,0 +1,116 @@
+using System.ComponentModel;
+using System.Globalization;
+using Autofac;
+using Autofac.Core;
+using Obmerio.Core.Common;
+using Obmerio.Core.Data;
+using Obmerio.Abstractions.Data;
+using Obmerio.ZalnoRen.Lite.Adjustment.Application;
+using Obmerio.ZalnoRen.Lite.Adjustment.EntityFrameworkCore;
+using Obmerio.ZalnoRen.Lite.Adjustment.EntityFrameworkCore.PostgreSql;
+using Obmerio.ZalnoRen.Lite.Adjustment.EntityFrameworkCore.Sqlite;
+using Obmerio.ZalnoRen.Lite.Adjustment.EntityFrameworkCore.SqlServer;
+using Obmerio.ZalnoRen.Lite.Identity.Application;
+using Obmerio.ZalnoRen.Lite.Identity.EntityFrameworkCore;
+using Obmerio.ZalnoRen.Lite.Identity.EntityFrameworkCore.PostgreSql;
+using Obmerio.ZalnoRen.Lite.Identity.EntityFrameworkCore.Sqlite;
+using Obmerio.ZalnoRen.Lite.Identity.EntityFrameworkCore.SqlServer;
+using Obmerio.ZalnoRen.Lite.Startup.Application;
+using Obmerio.ZalnoRen.Lite.Startup.Application.Contracts.Startups;
+using Obmerio.ZalnoRen.Lite.Startup.EntityFrameworkCore;
+using Obmerio.ZalnoRen.Lite.Bank.EntityFrameworkCore.Repositories;
+using Obmerio.ZalnoRen.Lite.FileStore.EntityFrameworkCore.Repositories;
+using Obmerio.ZalnoRen.Lite.Location.EntityFrameworkCore.Repositories;
+using Obmerio.ZalnoRen.Lite.Product.EntityFrameworkCore.Repositories;
+using ZalnoRen.Tests.Shared;
+using Xunit;
+
+namespace ZalnoRen.Tests.Identity;
+
+/// <summary>
+/// The Identity, Adjustment and Startup modules as the program loads them (every provider's), on the
+/// shared test host; StartAsync migrates as App.MigrateCurrentDb does and runs the first-run setup.
+/// </summary>
+internal static class IdentityHost
+{
+    private static IModule[] Modules(params IModule[] more) =>
+    [
+        .. more,
+        new IdentityEntityFrameworkCoreModule(), new IdentityEntityFrameworkCoreSqliteModule(),
+        new IdentityEntityFrameworkCorePostgreSqlModule(), new IdentityEntityFrameworkCoreSqlServerModule(),
+        new AdjustmentEntityFrameworkCoreModule(), new AdjustmentEntityFrameworkCoreSqliteModule(),
+        new AdjustmentEntityFrameworkCorePostgreSqlModule(), new AdjustmentEntityFrameworkCoreSqlServerModule(),
+        new StartupEntityFrameworkCoreModule(),
+        new IdentityApplicationModule(), new AdjustmentApplicationModule(), new StartupApplicationModule(),
+        new ServicesOfTheWpfHost()
+    ];
+
+    public static ZalnoRenTestHost Sqlite() => ZalnoRenTestHost.Sqlite(Modules());
+
+    /// <summary>
+    /// With the seed services of the other features that compile, which the startup seeding also
+    /// lists and runs.
+    /// </summary>
+    public static ZalnoRenTestHost SqliteWithOtherSeeds() => ZalnoRenTestHost.Sqlite(Modules(new OtherSeedServices()));
+
+    public static ZalnoRenTestHost? PostgreSqlWithOtherSeeds() => ZalnoRenTestHost.PostgreSql(Modules(new OtherSeedServices()));
+
+    public static async Task<ZalnoRenTestHost> StartAsync(ZalnoRenTestHost host)
+    {
+        var migrations = await host.MigrateAsync();
+        Assert.Equal(2, migrations.Count);
+        Assert.All(migrations, m => Assert.True(m.Response.IsSuccess, m.Response.Exception?.ToString()));
+        await host.Resolve<IStartupAppService>().InitializeAsync();
+        return host;
+    }
+
+    /// <summary>
+    /// What the desktop's own module (008, WPF) registers and the repositories call: texts and the
+    /// data-change hook.
+    /// </summary>
+    private sealed class ServicesOfTheWpfHost : Module
+    {
+        protected override void Load(ContainerBuilder builder)
+        {
+            builder.RegisterInstance(new KeyTranslations()).As<ITranslationSource>();
+            builder.RegisterInstance(new NoDataActions()).As<IDataActionManager>();
+            // The Stock part (151) does not compile yet; EfUserRepository asks its two repositories
+            // by name whether a user name has stock documents. Here only "admin" has.
+            builder.RegisterInstance(new StockDocumentsOf("admin")).Named<IListBaseRepository>("EfStockTransactionRepository");
+            builder.RegisterInstance(new StockDocumentsOf()).Named<IListBaseRepository>("EfStockTransactionDetailRepository");
+        }
+    }
+
+    private sealed class StockDocumentsOf(params string[] userNames) : IListBaseRepository
+    {
+        public Task<ServiceResponse<bool>> AnyAsync(string filter)
+            => Task.FromResult(ServiceResponseBuilder.Success(userNames.Any(n => filter == $"UserName == \"{n}\"")));
+
+        public Task<ServiceResponse<bool>> AnyAsync(IEnumerable<Telerik.DataSource.IFilterDescriptor> filterDescriptors) => throw new NotSupportedException();
+    }
+
+    private sealed class OtherSeedServices : Module
+    {
+        protected override void Load(ContainerBuilder builder)
+        {
+            builder.RegisterType<ProductSeedService>().As<IModuleSeedService>();
+            builder.RegisterType<BankSeedService>().As<IModuleSeedService>();
+            builder.RegisterType<LocationSeedService>().As<IModuleSeedService>();
+            builder.RegisterType<FileStoreSeedService>().As<IModuleSeedService>();
+        }
+    }
+
+    private sealed class KeyTranslations : ITranslationSource
+    {
+        public string this[string key] => key;
+        public string GetString(string key) => key;
+        public CultureInfo CurrentCulture { get; set; } = CultureInfo.InvariantCulture;
+        public event PropertyChangedEventHandler? PropertyChanged;
+        public Task InitAsync() => Task.CompletedTask;
+    }
+
+    private sealed class NoDataActions : IDataActionManager
+    {
+        public Task OnDataChanged(object sender, DataActionEventArgs e) => Task.CompletedTask;
+    }
+}
