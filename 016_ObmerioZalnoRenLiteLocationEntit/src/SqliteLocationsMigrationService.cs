@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Obmerio.Abstractions;
 using Obmerio.Core.Data;
 using Obmerio.Core.Common;
-using Obmerio.Core.Enum;
 using Microsoft.EntityFrameworkCore.Design;
 using Microsoft.Extensions.Logging;
 using Obmerio.ZalnoRen.Lite.Location.EntityFrameworkCore.Sqlite;

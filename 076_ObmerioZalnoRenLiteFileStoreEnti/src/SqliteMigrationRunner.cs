@@ -185,14 +185,14 @@ namespace Obmerio.ZalnoRen.Lite.FileStore.EntityFrameworkCore.Sqlite
                     await context.Database.MigrateAsync();
                     _logger.LogInformation("Migrations applied successfully.");
                     return ServiceResponseBuilder.Success(
-                        result: pendingMigrations,
+                        data: pendingMigrations,
                         message: "Migrations applied successfully.");
                 }
                 else
                 {
                     _logger.LogInformation("No pending migrations found.");
                     return ServiceResponseBuilder.Success(
-                        result: Array.Empty<string>(),
+                        data: Array.Empty<string>(),
                         message: "No pending migrations found.");
                 }
             }
@@ -202,9 +202,9 @@ namespace Obmerio.ZalnoRen.Lite.FileStore.EntityFrameworkCore.Sqlite
                 // instead of an exception; the result holds whatever pending names were read
                 // before the failure, possibly none.
                 return ServiceResponseBuilder.FromResult(
-                    result: pendingMigrations,
-                    ok: false,
-                    displayMessage: "Error during SQLite migration",
+                    data: pendingMigrations,
+                    isSuccess: false,
+                    message: "Error during SQLite migration",
                     exception: ex);
             }
         }

@@ -70,7 +70,11 @@ public sealed class PostgreSqlDateTimeSaveChangesInterceptor : SaveChangesInterc
                     continue;
                 }
 
-                property.CurrentValue = NormalizeDateTimeValue(currentValue, ResolveStoreType(property.Metadata));
+                var normalizedValue = NormalizeDateTimeValue(currentValue, ResolveStoreType(property.Metadata));
+                // EF compares DateTime values by ticks alone and skips a change of Kind only, so the
+                // value is also written to the entity itself.
+                property.Metadata.PropertyInfo?.SetValue(entry.Entity, normalizedValue);
+                property.CurrentValue = normalizedValue;
             }
         }
     }

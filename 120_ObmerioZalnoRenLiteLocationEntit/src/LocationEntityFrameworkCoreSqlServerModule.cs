@@ -2,7 +2,6 @@ using Autofac;
 using Microsoft.EntityFrameworkCore;
 using Obmerio.Core.Config;
 using Obmerio.Core.Data;
-using Obmerio.Data.Abstractions.Abstraction;
 using Obmerio.EntityFrameworkCore.Generic;
 using Obmerio.ZalnoRen.Lite.EntityFrameworkCore;
 using Obmerio.ZalnoRen.Lite.Location.EntityFrameworkCore.SqlServer;

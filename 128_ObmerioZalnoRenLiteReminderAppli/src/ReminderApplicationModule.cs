@@ -1,3 +1,5 @@
+using Autofac;
+
 namespace Obmerio.ZalnoRen.Lite.Reminder.Application
 {
     /// <summary>

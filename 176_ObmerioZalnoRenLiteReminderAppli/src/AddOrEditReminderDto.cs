@@ -12,7 +12,7 @@ namespace Obmerio.ZalnoRen.Lite.Reminder.Application.Contracts.Dtos;
 /// Reminder being added or edited; validation rules are built in InitializeAsync, so they do not
 /// apply until it has run.
 /// </summary>
-public class AddOrEditReminderDto : ValidatableDto<int> ,IDataErrorInfo
+public class AddOrEditReminderDto : ValidatableDto<Guid> ,IDataErrorInfo
 {
     public async override Task InitializeAsync()
     {
@@ -49,8 +49,8 @@ public class AddOrEditReminderDto : ValidatableDto<int> ,IDataErrorInfo
         set { SetProperty(ref remark, value); }
     }
 
-    private int? transactionId;
-    public int? TransactionId
+    private Guid? transactionId;
+    public Guid? TransactionId
     {
         get { return transactionId; }
         set { SetProperty(ref transactionId, value); }

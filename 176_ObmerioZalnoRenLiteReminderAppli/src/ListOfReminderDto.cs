@@ -12,7 +12,7 @@ namespace Obmerio.ZalnoRen.Lite.Reminder.Application.Contracts.Dtos;
 /// Reminder row for lists, carrying shipment details and customer name alongside the reminder
 /// fields.
 /// </summary>
-public class ListOfReminderDto : ValidatableDto<int>
+public class ListOfReminderDto : ValidatableDto<Guid>
 {
     public async override Task InitializeAsync()
     {
@@ -44,8 +44,8 @@ public class ListOfReminderDto : ValidatableDto<int>
         set { SetProperty(ref remark, value); }
     }
 
-    private int? transactionId;
-    public int? TransactionId
+    private Guid? transactionId;
+    public Guid? TransactionId
     {
         get { return transactionId; }
         set { SetProperty(ref transactionId, value); }

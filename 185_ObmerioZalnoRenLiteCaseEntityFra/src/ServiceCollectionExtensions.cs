@@ -16,13 +16,13 @@ public static class ServiceCollectionExtensions
         // Transient lifetime gives every resolve a new instance, and each
         // CaseDefinitionDataService constructor creates its own DbContext, so instances never
         // share change tracking.
-        services.AddTransient<IDataService<CaseDefinitionEntity, int>, CaseDefinitionDataService>();
+        services.AddTransient<IDataService<CaseDefinitionEntity, Guid>, CaseDefinitionDataService>();
         services.AddTransient<ICaseDefinitionDataService, CaseDefinitionDataService>();
 
-        services.AddTransient<IDataService<CaseTransactionGroupEntity, int>, CaseTransactionGroupDataService>();
+        services.AddTransient<IDataService<CaseTransactionGroupEntity, Guid>, CaseTransactionGroupDataService>();
         services.AddTransient<ICaseTransactionGroupDataService, CaseTransactionGroupDataService>();
 
-        services.AddTransient<IDataService<CaseTransactionEntity, int>, CaseTransactionDataService>();
+        services.AddTransient<IDataService<CaseTransactionEntity, Guid>, CaseTransactionDataService>();
         services.AddTransient<ICaseTransactionDataService, CaseTransactionDataService>();
 
         return services;

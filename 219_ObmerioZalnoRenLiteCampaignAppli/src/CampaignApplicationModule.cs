@@ -3,6 +3,7 @@ using Obmerio.ZalnoRen.Lite.Campaign.Application.CampaignActions;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.CampaignBundleItems;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.CampaignConditions;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.CampaignCoupons;
+using Obmerio.ZalnoRen.Lite.Campaign.Application.CampaignGiftProducts;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.CampaignScopes;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.CampaignUsages;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.Campaigns;
@@ -11,6 +12,7 @@ using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.CampaignActions;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.CampaignBundleItems;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.CampaignConditions;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.CampaignCoupons;
+using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.CampaignGiftProducts;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.CampaignScopes;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.CampaignUsages;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.Campaigns;
@@ -57,6 +59,10 @@ namespace Obmerio.ZalnoRen.Lite.Campaign.Application
 
             builder.RegisterType<CampaignCouponAppService>()
                 .As<ICampaignCouponAppService>()
+                .InstancePerDependency();
+
+            builder.RegisterType<CampaignGiftProductAppService>()
+                .As<ICampaignGiftProductAppService>()
                 .InstancePerDependency();
         }
     }

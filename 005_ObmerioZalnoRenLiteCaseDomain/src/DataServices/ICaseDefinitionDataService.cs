@@ -4,7 +4,7 @@ using Telerik.DataSource;
 
 namespace Obmerio.ZalnoRen.Lite.Case.Domain.DataServices
 {
-    public interface ICaseDefinitionDataService : IDataService<CaseDefinitionEntity, int>, IListDataService<CaseDefinitionEntity, int>
+    public interface ICaseDefinitionDataService : IDataService<CaseDefinitionEntity, Guid>, IListDataService<CaseDefinitionEntity, Guid>
     {
         /// <summary>
         /// Either date may be null; zeroFilter defaults to false when omitted.

@@ -4,7 +4,7 @@ using Telerik.DataSource;
 
 namespace Obmerio.ZalnoRen.Lite.Case.Domain.DataServices
 {
-    public interface ICaseTransactionDataService : IDataService<CaseTransactionEntity, int>, IListDataService<CaseTransactionEntity, int>
+    public interface ICaseTransactionDataService : IDataService<CaseTransactionEntity, Guid>, IListDataService<CaseTransactionEntity, Guid>
     {
         Task<ServiceResponse<DataSourceResult>> GetDetailListAsync(DataSourceRequest dataSourceRequest);
         /// <summary>

@@ -4,7 +4,7 @@ using Telerik.DataSource;
 
 namespace Obmerio.ZalnoRen.Lite.Case.Domain.DataServices
 {
-    public interface ICaseTransactionGroupDataService : IDataService<CaseTransactionGroupEntity, int>, IListDataService<CaseTransactionGroupEntity, int>
+    public interface ICaseTransactionGroupDataService : IDataService<CaseTransactionGroupEntity, Guid>, IListDataService<CaseTransactionGroupEntity, Guid>
     {
         /// <summary>
         /// Paged, filtered group listing; zeroFilter defaults to false when omitted.

@@ -7,8 +7,7 @@ namespace Obmerio.ZalnoRen.Lite.Case.Domain.Entities
     /// <summary>
     /// Maps to the CaseDefinitions table; the 200 limit bounds stored names.
     /// </summary>
-    [Table("CaseDefinitions")]
-    public class CaseDefinitionEntity : Entity<int>
+    public partial class CaseDefinitionEntity
     {
         [MaxLength(200)]
         public string? CaseName { get; set; }

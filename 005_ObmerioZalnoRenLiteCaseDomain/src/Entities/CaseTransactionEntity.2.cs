@@ -4,8 +4,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace Obmerio.ZalnoRen.Lite.Case.Domain.Entities
 {
-    [Table("CaseTransactions")]
-    public class CaseTransactionEntity : Entity<int>
+    public partial class CaseTransactionEntity
     {
         public DateTime? TransactionDate { get; set; }
         /// <summary>
@@ -13,9 +12,9 @@ namespace Obmerio.ZalnoRen.Lite.Case.Domain.Entities
         /// </summary>
         [MaxLength(10)]
         public string? TransactionType { get; set; }
-        public int? CaseDefinitionId { get; set; }
-        public int? CaseTransactionGroupId { get; set; }
-        public int? CustomerId { get; set; }
+        public Guid? CaseDefinitionId { get; set; }
+        public Guid? CaseTransactionGroupId { get; set; }
+        public Guid? CustomerId { get; set; }
         [MaxLength(255)]
         public string? DocumentNumber { get; set; }
         /// <summary>
@@ -24,9 +23,9 @@ namespace Obmerio.ZalnoRen.Lite.Case.Domain.Entities
         public decimal? Debt { get; set; }
         public decimal? Receivable { get; set; }
         public string? Remark { get; set; }
-        public int? TransferId { get; set; }
+        public Guid? TransferId { get; set; }
         /// <summary>
-        /// Stored as text up to fifty characters, unlike the integer identifiers above.
+        /// Stored as text up to fifty characters, unlike the Guid identifiers above.
         /// </summary>
         [MaxLength(50)]
         public string? ReceiptId { get; set; }

@@ -8,6 +8,6 @@ namespace Obmerio.ZalnoRen.Lite.Case.Domain.Entities;
 /// mapped table.
 /// </summary>
 [Table("CaseTransactions")]
-public class CaseTransactionEntity : ZalnoRenEntity
+public partial class CaseTransactionEntity : ZalnoRenEntity
 {
 }

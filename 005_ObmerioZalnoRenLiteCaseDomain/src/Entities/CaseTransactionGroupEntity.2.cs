@@ -7,8 +7,7 @@ namespace Obmerio.ZalnoRen.Lite.Case.Domain.Entities
     /// <summary>
     /// Maps to the CaseTransactionGroups table; group names are capped at 250 characters.
     /// </summary>
-    [Table("CaseTransactionGroups")]
-    public class CaseTransactionGroupEntity : Entity<int>
+    public partial class CaseTransactionGroupEntity
     {
         [MaxLength(250)]
         public string? GroupName { get; set; }

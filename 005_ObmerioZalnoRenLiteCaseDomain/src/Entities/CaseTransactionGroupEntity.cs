@@ -8,6 +8,6 @@ namespace Obmerio.ZalnoRen.Lite.Case.Domain.Entities;
 /// ZalnoRenEntity.
 /// </summary>
 [Table("CaseTransactionGroups")]
-public class CaseTransactionGroupEntity : ZalnoRenEntity
+public partial class CaseTransactionGroupEntity : ZalnoRenEntity
 {
 }

@@ -5,8 +5,9 @@ namespace Obmerio.ZalnoRen.Lite.Case.Domain.ReportModels
     /// <summary>
     /// Report row for one cash box, adding totals to the stored name and active flag.
     /// </summary>
-    public class ListOfCaseDefinition : Entity<int>
+    public class ListOfCaseDefinition : Entity<Guid>
     {
+        public string? Code { get; set; }
         public string? CaseName { get; set; }
         public bool IsActive { get; set; }
         public decimal? CaseInput { get; set; }

@@ -5,7 +5,7 @@ namespace Obmerio.ZalnoRen.Lite.Case.Domain.ReportModels
     /// <summary>
     /// Report row for one transaction group with its summed inputs and outputs.
     /// </summary>
-    public class ListOfCaseTransactionGroup : Entity<int>
+    public class ListOfCaseTransactionGroup : Entity<Guid>
     {
         public string? GroupName { get; set; }
         public bool IsActive { get; set; }

@@ -40,9 +40,8 @@ public class DistrictAppService<TCreateDto, TUpdateDto, TListDto> : IDistrictApp
             autoSave
         );
 
-        // Mapping runs before the success check, so this assumes the repository returns a non-null
-        // entity even on failure.
-        var mappedDto = response.Data.EntityToModel(new TCreateDto());
+        // Mapping runs before the success check; a failed save has no entity and gives no data.
+        var mappedDto = response.Data?.EntityToModel(new TCreateDto());
         return Map(response, mappedDto);
     }
 
@@ -83,7 +82,7 @@ public class DistrictAppService<TCreateDto, TUpdateDto, TListDto> : IDistrictApp
         var updateResponse = await _districtRepository.UpdateAsync(id, getResponse.Data, autoSave);
         // As in the add path, a null Data on the update response would throw here before Map can
         // inspect it.
-        var mappedDto = updateResponse.Data.EntityToModel(new TUpdateDto());
+        var mappedDto = updateResponse.Data?.EntityToModel(new TUpdateDto());
 
         return Map(updateResponse, mappedDto);
     }

@@ -49,7 +49,7 @@ public class ProvinceAppService<TCreateDto, TUpdateDto, TListDto>
 
         ServiceResponse<Domain.Entities.ProvinceEntity> response = await provinceRepository.AddAsync(entitiy, autoSave);
 
-        TCreateDto responseDto = response.Data.EntityToModel(new TCreateDto());
+        TCreateDto responseDto = response.Data?.EntityToModel(new TCreateDto());
 
         return Map(response, responseDto);
     }
@@ -62,7 +62,7 @@ public class ProvinceAppService<TCreateDto, TUpdateDto, TListDto>
 
         ServiceResponse<List<Domain.Entities.ProvinceEntity>> response = await provinceRepository.AddManyAsync(entities, autoSave);
 
-        var responseDto = response.Data.Select(e => e.EntityToModel(new TCreateDto())).ToList();
+        var responseDto = response.Data?.Select(e => e.EntityToModel(new TCreateDto())).ToList();
 
         return Map(response, responseDto);
     }
@@ -87,7 +87,7 @@ public class ProvinceAppService<TCreateDto, TUpdateDto, TListDto>
         ServiceResponse<Domain.Entities.ProvinceEntity> response = await provinceRepository.UpdateAsync(id, currentResponse.Data, autoSave);
 
         // If the update leaves Data null, this line throws before Map's null check can act.
-        TUpdateDto responseDto = response.Data.EntityToModel(new TUpdateDto());
+        TUpdateDto responseDto = response.Data?.EntityToModel(new TUpdateDto());
 
         return Map(response, responseDto);
     }
@@ -104,7 +104,7 @@ public class ProvinceAppService<TCreateDto, TUpdateDto, TListDto>
 
         ServiceResponse<List<Domain.Entities.ProvinceEntity>> response = await provinceRepository.UpdateManyAsync(entities, autoSave);
 
-        var responseDto = response.Data.Select(e => e.EntityToModel(new TUpdateDto())).ToList();
+        var responseDto = response.Data?.Select(e => e.EntityToModel(new TUpdateDto())).ToList();
 
         return Map(response, responseDto);
     }

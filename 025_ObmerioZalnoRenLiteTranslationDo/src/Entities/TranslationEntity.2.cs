@@ -4,8 +4,7 @@ using Obmerio.Core.Data;
 
 namespace Obmerio.ZalnoRen.Lite.Translation.Domain.Entities;
 
-[Table("Translations")]
-public class TranslationEntity : Entity<int>
+public partial class TranslationEntity
 {
     /// <summary>
     /// Lengths cap the stored columns; longer keys or texts are rejected by annotation validation.

@@ -5,11 +5,11 @@ using System.ComponentModel.DataAnnotations.Schema;
 namespace Obmerio.ZalnoRen.Lite.Translation.Domain.Entities;
 
 /// <summary>
-/// Maps to the "Translations" table; all columns come from ZalnoRenEntity, since no properties are
-/// declared here.
+/// Maps to the "Translations" table; the key columns come from ZalnoRenEntity, the texts from
+/// TranslationEntity.2.cs.
 /// </summary>
 [Table("Translations")]
-public class TranslationEntity : ZalnoRenEntity
+public partial class TranslationEntity : ZalnoRenEntity
 {
     
 }

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Linq.Expressions;
 using Obmerio.Core.ViewModels;
 using Obmerio.Core.Dtos;
-using Obmerio.Core.Validation;
 using Obmerio.Core.Common;
 using System;
 using System.Linq;

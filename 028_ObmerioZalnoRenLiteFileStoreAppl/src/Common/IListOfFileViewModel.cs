@@ -2,7 +2,6 @@ using System;
 using Obmerio.Core.ViewModels;
 using Obmerio.Core.Data;
 using Obmerio.Core.Common;
-using Obmerio.Core.Common.Extentions;
 using Telerik.DataSource;
 
 namespace Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Common;

@@ -41,8 +41,8 @@ namespace Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Dtos
             set => SetProperty(ref fileSize, value);
         }
 
-        int? fileGroupId;
-        public int? FileGroupId
+        Guid? fileGroupId;
+        public Guid? FileGroupId
         {
             get => fileGroupId;
             set => SetProperty(ref fileGroupId, value);
@@ -55,8 +55,8 @@ namespace Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Dtos
             set => SetProperty(ref referenceTable, value);
         }
 
-        int? referenceId;
-        public int? ReferenceId
+        Guid? referenceId;
+        public Guid? ReferenceId
         {
             get => referenceId;
             set => SetProperty(ref referenceId, value);

@@ -7,7 +7,7 @@ namespace Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Dtos
     /// <summary>
     /// Edit form for a file group; setting GroupType also fills in ReferenceTable.
     /// </summary>
-    public class AddOrEditFileGroupDto : ValidatableDto<int>
+    public class AddOrEditFileGroupDto : ValidatableDto<Guid>
     {
         string groupName;
         public string GroupName

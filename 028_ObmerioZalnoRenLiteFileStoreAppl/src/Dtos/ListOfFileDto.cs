@@ -1,7 +1,7 @@
 using System;
 
 using Obmerio.FontAwesome;
-using static Obmerio.FontAwesome.FontIcons;
+using Obmerio.FontAwesome.FontIcons;
 using Dto = Obmerio.Core.Dtos.Dto<int>;
 using FluentValidation;
 

@@ -1,7 +1,7 @@
 using FluentValidation;
 using Obmerio.Core.Dtos;
 using Obmerio.Core.Extensions;
-using Obmerio.FontAwesome;
+using FontIcons = Obmerio.FontAwesome.FontIcons;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Common;
 using Obmerio.Core.Common;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Dtos;

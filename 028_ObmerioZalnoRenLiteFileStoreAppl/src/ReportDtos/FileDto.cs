@@ -3,7 +3,7 @@ using Dto = Obmerio.Core.Dtos.Dto<int>;
 
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Dtos;
 using Obmerio.Core.Extensions;
-using static Obmerio.FontAwesome.FontIcons;
+using Obmerio.FontAwesome.FontIcons;
 
 namespace Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.ReportDtos
 {

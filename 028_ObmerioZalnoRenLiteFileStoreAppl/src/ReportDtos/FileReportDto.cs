@@ -1,6 +1,6 @@
 using Obmerio.Core.Common;
 using Obmerio.Core.Extensions;
-using Obmerio.FontAwesome;
+using FontIcons = Obmerio.FontAwesome.FontIcons;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Dtos;
 
 namespace Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.ReportDtos;

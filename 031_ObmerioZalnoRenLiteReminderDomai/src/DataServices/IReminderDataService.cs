@@ -5,8 +5,8 @@ using Telerik.DataSource;
 namespace Obmerio.ZalnoRen.Lite.Reminder.Domain.DataServices;
 
 public interface IReminderDataService:
-    IDataService<ReminderEntity, int>,
-    IListDataService<ReminderEntity, int>
+    IDataService<ReminderEntity, Guid>,
+    IListDataService<ReminderEntity, Guid>
 {
     Task<ServiceResponse<List<ReminderEntity>>> GetTodayListAsync();
     Task<ServiceResponse<List<ReminderEntity>>> GetThisWeekListAsync();

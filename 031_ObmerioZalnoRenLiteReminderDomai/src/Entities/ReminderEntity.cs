@@ -1,6 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using Obmerio.Core.Data;
+using Obmerio.ZalnoRen.Lite.Domain.Shared;
 
 namespace Obmerio.ZalnoRen.Lite.Reminder.Domain.Entities;
 
@@ -8,11 +8,11 @@ namespace Obmerio.ZalnoRen.Lite.Reminder.Domain.Entities;
 /// Stored reminder, mapped to the Reminders table; order and transaction links are optional.
 /// </summary>
 [Table("Reminders")]
-public class ReminderEntity : Entity<int>
+public class ReminderEntity : ZalnoRenEntity
 {
     public string? Remark { get; set; }
 
-    public int? TransactionId { get; set; }
+    public Guid? TransactionId { get; set; }
 
     public int? OrderNumber { get; set; }
 

@@ -6,12 +6,12 @@ namespace Obmerio.ZalnoRen.Lite.Reminder.Domain.ReportModels;
 /// Flattened report row combining a reminder with shipment and customer fields; every joined value
 /// is nullable, so rows without a shipment or customer still load.
 /// </summary>
-public class ListOfReminder: Entity<int>
+public class ListOfReminder: Entity<Guid>
 {
     
     public string? Remark { get; set; }
 
-    public int? TransactionId { get; set; }
+    public Guid? TransactionId { get; set; }
 
     public int? OrderNumber { get; set; }
 

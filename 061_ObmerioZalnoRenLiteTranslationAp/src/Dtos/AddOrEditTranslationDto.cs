@@ -10,7 +10,7 @@ namespace Obmerio.ZalnoRen.Lite.Translation.Application.Contracts.Dtos
     /// Data for adding or editing one translation entry; the rules below take effect only once
     /// InitializeAsync has run.
     /// </summary>
-    public class AddOrEditTranslationDto : ValidatableDto<int>
+    public class AddOrEditTranslationDto : ValidatableDto<Guid>
     {
         private string cultureName;
         private string translationKey;

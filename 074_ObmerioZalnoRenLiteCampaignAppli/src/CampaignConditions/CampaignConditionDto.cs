@@ -1,5 +1,4 @@
 using FluentValidation;
-using Obmerio.Core.Attributes;
 using Obmerio.Core.Common;
 using Obmerio.Core.Dtos;
 using System;

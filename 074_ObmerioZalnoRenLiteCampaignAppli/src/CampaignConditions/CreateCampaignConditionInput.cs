@@ -1,5 +1,4 @@
 using FluentValidation;
-using Obmerio.Core.Attributes;
 using Obmerio.Core.Dtos;
 using System;
 using System.Globalization;

@@ -55,13 +55,13 @@ namespace Obmerio.ZalnoRen.Lite.Bank.EntityFrameworkCore.Repositories
             var transactionResult = await EfBankTransactionRepository.AnyAsync(x => x.BankAccountId == id);
             if (!transactionResult.TryGetData(out var hasTransaction))
             {
-                return ServiceResponseBuilder.FromResult(transactionResult, false);
+                return ServiceResponseBuilder.FromResult<bool>(transactionResult, false);
             }
             // Transfers block deletion whether the account is their source or their target.
             var transferResult = await EfBankTransferRepository.AnyAsync(x => x.SourceBankAccountId == id || x.TargetBankAccountId == id);
             if (!transferResult.TryGetData(out var hasTransfer))
             {
-                return ServiceResponseBuilder.FromResult(transferResult, false);
+                return ServiceResponseBuilder.FromResult<bool>(transferResult, false);
             }
             if (hasTransaction || hasTransfer)
             {
@@ -163,7 +163,7 @@ namespace Obmerio.ZalnoRen.Lite.Bank.EntityFrameworkCore.Repositories
             var branchResult = await EfBankBranchRepository.GetByIdAsync(entity.BankBranchId.Value);
             if (!branchResult.TryGetData(out var bankBranch))
             {
-                return ServiceResponseBuilder.FromResult(branchResult);
+                return ServiceResponseBuilder.FromResult((ServiceResponse)branchResult);
             }
             // A successful lookup can still return no branch, which is reported separately as not
             // found.

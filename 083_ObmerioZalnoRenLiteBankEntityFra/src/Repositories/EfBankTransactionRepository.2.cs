@@ -3,7 +3,6 @@ using Microsoft.EntityFrameworkCore;
 using Obmerio.Core.Data;
 using Obmerio.ZalnoRen.Lite.Bank.Domain.Entities;
 using Obmerio.ZalnoRen.Lite.Bank.Domain.Repositories;
-using Obmerio.ZalnoRen.Lite.Domain.Shared.Reports;
 using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Abstractions.Repositories;
 
 namespace Obmerio.ZalnoRen.Lite.Bank.EntityFrameworkCore.Repositories;
@@ -11,7 +10,7 @@ namespace Obmerio.ZalnoRen.Lite.Bank.EntityFrameworkCore.Repositories;
 public partial class EfBankTransactionRepository : ZalnoRenRepository<BankTransactionEntity, Guid>,
     IBankTransactionRepository
 {
-    public new async Task<ServiceResponse<BankTransactionEntity>> AddAsync(BankTransactionEntity entity,
+    public override async Task<ServiceResponse<BankTransactionEntity>> AddAsync(BankTransactionEntity entity,
         bool autoSave = true)
     {
         try
@@ -26,7 +25,7 @@ public partial class EfBankTransactionRepository : ZalnoRenRepository<BankTransa
             {
                 // Nothing is saved when validation fails; the validation response is returned with
                 // no data.
-                return validationResult.FromResult<BankTransactionEntity>(null);
+                return ServiceResponseBuilder.FromResult<BankTransactionEntity>(validationResult, null);
             }
 
             // A date set by the caller is kept; only a missing one is stamped.
@@ -46,7 +45,7 @@ public partial class EfBankTransactionRepository : ZalnoRenRepository<BankTransa
 
             if (!relationResult.TryGetData())
             {
-                return relationResult.FromResult(result);
+                return ServiceResponseBuilder.FromResult(relationResult, result);
             }
 
             // UpsertRelatedTransactionAsync may set the relation on the saved entity, so a second
@@ -61,34 +60,8 @@ public partial class EfBankTransactionRepository : ZalnoRenRepository<BankTransa
         catch (Exception ex)
         {
             // Exceptions come back as a failed response instead of being thrown to the caller.
-            return ex.FromException<BankTransactionEntity>();
+            return ServiceResponseBuilder.FromException<BankTransactionEntity>(ex);
         }
-    }
-
-    private async Task<ServiceResponse> ReverseCaseTransactionAsync(
-        BankTransactionEntity transaction, BankTransactionEntity reverseTransaction, string cancelReason)
-    {
-        // The reversal is saved before the original changes. If that add fails, the original stays
-        // untouched.
-        var addResult = await AddAsync(reverseTransaction);
-
-        if (!addResult.TryGetData())
-        {
-            return addResult;
-        }
-
-        // LocalAmount is recalculated before saving, so the stored original matches the current
-        // rate rule.
-        NormalizeAmounts(transaction);
-        transaction.CaseTransactionId = addResult.Data!.Id;
-        transaction.StatusCode = ReversedStatusCode;
-        transaction.CancelReason = cancelReason;
-        transaction.CancelledDate = DateTime.Now;
-
-        var updateResult = await UpdateAsync(transaction.Id, transaction);
-
-        // The caller gets the new reversal entity and the outcome of the original's update.
-        return updateResult.FromResult(addResult.Data);
     }
 
     private static void NormalizeAmounts(BankTransactionEntity transaction)

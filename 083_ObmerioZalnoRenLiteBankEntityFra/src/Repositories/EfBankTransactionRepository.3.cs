@@ -12,7 +12,7 @@ public partial class EfBankTransactionRepository :
     ZalnoRenRepository<BankTransactionEntity, Guid>,
     IBankTransactionRepository
 {
-    public async Task<ServiceResponse<BankTransactionEntity>> CancelTransactionAsync(
+    public async Task<ServiceResponse<BankTransactionEntity>> CancelAsync(
         Guid id,
         string cancelReason)
     {
@@ -29,7 +29,7 @@ public partial class EfBankTransactionRepository :
 
             if (!transactionResponse.TryGetData(out var transaction))
             {
-                return ServiceResponseBuilder.FromResult<BankTransactionEntity>(transactionResponse);
+                return ServiceResponseBuilder.FromResult<BankTransactionEntity>(transactionResponse, null);
             }
 
             // A successful lookup can still carry null data, so a missing movement is reported as
@@ -68,7 +68,7 @@ public partial class EfBankTransactionRepository :
             transaction.RelatedEntityId = null;
             transaction.UpdatedDate = DateTime.Now;
 
-            return await UpdateAsync(transaction.Id, transaction, commit: true);
+            return await UpdateTransactionAsync(transaction.Id, transaction, commit: true);
         }
         catch (Exception ex)
         {
@@ -80,7 +80,7 @@ public partial class EfBankTransactionRepository :
     /// Clears the reconciliation status, date and statement reference whatever the movement's
     /// status, so it can be matched against a statement again.
     /// </summary>
-    public async Task<ServiceResponse<BankTransactionEntity>> UndoReconciliationAsync(Guid id)
+    public async Task<ServiceResponse<BankTransactionEntity>> ClearReconciliationAsync(Guid id)
     {
         try
         {
@@ -88,7 +88,7 @@ public partial class EfBankTransactionRepository :
 
             if (!transactionResponse.TryGetData(out var transaction))
             {
-                return ServiceResponseBuilder.FromResult<BankTransactionEntity>(transactionResponse);
+                return ServiceResponseBuilder.FromResult<BankTransactionEntity>(transactionResponse, null);
             }
 
             if (transaction is null)
@@ -101,7 +101,7 @@ public partial class EfBankTransactionRepository :
             transaction.StatementReferenceNo = null;
             transaction.UpdatedDate = DateTime.Now;
 
-            return await UpdateAsync(transaction.Id, transaction, commit: true);
+            return await UpdateTransactionAsync(transaction.Id, transaction, commit: true);
         }
         catch (Exception ex)
         {
@@ -121,7 +121,7 @@ public partial class EfBankTransactionRepository :
 
         if (!transactionsResponse.TryGetData(out var transactions))
         {
-            return ServiceResponseBuilder.FromResult<BankTransactionEntity>(transactionsResponse);
+            return ServiceResponseBuilder.FromResult<BankTransactionEntity>(transactionsResponse, null);
         }
 
         return ServiceResponseBuilder.FromResult(
@@ -140,7 +140,7 @@ public partial class EfBankTransactionRepository :
 
         if (!linkedResponse.TryGetData(out var linkedTransaction))
         {
-            return ServiceResponseBuilder.FromResult(linkedResponse);
+            return ServiceResponseBuilder.FromResult((ServiceResponse)linkedResponse);
         }
 
         if (linkedTransaction is null)
@@ -152,11 +152,11 @@ public partial class EfBankTransactionRepository :
         linkedTransaction.CancelReason = cancelReason;
         linkedTransaction.UpdatedDate = DateTime.Now;
 
-        var updateResponse = await UpdateAsync(linkedTransaction.Id, linkedTransaction, commit: true);
+        var updateResponse = await UpdateTransactionAsync(linkedTransaction.Id, linkedTransaction, commit: true);
 
         return updateResponse.TryGetData()
             ? ServiceResponseBuilder.FromResult()
-            : ServiceResponseBuilder.FromResult(updateResponse);
+            : ServiceResponseBuilder.FromResult((ServiceResponse)updateResponse);
     }
 
     /// <summary>
@@ -175,7 +175,7 @@ public partial class EfBankTransactionRepository :
 
         if (!transactionsResponse.TryGetData(out var transactions))
         {
-            return ServiceResponseBuilder.FromResult(transactionsResponse);
+            return ServiceResponseBuilder.FromResult((ServiceResponse)transactionsResponse);
         }
 
         foreach (var linkedTransaction in transactions.Where(x =>
@@ -187,11 +187,11 @@ public partial class EfBankTransactionRepository :
             linkedTransaction.CancelReason = cancelReason;
             linkedTransaction.UpdatedDate = DateTime.Now;
 
-            var updateResponse = await UpdateAsync(linkedTransaction.Id, linkedTransaction, commit: true);
+            var updateResponse = await UpdateTransactionAsync(linkedTransaction.Id, linkedTransaction, commit: true);
 
             if (!updateResponse.TryGetData())
             {
-                return ServiceResponseBuilder.FromResult(updateResponse);
+                return ServiceResponseBuilder.FromResult((ServiceResponse)updateResponse);
             }
         }
 

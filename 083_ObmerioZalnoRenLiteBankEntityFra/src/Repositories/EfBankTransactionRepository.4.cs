@@ -6,14 +6,13 @@ using Telerik.DataSource.Extensions;
 using Obmerio.ZalnoRen.Lite.Bank.Domain.Entities;
 using Obmerio.ZalnoRen.Lite.Bank.Domain.Repositories;
 using Obmerio.ZalnoRen.Lite.Bank.Domain.ReportModels;
-using Obmerio.ZalnoRen.Lite.Domain.Shared.Helpers;
 using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Abstractions.Repositories;
 
 namespace Obmerio.ZalnoRen.Lite.Bank.EntityFrameworkCore.Repositories
 {
     public partial class EfBankTransactionRepository : ZalnoRenRepository<BankTransactionEntity, Guid>, IBankTransactionRepository
     {
-        public async Task<ServiceResponse<DataSourceResult>> GetListOfBankTransaction(DataSourceRequest dataSourceRequest)
+        public async Task<ServiceResponse<DataSourceResult>> GetDetailListAsync(DataSourceRequest dataSourceRequest)
         {
             var listResult = await ReadAllAsync();
             if (!listResult.TryGetData(out var allTransactions))
@@ -132,7 +131,7 @@ namespace Obmerio.ZalnoRen.Lite.Bank.EntityFrameworkCore.Repositories
             return ServiceResponseBuilder.FromResult(listResult, await transactions.ToDataSourceResultAsync(dataSourceRequest));
         }
 
-        public async Task<ServiceResponse<BankTransactionEntity>> CreateTransactionReconciliationAsync(Guid id)
+        public async Task<ServiceResponse<BankTransactionEntity>> MarkAsReconciledAsync(Guid id)
         {
             try
             {
@@ -177,7 +176,7 @@ namespace Obmerio.ZalnoRen.Lite.Bank.EntityFrameworkCore.Repositories
             var getResponse = await GetByIdAsync(id);
 
             if (!getResponse.TryGetData(out var entity))
-                return ServiceResponseBuilder.FromResult(getResponse, false);
+                return ServiceResponseBuilder.FromResult<bool>(getResponse, false);
 
             if (entity == null)
                 return ServiceResponseBuilder.Failure<bool>(L["BankTransaction_NotFound"]);

@@ -19,11 +19,12 @@ namespace Obmerio.ZalnoRen.Lite.Bank.EntityFrameworkCore.Repositories
         /// Karşı yönde bir iptal hareketi oluşturur ve ilişkili sicil hareketlerini ters kayıtla düşer.
         /// Orijinal kaydın StatusCode'u ReversedStatusCode'a çekilir.
         ///
-        /// Yeni oluşturulan iptal kaydının StatusCode'u Posted olur.
+        /// Yeni oluşturulan iptal kaydının StatusCode'u da Reversed olur; bakiye yalnız Posted
+        /// hareketleri saydığından iki kayıt birlikte bakiyeyi eski haline getirir.
         /// </summary>
         /// <param name="id">İptal edilecek banka hareketi Id'si</param>
         /// <param name="cancelReason">İptal sebebi, gerekçe</param>
-        public async Task<ServiceResponse<BankTransactionEntity>> CancelTransactionAsync(Guid id, string cancelReason)
+        public async Task<ServiceResponse<BankTransactionEntity>> ReverseAsync(Guid id, string cancelReason)
         {
             try
             {
@@ -34,7 +35,7 @@ namespace Obmerio.ZalnoRen.Lite.Bank.EntityFrameworkCore.Repositories
 
                 var transactionResponse = await GetByIdAsync(id);
                 if (!transactionResponse.TryGetData(out var transaction))
-                    return ServiceResponseBuilder.FromResult<BankTransactionEntity>(transactionResponse);
+                    return ServiceResponseBuilder.FromResult<BankTransactionEntity>(transactionResponse, null);
 
                 // A successful lookup can still carry no entity, so an empty result is reported as
                 // not found.
@@ -64,7 +65,7 @@ namespace Obmerio.ZalnoRen.Lite.Bank.EntityFrameworkCore.Repositories
                         : transaction.DirectionCode == "Out"
                             ? "In"
                             : "Neutral",
-                    StatusCode = PostedStatusCode,
+                    StatusCode = ReversedStatusCode,
                     TransactionDate = DateTime.Now,
                     ValueDate = DateTime.Now,
                     Amount = transaction.Amount,
@@ -163,7 +164,7 @@ namespace Obmerio.ZalnoRen.Lite.Bank.EntityFrameworkCore.Repositories
             // movement.
             var customerTransactionResponse = await EfCustomerTransactionRepository.AddAsync(customerTransaction);
             if (!customerTransactionResponse.TryGetData(out var customerTransactionAdded) || customerTransactionAdded == null)
-                return ServiceResponseBuilder.FromResult(customerTransactionResponse);
+                return ServiceResponseBuilder.FromResult((ServiceResponse)customerTransactionResponse);
 
             // This only changes the in-memory counter movement and overwrites the back link to the
             // original bank movement. The caller must save it again, or the link to the ledger
@@ -206,7 +207,7 @@ namespace Obmerio.ZalnoRen.Lite.Bank.EntityFrameworkCore.Repositories
             // movement.
             var caseTransactionResponse = await EfCaseTransactionRepository.AddAsync(caseTransaction);
             if (!caseTransactionResponse.TryGetData(out var caseTransactionAdded) || caseTransactionAdded == null)
-                return ServiceResponseBuilder.FromResult(caseTransactionResponse);
+                return ServiceResponseBuilder.FromResult((ServiceResponse)caseTransactionResponse);
 
             reverseTransaction.RelatedEntityType = nameof(CaseTransactionEntity);
             reverseTransaction.RelatedEntityId = caseTransactionAdded.Id;

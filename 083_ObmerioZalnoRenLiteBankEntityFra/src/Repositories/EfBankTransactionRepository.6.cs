@@ -1,4 +1,3 @@
-using Obmerio.Abstractions.GuidGenerators;
 using Obmerio.Core.Data;
 using Obmerio.EntityFrameworkCore.Generic;
 using Obmerio.ZalnoRen.Lite.Bank.Domain.Entities;
@@ -8,40 +7,15 @@ using Obmerio.ZalnoRen.Lite.Case.Domain.Repositories;
 using Obmerio.ZalnoRen.Lite.Customer.Domain.Entities;
 using Obmerio.ZalnoRen.Lite.Customer.Domain.Repositories;
 using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Abstractions.Repositories;
-using Obmerio.ZalnoRen.Lite.Shared.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using static Obmerio.ZalnoRen.Lite.Shared.Constants.ZalnoRenConsts.CodeConst;
 
 namespace Obmerio.ZalnoRen.Lite.Bank.EntityFrameworkCore.Repositories;
 
 public partial class EfBankTransactionRepository : ZalnoRenRepository<BankTransactionEntity, Guid>, IBankTransactionRepository
 {
-    private async Task<ServiceResponse> DeleteLinkedPosSettlementAsync(BankTransactionEntity transaction, string cancelReason)
-    {
-        // A transaction that is itself linked returns success without searching for settlement
-        // entries.
-        if (IsLinkedBankTransaction(transaction))
-            return ServiceResponseBuilder.FromResult();
-
-        ServiceResponse<List<BankTransactionEntity>> linkedTransactions=await GetAllAsync();
-        if (!linkedTransactions.TryGetData(out List<BankTransactionEntity> allTransactions))
-            return ServiceResponseBuilder.FromResult(linkedTransactions);
-
-        // Only automatic POS settlement entries whose SourceId points at this transaction are
-        // reversed. The first failed reversal stops the loop and its response is returned, so
-        // entries already reversed stay reversed.
-        foreach (BankTransactionEntity linked in allTransactions.Where(x => x.SourceType == SourceNameConst.PosSettlementAutomatic && x.SourceId == transaction.Id))
-        {
-            ServiceResponse<BankTransactionEntity> reverse = await ReverseAsync(linked.Id, cancelReason);
-            if (!reverse.TryGetData())
-                return ServiceResponseBuilder.FromResult(reverse);
-        }
-
-        return ServiceResponseBuilder.FromResult();
-    }
     public override async Task<ServiceResponse<BankTransactionEntity>> UpdateAsync(Guid id,BankTransactionEntity entity,bool autoSave=true)
     {
         try
@@ -112,7 +86,7 @@ public partial class EfBankTransactionRepository : ZalnoRenRepository<BankTransa
         {
             ServiceResponse<CaseTransactionEntity> existingResponse = await EfCaseTransactionRepository.GetByIdAsync(transaction.RelatedEntityId.Value);
             if (!existingResponse.TryGetData(out caseTransaction))
-                return ServiceResponseBuilder.FromResult(existingResponse);
+                return ServiceResponseBuilder.FromResult((ServiceResponse)existingResponse);
         }
 
         // A cash deposit into the bank is recorded on the register side as a Payment with the
@@ -138,7 +112,7 @@ public partial class EfBankTransactionRepository : ZalnoRenRepository<BankTransa
 
         CaseTransactionEntity? savedCaseTransaction;
         if (!saveResponse.TryGetData(out savedCaseTransaction) || savedCaseTransaction == null)
-            return ServiceResponseBuilder.FromResult(saveResponse);
+            return ServiceResponseBuilder.FromResult((ServiceResponse)saveResponse);
 
         transaction.RelatedEntityType = nameof(CaseTransactionEntity);
         transaction.RelatedEntityId = savedCaseTransaction.Id;

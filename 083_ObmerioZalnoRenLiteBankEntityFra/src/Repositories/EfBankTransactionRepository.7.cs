@@ -40,7 +40,7 @@ namespace Obmerio.ZalnoRen.Lite.Bank.EntityFrameworkCore.Repositories
                 // A failed lookup of a linked entry stops the sync, so a missing ledger row is not
                 // silently replaced by a duplicate.
                 if (existingCustomerTransactionResult.TryGetData(out customerTransaction) == false)
-                    return ServiceResponseBuilder.FromResult(existingCustomerTransactionResult);
+                    return ServiceResponseBuilder.FromResult((ServiceResponse)existingCustomerTransactionResult);
             }
 
             // Only "CurrentCollection", in any letter case, counts as a receivable; every other
@@ -80,7 +80,7 @@ namespace Obmerio.ZalnoRen.Lite.Bank.EntityFrameworkCore.Repositories
             if (syncResult.TryGetData(out CustomerTransactionEntity? syncedCustomerTransaction) == false ||
                 syncedCustomerTransaction is null)
             {
-                return ServiceResponseBuilder.FromResult(syncResult);
+                return ServiceResponseBuilder.FromResult((ServiceResponse)syncResult);
             }
 
             // The link is set only after the ledger write succeeds, so a failed sync leaves the
@@ -111,7 +111,7 @@ namespace Obmerio.ZalnoRen.Lite.Bank.EntityFrameworkCore.Repositories
                 await FindLinkedBankTransactionAsync(source.Id, transactionTypeCode);
 
             if (existingResult.TryGetData(out BankTransactionEntity? existing) == false)
-                return ServiceResponseBuilder.FromResult(existingResult);
+                return ServiceResponseBuilder.FromResult((ServiceResponse)existingResult);
 
             // A linked movement with a finalized status is never overwritten. The whole call fails
             // here, so the source change does not reach it.
@@ -150,7 +150,7 @@ namespace Obmerio.ZalnoRen.Lite.Bank.EntityFrameworkCore.Repositories
                     true);
 
                 if (addResult.TryGetData() == false)
-                    return ServiceResponseBuilder.FromResult(addResult);
+                    return ServiceResponseBuilder.FromResult((ServiceResponse)addResult);
 
                 return ServiceResponseBuilder.FromResult();
             }
@@ -181,7 +181,7 @@ namespace Obmerio.ZalnoRen.Lite.Bank.EntityFrameworkCore.Repositories
                 await base.UpdateAsync(existing.Id, existing, true);
 
             if (updateResult.TryGetData() == false)
-                return ServiceResponseBuilder.FromResult(updateResult);
+                return ServiceResponseBuilder.FromResult((ServiceResponse)updateResult);
 
             return ServiceResponseBuilder.FromResult();
         }

@@ -83,7 +83,7 @@ public partial class EfBankTransactionRepository : ZalnoRenRepository<BankTransa
         {
             // A failed lookup is passed back as is, keeping the repository's own error rather than
             // reporting not-found.
-            return ServiceResponseBuilder.FromResult<ServiceResponse<Domain.Entities.BankAccountEntity>>(bankAccountResponse);
+            return ServiceResponseBuilder.FromResult((ServiceResponse)bankAccountResponse);
         }
 
         // A successful lookup can still carry no entity, which is treated as a missing account.

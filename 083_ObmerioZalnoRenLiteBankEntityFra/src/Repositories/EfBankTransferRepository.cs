@@ -244,7 +244,7 @@ public class EfBankTransferRepository : ZalnoRenRepository<BankTransferEntity, G
             return ServiceResponseBuilder.Failure(L["BankTransaction_ExchangeRateGreaterThanZero"]);
 
         var sourceAccount = await EfBankAccountRepository.GetByIdAsync(transfer.SourceBankAccountId.Value);
-        if (!sourceAccount.TryGetData(out var sourceAccountData)) return ServiceResponseBuilder.FromResult<ServiceResponse<BankAccountEntity>>(sourceAccount);
+        if (!sourceAccount.TryGetData(out var sourceAccountData)) return ServiceResponseBuilder.FromResult((ServiceResponse)sourceAccount);
         if (sourceAccountData is null) return ServiceResponseBuilder.Failure(L["BankTransfer_SourceBankAccountNotFound"]);
         // The status match is exact and case-sensitive. Only the value "Passive" blocks an
         // account.
@@ -252,7 +252,7 @@ public class EfBankTransferRepository : ZalnoRenRepository<BankTransferEntity, G
             return ServiceResponseBuilder.Failure(L["BankTransfer_PassiveSourceBankAccountCannotBeUsed"]);
 
         var targetAccount = await EfBankAccountRepository.GetByIdAsync(transfer.TargetBankAccountId.Value);
-        if (!targetAccount.TryGetData(out var targetAccountData)) return ServiceResponseBuilder.FromResult<ServiceResponse<BankAccountEntity>>(targetAccount);
+        if (!targetAccount.TryGetData(out var targetAccountData)) return ServiceResponseBuilder.FromResult((ServiceResponse)targetAccount);
         if (targetAccountData is null) return ServiceResponseBuilder.Failure(L["BankTransfer_TargetBankAccountNotFound"]);
         if (targetAccountData.BankAccountStatu == "Passive")
             return ServiceResponseBuilder.Failure(L["BankTransfer_PassiveTargetBankAccountCannotBeUsed"]);
@@ -269,14 +269,14 @@ public class EfBankTransferRepository : ZalnoRenRepository<BankTransferEntity, G
         if (transfer.SourceTransactionId is not null && transfer.SourceTransactionId != Guid.Empty)
         {
             var response = await EfBankTransactionRepository.CancelAsync(transfer.SourceTransactionId.Value, cancelReason);
-            if (!response.TryGetData()) return ServiceResponseBuilder.FromResult<ServiceResponse<BankTransactionEntity>>(response);
+            if (!response.TryGetData()) return ServiceResponseBuilder.FromResult((ServiceResponse)response);
         }
 
         // If this call fails, a source transaction cancelled above stays cancelled.
         if (transfer.TargetTransactionId is not null && transfer.TargetTransactionId != Guid.Empty && transfer.TargetTransactionId != transfer.SourceTransactionId)
         {
             var response = await EfBankTransactionRepository.CancelAsync(transfer.TargetTransactionId.Value, cancelReason);
-            if (!response.TryGetData()) return ServiceResponseBuilder.FromResult<ServiceResponse<BankTransactionEntity>>(response);
+            if (!response.TryGetData()) return ServiceResponseBuilder.FromResult((ServiceResponse)response);
         }
 
         return ServiceResponseBuilder.FromResult();
@@ -291,13 +291,13 @@ public class EfBankTransferRepository : ZalnoRenRepository<BankTransferEntity, G
         if (transfer.SourceTransactionId is not null && transfer.SourceTransactionId != Guid.Empty)
         {
             var response = await EfBankTransactionRepository.ReverseAsync(transfer.SourceTransactionId.Value, cancelReason);
-            if (!response.TryGetData()) return ServiceResponseBuilder.FromResult<ServiceResponse<BankTransactionEntity>>(response);
+            if (!response.TryGetData()) return ServiceResponseBuilder.FromResult((ServiceResponse)response);
         }
 
         if (transfer.TargetTransactionId is not null && transfer.TargetTransactionId != Guid.Empty && transfer.TargetTransactionId != transfer.SourceTransactionId)
         {
             var response = await EfBankTransactionRepository.ReverseAsync(transfer.TargetTransactionId.Value, cancelReason);
-            if (!response.TryGetData()) return ServiceResponseBuilder.FromResult<ServiceResponse<BankTransactionEntity>>(response);
+            if (!response.TryGetData()) return ServiceResponseBuilder.FromResult((ServiceResponse)response);
         }
 
         return ServiceResponseBuilder.FromResult();
@@ -315,7 +315,7 @@ public class EfBankTransferRepository : ZalnoRenRepository<BankTransferEntity, G
             transfer.SourceBankAccountId,
             "TransferOut",
             "Out");
-        if (!outTransactionResponse.TryGetData(out var outTransaction)) return ServiceResponseBuilder.FromResult<ServiceResponse<BankTransactionEntity>>(outTransactionResponse);
+        if (!outTransactionResponse.TryGetData(out var outTransaction)) return ServiceResponseBuilder.FromResult((ServiceResponse)outTransactionResponse);
 
         var inTransactionResponse = await UpsertTransferTransactionAsync(
             transfer,
@@ -323,7 +323,7 @@ public class EfBankTransferRepository : ZalnoRenRepository<BankTransferEntity, G
             transfer.TargetBankAccountId,
             "TransferIn",
             "In");
-        if (!inTransactionResponse.TryGetData(out var inTransaction)) return ServiceResponseBuilder.FromResult<ServiceResponse<BankTransactionEntity>>(inTransactionResponse);
+        if (!inTransactionResponse.TryGetData(out var inTransaction)) return ServiceResponseBuilder.FromResult((ServiceResponse)inTransactionResponse);
 
         // If an upsert succeeded with null data, the link is cleared to null.
         transfer.SourceTransactionId = outTransaction?.Id;
@@ -420,13 +420,13 @@ public class EfBankTransferRepository : ZalnoRenRepository<BankTransferEntity, G
         if (transfer.SourceTransactionId is not null && transfer.SourceTransactionId != Guid.Empty)
         {
             var response = await EfBankTransactionRepository.DeleteAsync(transfer.SourceTransactionId.Value, autoSave);
-            if (!response.TryGetData()) return ServiceResponseBuilder.FromResult<ServiceResponse<bool>>(response);
+            if (!response.TryGetData()) return ServiceResponseBuilder.FromResult((ServiceResponse)response);
         }
 
         if (transfer.TargetTransactionId is not null && transfer.TargetTransactionId != Guid.Empty && transfer.TargetTransactionId != transfer.SourceTransactionId)
         {
             var response = await EfBankTransactionRepository.DeleteAsync(transfer.TargetTransactionId.Value, autoSave);
-            if (!response.TryGetData()) return ServiceResponseBuilder.FromResult<ServiceResponse<bool>>(response);
+            if (!response.TryGetData()) return ServiceResponseBuilder.FromResult((ServiceResponse)response);
         }
 
         return ServiceResponseBuilder.FromResult();

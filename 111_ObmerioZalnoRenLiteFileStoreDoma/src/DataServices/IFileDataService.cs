@@ -9,7 +9,7 @@ using System.Linq.Expressions;
 
 namespace Obmerio.ZalnoRen.Lite.FileStore.Domain.DataServices
 {
-    public interface IFileDataService : IDataService<FileEntity, int>, IListDataService<FileEntity, int>
+    public interface IFileDataService : IDataService<FileEntity, Guid>, IListDataService<FileEntity, Guid>
     {
          /// <summary>
          /// Paged, sorted and filtered grid query driven by the Telerik request.
@@ -27,6 +27,6 @@ namespace Obmerio.ZalnoRen.Lite.FileStore.Domain.DataServices
         /// Looks up one file by its linked record id, with the group id narrowing the match; both
         /// arguments may be null.
         /// </summary>
-        Task<ServiceResponse<FileEntity>> GetByReferenceIdAsync(int? referenceId, int? fileGroupId);
+        Task<ServiceResponse<FileEntity>> GetByReferenceIdAsync(Guid? referenceId, Guid? fileGroupId);
     }
 }

@@ -4,10 +4,9 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 namespace Obmerio.ZalnoRen.Lite.FileStore.Domain.Entities
 {
-    [Table("Files")]
-    public class FileEntity : Entity<int>
+    public partial class FileEntity
     {
-        public int? FileGroupId { get; set; }
+        public Guid? FileGroupId { get; set; }
 
         [MaxLength(255)]
         public string FileTitle { get; set; }
@@ -42,7 +41,7 @@ namespace Obmerio.ZalnoRen.Lite.FileStore.Domain.Entities
         [MaxLength(256)]
         public string UserName { get; set; }
 
-        public int? ReferenceId { get; set; }
+        public Guid? ReferenceId { get; set; }
 
         public int? DisplayOrder { get; set; }
 
@@ -50,6 +49,8 @@ namespace Obmerio.ZalnoRen.Lite.FileStore.Domain.Entities
         /// Nothing here limits how many files in a set carry IsDefault.
         /// </summary>
         public bool IsDefault { get; set; }
+
+        public bool IsActive { get; set; }
 
         public byte[] ThumbnailContent { get; set; }
 

@@ -8,6 +8,6 @@ namespace Obmerio.ZalnoRen.Lite.FileStore.Domain.Entities;
 /// </summary>
 [Table("Files")]
 
-public class FileEntity : ZalnoRenEntity
+public partial class FileEntity : ZalnoRenEntity
 {
 }

@@ -1,4 +1,4 @@
-using Obmerio.Core.Data;
+using Obmerio.ZalnoRen.Lite.Domain.Shared;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
@@ -6,7 +6,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 namespace Obmerio.ZalnoRen.Lite.FileStore.Domain.Entities
 {
     [Table("FileGroups")]
-    public class FileGroupEntity : Entity<int>
+    public class FileGroupEntity : ZalnoRenEntity
     {
         /// <summary>
         /// GroupName is the only required field and is capped at 100 characters.

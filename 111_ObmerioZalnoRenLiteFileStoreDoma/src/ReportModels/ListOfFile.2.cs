@@ -8,7 +8,7 @@ namespace Obmerio.ZalnoRen.Lite.FileStore.Domain.ReportModels
     /// Listing row for files that omits the file content bytes and user name; lengths match
     /// FileEntity so values copy over without truncation.
     /// </summary>
-    public class ListOfFile : Entity<int>
+    public partial class ListOfFile
     {
         [MaxLength(255)]
         public string FileTitle { get; set; }
@@ -32,9 +32,9 @@ namespace Obmerio.ZalnoRen.Lite.FileStore.Domain.ReportModels
         [MaxLength(64)]
         public string ReferenceTable { get; set; }
 
-        public int? FileGroupId { get; set; }
+        public Guid? FileGroupId { get; set; }
 
-        public int? ReferenceId { get; set; }
+        public Guid? ReferenceId { get; set; }
 
         public int? DisplayOrder { get; set; }
 

@@ -6,6 +6,6 @@ namespace Obmerio.ZalnoRen.Lite.FileStore.Domain.ReportModels;
 /// <summary>
 /// Report row for a file listing, keyed by Guid through Entity; it declares no columns of its own.
 /// </summary>
-public class ListOfFile : Entity<Guid>
+public partial class ListOfFile : Entity<Guid>
 {
 }

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 
 namespace Obmerio.ZalnoRen.Lite.Note.Application.Contracts.Dtos
 {
-    public class AddOrEditNoteDto : ValidatableDto<int>
+    public class AddOrEditNoteDto : ValidatableDto<Guid>
     {
         public override async Task InitializeAsync()
         {

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 
 namespace Obmerio.ZalnoRen.Lite.Note.Application.Contracts.Dtos
 {
-    public class ListOfNoteDto : ValidatableDto<int>
+    public class ListOfNoteDto : ValidatableDto<Guid>
     {
         public override async Task InitializeAsync()
         {

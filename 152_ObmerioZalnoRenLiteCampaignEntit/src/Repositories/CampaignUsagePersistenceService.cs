@@ -1,5 +1,7 @@
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
+using Obmerio.Core.Extensions;
+using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.CampaignUsages;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.Services;
 using Obmerio.ZalnoRen.Lite.Campaign.Domain.Entities;
 using Microsoft.EntityFrameworkCore;
@@ -109,6 +111,17 @@ public class CampaignUsagePersistenceService : ICampaignUsagePersistenceService
             // propagating.
             return ServiceResponseBuilder.FromException<bool>(ex);
         }
+    }
+
+    public async Task<ServiceResponse<List<CampaignUsageDto>>> GetUsagesAsync(string sourceTypeCode, Guid sourceId)
+    {
+        using var context = ContextFactory.CreateDbContext();
+        var usages = await context.Set<CampaignUsageEntity>()
+            .Where(x => x.SourceTypeCode == sourceTypeCode && x.SourceId == sourceId)
+            .OrderBy(x => x.CampaignName)
+            .ThenBy(x => x.Id)
+            .ToListAsync();
+        return ServiceResponseBuilder.FromResult(usages.Select(x => x.EntityToModel(new CampaignUsageDto())).ToList());
     }
 
     /// <summary>

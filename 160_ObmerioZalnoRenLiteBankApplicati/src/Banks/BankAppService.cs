@@ -1,6 +1,5 @@
 using Obmerio.Core.Data;
 using Obmerio.Core.Extensions;
-using Obmerio.Core.Infra;
 using Obmerio.ZalnoRen.Lite.Bank.Application.Contracts.Banks;
 using Obmerio.ZalnoRen.Lite.Bank.Domain.Entities;
 using Obmerio.ZalnoRen.Lite.Bank.Domain.Repositories;

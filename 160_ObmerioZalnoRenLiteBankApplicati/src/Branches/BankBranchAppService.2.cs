@@ -14,9 +14,9 @@ namespace Obmerio.ZalnoRen.Lite.Bank.Application.Branches;
 /// </summary>
 public class BankBranchAppService<TCreateDto, TUpdateDto, TListDto>
     : IBankBranchAppService<TCreateDto, TUpdateDto, TListDto, Guid>
-    where TCreateDto : Core.Dtos.ValidatableDto<Guid>, new()
-    where TUpdateDto : Core.Dtos.ValidatableDto<Guid>, new()
-    where TListDto : Core.Dtos.ValidatableDto<Guid>, new()
+    where TCreateDto : Obmerio.Core.Dtos.ValidatableDto<Guid>, new()
+    where TUpdateDto : Obmerio.Core.Dtos.ValidatableDto<Guid>, new()
+    where TListDto : Obmerio.Core.Dtos.ValidatableDto<Guid>, new()
 {
     private readonly IBankBranchRepository repository;
 
@@ -25,19 +25,19 @@ public class BankBranchAppService<TCreateDto, TUpdateDto, TListDto>
         repository = bankBranchRepository;
     }
 
-    public async Task<Core.Data.ServiceResponse<TListDto>> GetByIdAsync(Guid id)
+    public async Task<Obmerio.Core.Data.ServiceResponse<TListDto>> GetByIdAsync(Guid id)
     {
         var response = await repository.GetByIdAsync(id);
         return Map(response);
     }
 
-    public async Task<Core.Data.ServiceResponse<TListDto>> ReadByIdAsync(Guid id)
+    public async Task<Obmerio.Core.Data.ServiceResponse<TListDto>> ReadByIdAsync(Guid id)
     {
         var response = await repository.ReadByIdAsync(id);
         return Map(response);
     }
 
-    public async Task<Core.Data.ServiceResponse<TCreateDto>> AddAsync(TCreateDto dto, bool autoSave = true)
+    public async Task<Obmerio.Core.Data.ServiceResponse<TCreateDto>> AddAsync(TCreateDto dto, bool autoSave = true)
     {
         ArgumentNullException.ThrowIfNull(dto);
         var entity = dto.ModelToEntity(new BankBranchEntity());
@@ -47,7 +47,7 @@ public class BankBranchAppService<TCreateDto, TUpdateDto, TListDto>
         return Map(response, dtoOut);
     }
 
-    public async Task<Core.Data.ServiceResponse<List<TCreateDto>>> AddManyAsync(IEnumerable<TCreateDto> dtos, bool autoSave = true)
+    public async Task<Obmerio.Core.Data.ServiceResponse<List<TCreateDto>>> AddManyAsync(IEnumerable<TCreateDto> dtos, bool autoSave = true)
     {
         ArgumentNullException.ThrowIfNull(dtos);
         // The projection is lazy; entities are built only when the repository enumerates the
@@ -58,7 +58,7 @@ public class BankBranchAppService<TCreateDto, TUpdateDto, TListDto>
 
         return Map(response, dtosOut.ToList());
     }
-    public async Task<Core.Data.ServiceResponse<TUpdateDto>> UpdateAsync(Guid id, TUpdateDto dto, bool autoSave = true)
+    public async Task<Obmerio.Core.Data.ServiceResponse<TUpdateDto>> UpdateAsync(Guid id, TUpdateDto dto, bool autoSave = true)
     {
         ArgumentNullException.ThrowIfNull(dto);
         var response = await repository.GetByIdAsync(id);
@@ -78,7 +78,7 @@ public class BankBranchAppService<TCreateDto, TUpdateDto, TListDto>
         return Map(updateResponse, dtoOut);
     }
 
-    public async Task<Core.Data.ServiceResponse<List<TUpdateDto>>> UpdateManyAsync(IEnumerable<TUpdateDto> dtos, bool autoSave = true)
+    public async Task<Obmerio.Core.Data.ServiceResponse<List<TUpdateDto>>> UpdateManyAsync(IEnumerable<TUpdateDto> dtos, bool autoSave = true)
     {
         ArgumentNullException.ThrowIfNull(dtos);
         // Unlike UpdateAsync, these entities are built fresh from the dtos rather than loaded, so
@@ -90,12 +90,12 @@ public class BankBranchAppService<TCreateDto, TUpdateDto, TListDto>
         return Map(response, dtosOut.ToList());
     }
 
-    public Task<Core.Data.ServiceResponse<bool>> DeleteAsync(Guid id, bool autoSave = true)
+    public Task<Obmerio.Core.Data.ServiceResponse<bool>> DeleteAsync(Guid id, bool autoSave = true)
     {
         var response = repository.DeleteAsync(id, autoSave);
         return response;
     }
-    public Task<Core.Data.ServiceResponse<bool>> DeleteManyAsync(IEnumerable<Guid> ids, bool autoSave = true)
+    public Task<Obmerio.Core.Data.ServiceResponse<bool>> DeleteManyAsync(IEnumerable<Guid> ids, bool autoSave = true)
     {
         var response = repository.DeleteManyAsync(ids, autoSave);
         return response;
@@ -104,7 +104,7 @@ public class BankBranchAppService<TCreateDto, TUpdateDto, TListDto>
     /// The predicate is run in memory over every branch from GetAllAsync, not in the repository
     /// query, so cost grows with the whole table.
     /// </summary>
-    public async Task<Core.Data.ServiceResponse<bool>> AnyAsync(Expression<Func<TListDto, bool>> predicate)
+    public async Task<Obmerio.Core.Data.ServiceResponse<bool>> AnyAsync(Expression<Func<TListDto, bool>> predicate)
     {
         ArgumentNullException.ThrowIfNull(predicate);
         var branches = await GetAllAsync();
@@ -113,7 +113,7 @@ public class BankBranchAppService<TCreateDto, TUpdateDto, TListDto>
         return Map(branches, x => x.Any(predicate.Compile()));
     }
 
-    public async Task<Core.Data.ServiceResponse<TListDto>> FirstOrDefaultAsync(Expression<Func<TListDto, bool>> predicate)
+    public async Task<Obmerio.Core.Data.ServiceResponse<TListDto>> FirstOrDefaultAsync(Expression<Func<TListDto, bool>> predicate)
     {
         ArgumentNullException.ThrowIfNull(predicate);
         var branches = await GetAllAsync();
@@ -122,23 +122,23 @@ public class BankBranchAppService<TCreateDto, TUpdateDto, TListDto>
         return Map(branches, x => x.AsQueryable().FirstOrDefault(predicate));
     }
 
-    public async Task<Core.Data.ServiceResponse<List<TListDto>>> GetAllAsync()
+    public async Task<Obmerio.Core.Data.ServiceResponse<List<TListDto>>> GetAllAsync()
     {
         var response = await repository.GetAllAsync();
         return Map(response, branches => branches.Select(e => e.EntityToModel(new TListDto())).ToList());
     }
 
-    public async Task<Core.Data.ServiceResponse<List<TListDto>>> ReadAllAsync()
+    public async Task<Obmerio.Core.Data.ServiceResponse<List<TListDto>>> ReadAllAsync()
     {
         var response = await repository.ReadAllAsync();
         return Map(response, branches => branches.Select(e => e.EntityToModel(new TListDto())).ToList());
     }
 
-    public async Task<Core.Data.ServiceResponse<DataSourceResult>> GetListAsync(DataSourceRequest dataSourceRequest)
+    public async Task<Obmerio.Core.Data.ServiceResponse<DataSourceResult>> GetListAsync(DataSourceRequest dataSourceRequest)
     {
         ArgumentNullException.ThrowIfNull(dataSourceRequest);
         var response = await repository.GetListAsync(dataSourceRequest);
-        return new Core.Data.ServiceResponse<DataSourceResult>
+        return new Obmerio.Core.Data.ServiceResponse<DataSourceResult>
         {
             IsSuccess = response.IsSuccess,
             Message = response.Message,
@@ -155,14 +155,14 @@ public class BankBranchAppService<TCreateDto, TUpdateDto, TListDto>
         };
     }
 
-    public async Task<Core.Data.ServiceResponse<List<TListDto>>> GetListAsync(Expression<Func<TListDto, bool>> predicate)
+    public async Task<Obmerio.Core.Data.ServiceResponse<List<TListDto>>> GetListAsync(Expression<Func<TListDto, bool>> predicate)
     {
         ArgumentNullException.ThrowIfNull(predicate);
         var branches = await GetAllAsync();
         return Map(branches, x => x.AsQueryable().Where(predicate).ToList());
     }
 
-    public async Task<Core.Data.ServiceResponse<List<TListDto>>> ReadListAsync(Expression<Func<TListDto, bool>> predicate)
+    public async Task<Obmerio.Core.Data.ServiceResponse<List<TListDto>>> ReadListAsync(Expression<Func<TListDto, bool>> predicate)
     {
         ArgumentNullException.ThrowIfNull(predicate);
         // Uses ReadAllAsync rather than GetAllAsync, so it follows whatever the repository's Read
@@ -171,24 +171,24 @@ public class BankBranchAppService<TCreateDto, TUpdateDto, TListDto>
         return Map(branches, x => x.AsQueryable().Where(predicate).ToList());
     }
 
-    public Task<Core.Data.ServiceResponse<bool>> AnyAsync()
+    public Task<Obmerio.Core.Data.ServiceResponse<bool>> AnyAsync()
     {
         var response = repository.AnyAsync();
         return response;
     }
 
-    public Task<Core.Data.ServiceResponse<int>> CountAsync()
+    public Task<Obmerio.Core.Data.ServiceResponse<int>> CountAsync()
     {
         var response = repository.CountAsync();
         return response;
     }
 
-    public Task<Core.Data.ServiceResponse<bool>> AnyAsync(string filter)
+    public Task<Obmerio.Core.Data.ServiceResponse<bool>> AnyAsync(string filter)
     {
         return repository.AnyAsync(filter);
     }
 
-    public Task<Core.Data.ServiceResponse<bool>> AnyAsync(IEnumerable<Telerik.DataSource.IFilterDescriptor> filterDescriptors)
+    public Task<Obmerio.Core.Data.ServiceResponse<bool>> AnyAsync(IEnumerable<Telerik.DataSource.IFilterDescriptor> filterDescriptors)
     {
         return repository.AnyAsync(filterDescriptors);
     }
@@ -196,9 +196,9 @@ public class BankBranchAppService<TCreateDto, TUpdateDto, TListDto>
     /// <summary>
     /// Single-entity mapping; a null entity yields null Data while status fields are still copied.
     /// </summary>
-    private Core.Data.ServiceResponse<TListDto> Map(Core.Data.ServiceResponse<BankBranchEntity> response)
+    private Obmerio.Core.Data.ServiceResponse<TListDto> Map(Obmerio.Core.Data.ServiceResponse<BankBranchEntity> response)
     {
-        var result = new Core.Data.ServiceResponse<TListDto>
+        var result = new Obmerio.Core.Data.ServiceResponse<TListDto>
         {
             IsSuccess = response.IsSuccess,
             Message = response.Message,
@@ -213,11 +213,11 @@ public class BankBranchAppService<TCreateDto, TUpdateDto, TListDto>
         return result;
     }
 
-    private static Core.Data.ServiceResponse<TResult> Map<TSource, TResult>(
-        Core.Data.ServiceResponse<TSource> response,
+    private static Obmerio.Core.Data.ServiceResponse<TResult> Map<TSource, TResult>(
+        Obmerio.Core.Data.ServiceResponse<TSource> response,
         Func<TSource, TResult> map)
     {
-        var result = new Core.Data.ServiceResponse<TResult>
+        var result = new Obmerio.Core.Data.ServiceResponse<TResult>
         {
             IsSuccess = response.IsSuccess,
             Message = response.Message,
@@ -236,11 +236,11 @@ public class BankBranchAppService<TCreateDto, TUpdateDto, TListDto>
     /// The dto is returned only when the source Data is non-null; the source value itself is
     /// discarded, so the dto must already reflect it.
     /// </summary>
-    private static Core.Data.ServiceResponse<TResult> Map<TSource, TResult>(
-       Core.Data.ServiceResponse<TSource> response,
+    private static Obmerio.Core.Data.ServiceResponse<TResult> Map<TSource, TResult>(
+       Obmerio.Core.Data.ServiceResponse<TSource> response,
        TResult dto)
     {
-        var result = new Core.Data.ServiceResponse<TResult>
+        var result = new Obmerio.Core.Data.ServiceResponse<TResult>
         {
             IsSuccess = response.IsSuccess,
             Message = response.Message,

@@ -1,5 +1,4 @@
 using Obmerio.Core.Data;
-using Obmerio.Data;
 using System;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
@@ -10,7 +9,7 @@ namespace Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.CustomerActivitie
 /// <summary>
 /// Customer activity service that adds a detail list query driven by a Telerik data source request.
 /// </summary>
-public interface ICustomerActivityAppService : ICustomerActivityAppService<CreateCustomerActivityInput, UpdateCustomerActivityInput, CustomerActivityDto, Guid>
+public interface ICustomerActivityAppService : IAppService<CreateCustomerActivityInput, UpdateCustomerActivityInput, CustomerActivityDto, Guid>
 {
     Task<ServiceResponse<DataSourceResult>> GetDetailListAsync(DataSourceRequest dataSourceRequest);
 }

@@ -1,5 +1,4 @@
 using Obmerio.Core.Data;
-using Obmerio.Data;
 using System;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
@@ -10,7 +9,7 @@ namespace Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.CustomerGroups;
 /// <summary>
 /// Customer group service whose detail list also takes an optional date range for filtering.
 /// </summary>
-public interface ICustomerGroupAppService : ICustomerGroupAppService<CreateCustomerGroupInput, UpdateCustomerGroupInput, CustomerGroupDto, Guid>
+public interface ICustomerGroupAppService : IAppService<CreateCustomerGroupInput, UpdateCustomerGroupInput, CustomerGroupDto, Guid>
 {
     Task<ServiceResponse<DataSourceResult>> GetDetailListAsync(DataSourceRequest dataSourceRequest, DateTime? startDate, DateTime? endDate);
 }

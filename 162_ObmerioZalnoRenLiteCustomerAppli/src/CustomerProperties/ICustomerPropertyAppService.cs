@@ -1,5 +1,4 @@
 using Obmerio.Core.Data;
-using Obmerio.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
@@ -10,7 +9,7 @@ namespace Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.CustomerPropertie
 /// <summary>
 /// Customer property service that adds a way to fetch all properties belonging to one customer.
 /// </summary>
-public interface ICustomerPropertyAppService : ICustomerPropertyAppService<CreateCustomerPropertyInput, UpdateCustomerPropertyInput, CustomerPropertyDto, Guid>
+public interface ICustomerPropertyAppService : IAppService<CreateCustomerPropertyInput, UpdateCustomerPropertyInput, CustomerPropertyDto, Guid>
 {
     Task<ServiceResponse<List<CustomerPropertyDto>>> GetPropertiesAsync(Guid customerId);
 }

@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using Microsoft.Extensions.Localization;
 using Obmerio.Core.Data;
 using Obmerio.Core.Dtos;
-using Obmerio.Core.Types;
 using FluentValidation;
 
 

@@ -1,5 +1,4 @@
 using Obmerio.Core.Data;
-using Obmerio.Data;
 using System;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
@@ -11,7 +10,7 @@ namespace Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.CustomerTransacti
 /// Customer transaction service that adds a detail list and a delete that also removes the
 /// transaction's details.
 /// </summary>
-public interface ICustomerTransactionAppService : ICustomerTransactionAppService<CreateCustomerTransactionInput, UpdateCustomerTransactionInput, CustomerTransactionDto, Guid>
+public interface ICustomerTransactionAppService : IAppService<CreateCustomerTransactionInput, UpdateCustomerTransactionInput, CustomerTransactionDto, Guid>
 {
     Task<ServiceResponse<DataSourceResult>> GetDetailListAsync(DataSourceRequest dataSourceRequest);
     Task<ServiceResponse<bool>> DeleteWithDetailsAsync(Guid id);

@@ -1,5 +1,4 @@
 using Obmerio.Core.Data;
-using Obmerio.Data;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -11,7 +10,7 @@ namespace Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Customers;
 /// Customer service with detail reads: one customer by id, a paged list from a data source request,
 /// or the full list.
 /// </summary>
-public interface ICustomerAppService : ICustomerAppService<CreateCustomerInput, UpdateCustomerInput, CustomerDto, Guid>
+public interface ICustomerAppService : IAppService<CreateCustomerInput, UpdateCustomerInput, CustomerDto, Guid>
 {
     Task<ServiceResponse<CustomerDto>> GetDetailByIdAsync(Guid id);
 

@@ -54,8 +54,8 @@ public class TranslationAppService<TCreateDto, TUpdateDto, TListDto> : ITranslat
         ArgumentNullException.ThrowIfNull(dto);
         var response = await _translationRepository.AddAsync(dto.ModelToEntity(new TranslationEntity()), autoSave);
         // Maps back from the saved entity so values set during saving, such as the key, reach the
-        // caller; this assumes response.Data is not null.
-        var dtoResult = response.Data.EntityToModel(new TCreateDto());
+        // caller; a failed save has no entity and gives no data.
+        var dtoResult = response.Data?.EntityToModel(new TCreateDto());
         return Map(response, dtoResult);
     }
 
@@ -66,10 +66,9 @@ public class TranslationAppService<TCreateDto, TUpdateDto, TListDto> : ITranslat
         var response =
             await _translationRepository.AddManyAsync(dtos.Select(d => d.ModelToEntity(new TranslationEntity())),
                 autoSave);
-        // Mapping is deferred until ToList below, and assumes the repository returned data even on
-        // failure.
-        var result = response.Data.Select(e => e.EntityToModel(new TCreateDto()));
-        return Map(response, result.ToList());
+        // Mapping is deferred until ToList below; a failed save gives no data.
+        var result = response.Data?.Select(e => e.EntityToModel(new TCreateDto()));
+        return Map(response, result?.ToList());
     }
 
     public async Task<ServiceResponse<TUpdateDto>> UpdateAsync(Guid id, TUpdateDto dto, bool autoSave = true)
@@ -88,7 +87,7 @@ public class TranslationAppService<TCreateDto, TUpdateDto, TListDto> : ITranslat
         dto.ModelToEntity(translationResponse.Data);
 
         var response = await _translationRepository.UpdateAsync(id, translationResponse.Data, autoSave);
-        var dtoResult = response.Data.EntityToModel(new TUpdateDto());
+        var dtoResult = response.Data?.EntityToModel(new TUpdateDto());
         return Map(response, dtoResult);
     }
 
@@ -99,8 +98,8 @@ public class TranslationAppService<TCreateDto, TUpdateDto, TListDto> : ITranslat
         var response =
             await _translationRepository.UpdateManyAsync(dtos.Select(d => d.ModelToEntity(new TranslationEntity())),
                 autoSave);
-        var result = response.Data.Select(e => e.EntityToModel(new TUpdateDto()));
-        return Map(response, result.ToList());
+        var result = response.Data?.Select(e => e.EntityToModel(new TUpdateDto()));
+        return Map(response, result?.ToList());
     }
 
     public Task<ServiceResponse<bool>> DeleteAsync(Guid id, bool autoSave = true)

@@ -1,14 +1,12 @@
 namespace Obmerio.ZalnoRen.Lite.Case.Application.CaseDefinitions;
 
 using Autofac;
-using Obmerio.Abstractions.Logger;
 using Obmerio.Core.Data;
 using Obmerio.Core.Dtos;
 using Obmerio.Core.Extensions;
 using Obmerio.ZalnoRen.Lite.Case.Application.Contracts.CaseDefinitions;
 using Obmerio.ZalnoRen.Lite.Case.Domain.Entities;
 using Obmerio.ZalnoRen.Lite.Case.Domain.Repositories;
-using Obmerio.ZalnoRen.Lite.Domain.Shared.Constants;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
 using Telerik.DataSource;
@@ -63,7 +61,7 @@ public class CaseDefinitionAppService :
 /// mapped entity.
 /// </summary>
 public class CaseDefinitionAppService<TCreateDto, TUpdateDto, TListDto> :
-    ICaseDefinitionAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+    IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
     where TCreateDto : ValidatableDto<Guid>, new()
     where TUpdateDto : ValidatableDto<Guid>, new()
     where TListDto : ValidatableDto<Guid>, new()

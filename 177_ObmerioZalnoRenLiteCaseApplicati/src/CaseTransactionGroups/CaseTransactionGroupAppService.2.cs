@@ -20,7 +20,7 @@ namespace Obmerio.ZalnoRen.Lite.Case.Application.CaseTransactionGroups;
 /// </summary>
 public class CaseTransactionGroupAppService<TCreateDto, TUpdateDto, TListDto>(
     ICaseTransactionGroupRepository caseTransactionGroupRepository)
-    : ICaseTransactionGroupAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+    : IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
     where TCreateDto : ValidatableDto<Guid>, new()
     where TUpdateDto : ValidatableDto<Guid>, new()
     where TListDto : ValidatableDto<Guid>, new()

@@ -1,7 +1,6 @@
 using Obmerio.Core.Data;
 using Obmerio.Core.Extensions;
 using Obmerio.ZalnoRen.Lite.Case.Application.Contracts.CaseTransactions;
-using Obmerio.ZalnoRen.Lite.Case.Application.Contracts.CaseTransactions.Dtos;
 using Obmerio.ZalnoRen.Lite.Case.Domain.Entities;
 using Obmerio.ZalnoRen.Lite.Case.Domain.Repositories;
 using Telerik.DataSource;
@@ -15,10 +14,10 @@ namespace Obmerio.ZalnoRen.Lite.Case.Application.CaseTransactions;
 /// and the three DTO types and passes the repository's success flag, messages, details and
 /// exception through unchanged.
 /// </summary>
-public class CaseTransactionAppService<TCreateDto, TUpdateDto, TListDto> : ICaseTransactionAppService<TCreateDto, TUpdateDto, TListDto , Guid>
-    where TCreateDto : Core.Dtos.ValidatableDto<Guid>, new()
-    where TUpdateDto : Core.Dtos.ValidatableDto<Guid>, new()
-    where TListDto : Core.Dtos.ValidatableDto<Guid>, new()
+public class CaseTransactionAppService<TCreateDto, TUpdateDto, TListDto> : IAppService<TCreateDto, TUpdateDto, TListDto , Guid>
+    where TCreateDto : Obmerio.Core.Dtos.ValidatableDto<Guid>, new()
+    where TUpdateDto : Obmerio.Core.Dtos.ValidatableDto<Guid>, new()
+    where TListDto : Obmerio.Core.Dtos.ValidatableDto<Guid>, new()
 {
     private readonly ICaseTransactionRepository _caseTransactionRepository;
 

@@ -5,15 +5,10 @@ using Microsoft.EntityFrameworkCore;
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
 using Obmerio.Core.Extensions;
-using Obmerio.Core.Extensions.Linq;
 using Obmerio.EntityFrameworkCore.Generic;
 using Obmerio.ZalnoRen.Lite.Case.Domain.Entities;
 using Obmerio.ZalnoRen.Lite.Case.Domain.ReportModels;
 using Obmerio.ZalnoRen.Lite.Case.Domain.Repositories;
-using Obmerio.ZalnoRen.Lite.Case.Domain.Shared.Constants;
-using Obmerio.ZalnoRen.Lite.Domain.Shared.Common;
-using Obmerio.ZalnoRen.Lite.Domain.Shared.Constants;
-using Obmerio.ZalnoRen.Lite.Domain.Shared.Extensions;
 using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Abstractions;
 using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Abstractions.Repositories;
 using Obmerio.ZalnoRen.Lite.Stock.Domain.Repositories;
@@ -47,7 +42,7 @@ public class EfCaseDefinitionRepository : ZalnoRenRepository<CaseDefinitionEntit
         var transRepo = HostManager.GetRequiredService<ICaseTransactionRepository>();
         var transResult = await transRepo.AnyAsync(c=>c.CaseDefinitionId==id);
         if (!transResult.TryGetData(out var exists))
-            return ServiceResponseBuilder.FromResult(transResult, false);
+            return ServiceResponseBuilder.FromResult<bool>(transResult, false);
         var transMessage = exists 
             ? $"Found case transactions with CaseDefinitionId={id}" 
             : "";
@@ -55,7 +50,7 @@ public class EfCaseDefinitionRepository : ZalnoRenRepository<CaseDefinitionEntit
         var stockRepo = HostManager.GetRequiredService<IStockTransactionRepository>();
         var stockResult = await stockRepo.AnyAsync(c=>c.CaseDefinitionId==id);
         if (!stockResult.TryGetData(out var exists3))
-            return ServiceResponseBuilder.FromResult(stockResult, false);
+            return ServiceResponseBuilder.FromResult<bool>(stockResult, false);
         var stockMessage = exists3 
             ? $"Found stock transactions with CaseDefinitionId={id}" 
             : "";
@@ -64,7 +59,7 @@ public class EfCaseDefinitionRepository : ZalnoRenRepository<CaseDefinitionEntit
         // be checked.
         var stockResult2 = await stockRepo.AnyAsync(c=>c.CaseDefinitionId2==id);
         if (!stockResult2.TryGetData(out var exists4))
-            return ServiceResponseBuilder.FromResult(stockResult2, false);
+            return ServiceResponseBuilder.FromResult<bool>(stockResult2, false);
         var stockMessage2 = exists4 
             ? $"Found stock transactions with CaseDefinitionId2={id}" 
             : "";

@@ -80,32 +80,32 @@ if (caseTransaction.TransferId is { } transferId && transferId != Guid.Empty)
 var deleteInstallmentCaseTransactionsResponse = await DeleteInstallmentCaseTransactionsByCaseTransactionIdAsync(caseTransaction.Id);
 
 if (!deleteInstallmentCaseTransactionsResponse.TryGetData())
-return ServiceResponseBuilder.FromResult(deleteInstallmentCaseTransactionsResponse, false);
+return ServiceResponseBuilder.FromResult<bool>(deleteInstallmentCaseTransactionsResponse, false);
 
 var deleteTransferInstallmentCaseTransactionsResponse = await DeleteInstallmentCaseTransactionsByCaseTransactionIdAsync(transferId);
 
 if (!deleteTransferInstallmentCaseTransactionsResponse.TryGetData())
-return ServiceResponseBuilder.FromResult(deleteTransferInstallmentCaseTransactionsResponse, false);
+return ServiceResponseBuilder.FromResult<bool>(deleteTransferInstallmentCaseTransactionsResponse, false);
 
 var deleteCustomerTransactionResponse = await DeleteCustomerTransactionByCaseTransactionIdAsync(caseTransaction.Id);
 
 if (!deleteCustomerTransactionResponse.TryGetData())
-return ServiceResponseBuilder.FromResult(deleteCustomerTransactionResponse, false);
+return ServiceResponseBuilder.FromResult<bool>(deleteCustomerTransactionResponse, false);
 
 var deleteTransferCustomerTransactionResponse = await DeleteCustomerTransactionByCaseTransactionIdAsync(transferId);
 
 if (!deleteTransferCustomerTransactionResponse.TryGetData())
-return ServiceResponseBuilder.FromResult(deleteTransferCustomerTransactionResponse, false);
+return ServiceResponseBuilder.FromResult<bool>(deleteTransferCustomerTransactionResponse, false);
 
 var deleteCaseTransactionResponse = await base.DeleteAsync(caseTransaction.Id);
 
 if (!deleteCaseTransactionResponse.TryGetData())
-return ServiceResponseBuilder.FromResult(deleteCaseTransactionResponse, false);
+return ServiceResponseBuilder.FromResult<bool>(deleteCaseTransactionResponse, false);
 
 var deleteTransferCaseTransactionResponse = await base.DeleteAsync(transferId);
 
 if (!deleteTransferCaseTransactionResponse.TryGetData())
-return ServiceResponseBuilder.FromResult(deleteTransferCaseTransactionResponse, false);
+return ServiceResponseBuilder.FromResult<bool>(deleteTransferCaseTransactionResponse, false);
 
 return ServiceResponseBuilder.FromResult(true);
 }
@@ -115,39 +115,39 @@ return ServiceResponseBuilder.FromResult(true);
 var caseTransactionResponse = await FirstOrDefaultAsync(w => w.TransferId == caseTransaction.Id);
 
 if (!caseTransactionResponse.TryGetData(out var foundCaseTransaction))
-return ServiceResponseBuilder.FromResult(caseTransactionResponse, false);
+return ServiceResponseBuilder.FromResult<bool>(caseTransactionResponse, false);
 
 if (foundCaseTransaction is not null)
 {
 var deleteInstallmentCaseTransactionsResponse = await DeleteInstallmentCaseTransactionsByCaseTransactionIdAsync(caseTransaction.Id);
 
 if (!deleteInstallmentCaseTransactionsResponse.TryGetData())
-return ServiceResponseBuilder.FromResult(deleteInstallmentCaseTransactionsResponse, false);
+return ServiceResponseBuilder.FromResult<bool>(deleteInstallmentCaseTransactionsResponse, false);
 
 var deleteTransferInstallmentCaseTransactionsResponse = await DeleteInstallmentCaseTransactionsByCaseTransactionIdAsync(foundCaseTransaction.Id);
 
 if (!deleteTransferInstallmentCaseTransactionsResponse.TryGetData())
-return ServiceResponseBuilder.FromResult(deleteTransferInstallmentCaseTransactionsResponse, false);
+return ServiceResponseBuilder.FromResult<bool>(deleteTransferInstallmentCaseTransactionsResponse, false);
 
 var deleteCustomerTransactionResponse = await DeleteCustomerTransactionByCaseTransactionIdAsync(caseTransaction.Id);
 
 if (!deleteCustomerTransactionResponse.TryGetData())
-return ServiceResponseBuilder.FromResult(deleteCustomerTransactionResponse, false);
+return ServiceResponseBuilder.FromResult<bool>(deleteCustomerTransactionResponse, false);
 
 var deleteTransferCustomerTransactionResponse = await DeleteCustomerTransactionByCaseTransactionIdAsync(foundCaseTransaction.Id);
 
 if (!deleteTransferCustomerTransactionResponse.TryGetData())
-return ServiceResponseBuilder.FromResult(deleteTransferCustomerTransactionResponse, false);
+return ServiceResponseBuilder.FromResult<bool>(deleteTransferCustomerTransactionResponse, false);
 
 var destroyCaseTransactionResponse = await base.DeleteAsync(caseTransaction.Id);
 
 if (!destroyCaseTransactionResponse.TryGetData())
-return ServiceResponseBuilder.FromResult(destroyCaseTransactionResponse, false);
+return ServiceResponseBuilder.FromResult<bool>(destroyCaseTransactionResponse, false);
 
 var destroyTransferCaseTransactionResponse = await base.DeleteAsync(foundCaseTransaction.Id);
 
 if (!destroyTransferCaseTransactionResponse.TryGetData())
-return ServiceResponseBuilder.FromResult(destroyTransferCaseTransactionResponse, false);
+return ServiceResponseBuilder.FromResult<bool>(destroyTransferCaseTransactionResponse, false);
 
 return ServiceResponseBuilder.FromResult(true);
 }
@@ -156,12 +156,12 @@ return ServiceResponseBuilder.FromResult(true);
 var response = await DeleteInstallmentCaseTransactionsByCaseTransactionIdAsync(caseTransaction.Id);
 
 if (!response.TryGetData())
-return ServiceResponseBuilder.FromResult(response, false);
+return ServiceResponseBuilder.FromResult<bool>(response, false);
 
 var deleteCustomerTransaction = await DeleteCustomerTransactionByCaseTransactionIdAsync(caseTransaction.Id);
 
 if (!deleteCustomerTransaction.TryGetData())
-return ServiceResponseBuilder.FromResult(deleteCustomerTransaction, false);
+return ServiceResponseBuilder.FromResult<bool>(deleteCustomerTransaction, false);
 
 return await base.DeleteAsync(caseTransaction.Id);
 }

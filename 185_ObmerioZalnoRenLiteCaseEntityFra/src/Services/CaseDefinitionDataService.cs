@@ -18,7 +18,7 @@ namespace Obmerio.ZalnoRen.Lite.Case.EntityFrameworkCore.Services;
 /// dated detail list.
 /// </summary>
 public class CaseDefinitionDataService
-    : ZalnoRenDataService<CaseDefinitionEntity, int>
+    : ZalnoRenDataService<CaseDefinitionEntity, Guid>
     , ICaseDefinitionDataService
 {
     private ISqlScriptsService SqlScripts => HostManager.GetRequiredService<ISqlScriptsService>();
@@ -28,19 +28,15 @@ public class CaseDefinitionDataService
         SetDbContext(HostManager.GetRequiredService<IGenericDbContextFactory<CasesDbContext>>().CreateDbContext());
     }
 
-    public override async Task<ServiceResponse<bool>> OnBeforeDelete(int id)
+    public override async Task<ServiceResponse<bool>> OnBeforeDelete(Guid id)
     {
-
-        // relation at 'CaseTransactionGroup'
 
         string exceptionMessage = "";
 
-        // The check runs against CaseTransactionGroupId, so a transaction whose group id equals
-        // this definition id blocks the delete.
         ICaseTransactionDataService casetransactiondataservice = HostManager.GetRequiredService<ICaseTransactionDataService>();
-        ServiceResponse<bool> r1 = await casetransactiondataservice.AnyAsync(x => x.CaseTransactionGroupId == id);
+        ServiceResponse<bool> r1 = await casetransactiondataservice.AnyAsync(x => x.CaseDefinitionId == id);
         r1.TryGetData(out bool rr1);
-        exceptionMessage += rr1 ? $"Found case transactions with CaseTransactionGroupId={id}" : "";
+        exceptionMessage += rr1 ? $"Found case transactions with CaseDefinitionId={id}" : "";
 
         IStockTransactionDataService stocktransactiondataservice = HostManager.GetRequiredService<IStockTransactionDataService>();
 
@@ -58,7 +54,7 @@ public class CaseDefinitionDataService
         // reference found, not just the first.
         if (rr1 || rr2 || rr3)
         {
-            return ServiceResponseBuilder.Failure<bool>(L["RecordCantBeDeletedBecauseAssociatedRecordsExistMessage"], exception: exceptionMessage);
+            return ServiceResponseBuilder.Failure<bool>(L["RecordCantBeDeletedBecauseAssociatedRecordsExistMessage"], details: exceptionMessage);
         }
 
         // The base checks run only when no reference exists.
@@ -73,7 +69,7 @@ public class CaseDefinitionDataService
         dataSourceRequest.Filters.Clear();
         if (!qr.IsSuccess)
         {
-            return ServiceResponseBuilder.FromResult<DataSourceResult>(qr);
+            return ServiceResponseBuilder.FromResult<DataSourceResult>(qr, null);
         }
         IEnumerable<ListOfCaseDefinition> data = qr.Data;
         // With zeroFilter, a row stays only if balance, output or input is above zero; a row with

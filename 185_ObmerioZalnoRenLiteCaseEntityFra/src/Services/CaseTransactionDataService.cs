@@ -15,7 +15,7 @@ using Telerik.DataSource.Extensions;
 namespace Obmerio.ZalnoRen.Lite.Case.EntityFrameworkCore.Services;
 
 public class CaseTransactionDataService
-    : ZalnoRenDataService<CaseTransactionEntity, int>, ICaseTransactionDataService
+    : ZalnoRenDataService<CaseTransactionEntity, Guid>, ICaseTransactionDataService
 {
     private ICustomerTransactionDataService _customerTransactionDataService =>
             HostManager.GetRequiredService<ICustomerTransactionDataService>();
@@ -76,36 +76,36 @@ public class CaseTransactionDataService
                 return ServiceResponseBuilder.FromResult(false);
             }
 
-            // A positive TransferId means this entry is one side of a transfer. Both ledger
+            // A non-empty TransferId means this entry is one side of a transfer. Both ledger
             // entries go first and then both cash entries. Each step stops at the first failure,
             // so earlier steps may already be done when a later one fails.
             if (caseTransaction.TransferId is not null &&
-                caseTransaction.TransferId > 0)
+                caseTransaction.TransferId != Guid.Empty)
             {
                 var deleteSourceResponse = await DeleteCustomerTransactionByCaseTransactionIdAsync(caseTransaction.Id);
                 if (!deleteSourceResponse.TryGetData())
                 {
-                    return ServiceResponseBuilder.FromResult(deleteSourceResponse, false);
+                    return ServiceResponseBuilder.FromResult<bool>(deleteSourceResponse, false);
                 }
 
-                int relatedCaseTransactionId = caseTransaction.TransferId.Value;
+                Guid relatedCaseTransactionId = caseTransaction.TransferId.Value;
 
                 var deleteTargetResponse = await DeleteCustomerTransactionByCaseTransactionIdAsync(relatedCaseTransactionId);
                 if (!deleteTargetResponse.TryGetData())
                 {
-                    return ServiceResponseBuilder.FromResult(deleteTargetResponse, false);
+                    return ServiceResponseBuilder.FromResult<bool>(deleteTargetResponse, false);
                 }
 
                 var deleteCurrentResponse = await base.DeleteAsync(caseTransaction.Id);
                 if (!deleteCurrentResponse.TryGetData())
                 {
-                    return ServiceResponseBuilder.FromResult(deleteCurrentResponse, false);
+                    return ServiceResponseBuilder.FromResult<bool>(deleteCurrentResponse, false);
                 }
 
                 var deleteRelatedResponse = await base.DeleteAsync(relatedCaseTransactionId);
                 if (!deleteRelatedResponse.TryGetData())
                 {
-                    return ServiceResponseBuilder.FromResult(deleteRelatedResponse, false);
+                    return ServiceResponseBuilder.FromResult<bool>(deleteRelatedResponse, false);
                 }
 
                 return ServiceResponseBuilder.FromResult(true);
@@ -125,7 +125,7 @@ public class CaseTransactionDataService
 
                     if (!deleteMainTransactionResponse.TryGetData())
                     {
-                        return ServiceResponseBuilder.FromResult(deleteMainTransactionResponse, false);
+                        return ServiceResponseBuilder.FromResult<bool>(deleteMainTransactionResponse, false);
                     }
 
                     var deleteRelatedTransactionResponse =
@@ -133,7 +133,7 @@ public class CaseTransactionDataService
 
                     if (!deleteRelatedTransactionResponse.TryGetData())
                     {
-                        return ServiceResponseBuilder.FromResult(deleteRelatedTransactionResponse, false);
+                        return ServiceResponseBuilder.FromResult<bool>(deleteRelatedTransactionResponse, false);
                     }
 
                     var deleteCurrentResponse =
@@ -141,7 +141,7 @@ public class CaseTransactionDataService
 
                     if (!deleteCurrentResponse.TryGetData())
                     {
-                        return ServiceResponseBuilder.FromResult(deleteCurrentResponse, false);
+                        return ServiceResponseBuilder.FromResult<bool>(deleteCurrentResponse, false);
                     }
 
                     var deleteRelatedResponse =
@@ -149,7 +149,7 @@ public class CaseTransactionDataService
 
                     if (!deleteRelatedResponse.TryGetData())
                     {
-                        return ServiceResponseBuilder.FromResult(deleteRelatedResponse, false);
+                        return ServiceResponseBuilder.FromResult<bool>(deleteRelatedResponse, false);
                     }
 
                     return ServiceResponseBuilder.FromResult(true);
@@ -158,7 +158,7 @@ public class CaseTransactionDataService
             else
             {
                 // If the partner lookup fails, nothing is deleted.
-                return ServiceResponseBuilder.FromResult(transferResponse, false);
+                return ServiceResponseBuilder.FromResult<bool>(transferResponse, false);
             }
 
             // A plain entry with no transfer partner only loses its own ledger entry and then
@@ -168,7 +168,7 @@ public class CaseTransactionDataService
 
             if (!deleteOnlyCustomerTransactionResponse.TryGetData())
             {
-                return ServiceResponseBuilder.FromResult(deleteOnlyCustomerTransactionResponse, false);
+                return ServiceResponseBuilder.FromResult<bool>(deleteOnlyCustomerTransactionResponse, false);
             }
 
             return await base.DeleteAsync(caseTransaction.Id);
@@ -179,7 +179,7 @@ public class CaseTransactionDataService
         }
     }
 
-    private async Task<ServiceResponse> DeleteCustomerTransactionByCaseTransactionIdAsync(int caseTransactionId)
+    private async Task<ServiceResponse> DeleteCustomerTransactionByCaseTransactionIdAsync(Guid caseTransactionId)
     {
         // Having no ledger entry for the key is not an error. Only a failed lookup or a failed
         // delete is reported.
@@ -229,7 +229,7 @@ public class CaseTransactionDataService
     }
 
     public override async Task<ServiceResponse<CaseTransactionEntity>> UpdateAsync(
-        int id,
+        Guid id,
         CaseTransactionEntity entity,
         bool autoSave = true)
     {
@@ -264,9 +264,9 @@ public class CaseTransactionDataService
 
     private async Task<ServiceResponse> UpsertCustomerTransactionByCaseTransactionAsync(CaseTransactionEntity caseTransaction)
     {
-        // A cash entry with no customer, or with a customer id of zero or less, has no ledger
-        // entry, and this counts as success.
-        if (caseTransaction.CustomerId is null || caseTransaction.CustomerId <= 0)
+        // A cash entry with no customer, or with an empty customer id, has no ledger entry, and
+        // this counts as success.
+        if (caseTransaction.CustomerId is null || caseTransaction.CustomerId == Guid.Empty)
         {
             return ServiceResponseBuilder.FromResult();
         }

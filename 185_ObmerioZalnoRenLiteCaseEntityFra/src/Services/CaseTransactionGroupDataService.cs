@@ -11,7 +11,7 @@ using Telerik.DataSource.Extensions;
 
 namespace Obmerio.ZalnoRen.Lite.Case.EntityFrameworkCore.Services;
 
-public class CaseTransactionGroupDataService : ZalnoRenDataService<CaseTransactionGroupEntity, int>,
+public class CaseTransactionGroupDataService : ZalnoRenDataService<CaseTransactionGroupEntity, Guid>,
    ICaseTransactionGroupDataService
 {
    private IGenericDbContextFactory<CasesDbContext> ContextFactory
@@ -24,7 +24,7 @@ public class CaseTransactionGroupDataService : ZalnoRenDataService<CaseTransacti
    }
 
 
-   public override async Task<ServiceResponse<bool>> OnBeforeDelete(int id)
+   public override async Task<ServiceResponse<bool>> OnBeforeDelete(Guid id)
    {
       bool anyChildRecords;
       var caseTransactionService = HostManager.GetRequiredService<ICaseTransactionDataService>();
@@ -35,7 +35,7 @@ public class CaseTransactionGroupDataService : ZalnoRenDataService<CaseTransacti
       if (akpCaseTransactionsExists.TryGetData(out anyChildRecords) && anyChildRecords == true)
       {
          return ServiceResponseBuilder.Failure<bool>(L["RecordCantBeDeletedBecauseAssociatedRecordsExistMessage"],
-            message: $"Found case transactions with CaseTransactionGroupId={id}");
+            details: $"Found case transactions with CaseTransactionGroupId={id}");
       }
 
       return await base.OnBeforeDelete(id);
@@ -54,23 +54,23 @@ public class CaseTransactionGroupDataService : ZalnoRenDataService<CaseTransacti
          var query = dbContext.Set<CaseTransactionEntity>().Where(dataSourceRequest.Filters);
          dataSourceRequest.Filters.Clear();
 
-         // Transactions with no group fall under key 0; the query runs here, and the group rows
+         // Transactions with no group fall under the empty key; the query runs here, and the group rows
          // are matched in memory afterwards.
          var groupedList = query.Cast<CaseTransactionEntity>()
             .GroupBy(g => g.CaseTransactionGroupId)
             .Select(s => new ListOfCaseTransactionGroup()
             {
-               Id = s.Key.HasValue ? s.Key.Value : 0,
+               Id = s.Key.HasValue ? s.Key.Value : Guid.Empty,
                CaseGroupInput = s.Sum(a => a.Debt),
                CaseGroupOutput = s.Sum(a => a.Receivable)
             })
             .ToList();
 
          // When set, only grouped totals are returned, so groups without transactions drop out and
-         // the ungrouped key 0 is removed.
+         // the ungrouped empty key is removed.
          if (zeroFilter)
          {
-            var filteredData = groupedList.Where(w => w.Id > 0)
+            var filteredData = groupedList.Where(w => w.Id != Guid.Empty)
                .Where(w => w.CaseGroupInput != null || w.CaseGroupInput != 0)
                .Where(w => w.CaseGroupOutput != null || w.CaseGroupOutput != 0)
                .ToList();
@@ -102,7 +102,7 @@ public class CaseTransactionGroupDataService : ZalnoRenDataService<CaseTransacti
       }
       catch (Exception e)
       {
-         return ServiceResponseBuilder.FromError<DataSourceResult>(e);
+         return ServiceResponseBuilder.FromException<DataSourceResult>(e);
       }
    }
 }

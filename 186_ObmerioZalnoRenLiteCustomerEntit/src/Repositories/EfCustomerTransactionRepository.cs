@@ -62,7 +62,7 @@ public class EfCustomerTransactionRepository : ZalnoRenRepository<CustomerTransa
                 // A failed lookup is passed back with false, and nothing is deleted.
                 if (!caseTransactionResult.TryGetData(out var caseTransaction))
                 {
-                    return ServiceResponseBuilder.FromResult(caseTransactionResult, false);
+                    return ServiceResponseBuilder.FromResult<bool>(caseTransactionResult, false);
                 }
 
                 // When the cash-register entry points at an invoice, only the invoice delete runs
@@ -85,7 +85,7 @@ public class EfCustomerTransactionRepository : ZalnoRenRepository<CustomerTransa
                     var caseDeleteResult = await _caseTransactionDataService.DeleteAsync(caseTransactionId);
                     if (!caseDeleteResult.TryGetData())
                     {
-                        return ServiceResponseBuilder.FromResult(caseDeleteResult, false);
+                        return ServiceResponseBuilder.FromResult<bool>(caseDeleteResult, false);
                     }
 
                     var result = await DeleteAsync(customerTransaction.Id);

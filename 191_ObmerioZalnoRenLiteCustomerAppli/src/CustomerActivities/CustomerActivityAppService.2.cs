@@ -24,7 +24,7 @@ namespace Obmerio.ZalnoRen.Lite.Customer.Application.CustomerActivities
     /// messages and errors intact in what it returns. Deletes, existence checks and counts pass
     /// straight through.
     /// </summary>
-    public class CustomerActivityAppService<TCreateDto, TUpdateDto, TListDto> : ICustomerActivityAppService<TCreateDto, TUpdateDto, TListDto, System.Guid>
+    public class CustomerActivityAppService<TCreateDto, TUpdateDto, TListDto> : IAppService<TCreateDto, TUpdateDto, TListDto, System.Guid>
       where TCreateDto : ValidatableDto<System.Guid>, new()
       where TUpdateDto : ValidatableDto<System.Guid>, new()
       where TListDto : ValidatableDto<System.Guid>, new()
@@ -117,7 +117,7 @@ namespace Obmerio.ZalnoRen.Lite.Customer.Application.CustomerActivities
 
             return Map(createResponse, entities =>
             {
-                return [.. entities.Select(e => e.EntityToModel(new TCreateDto()))];                
+                return entities.Select(e => e.EntityToModel(new TCreateDto())).ToList();                
             });
         }
 
@@ -157,7 +157,7 @@ namespace Obmerio.ZalnoRen.Lite.Customer.Application.CustomerActivities
 
             return Map(updateResponse, entities =>
             {
-                return [.. entities.Select(e => e.EntityToModel(new TUpdateDto()))];
+                return entities.Select(e => e.EntityToModel(new TUpdateDto())).ToList();
             });
         }
 
@@ -199,7 +199,7 @@ namespace Obmerio.ZalnoRen.Lite.Customer.Application.CustomerActivities
 
             return Map(response, customers =>
             {
-                return [.. customers.Select(e => e.EntityToModel(new TListDto()))];
+                return customers.Select(e => e.EntityToModel(new TListDto())).ToList();
             });
         }
 
@@ -209,7 +209,7 @@ namespace Obmerio.ZalnoRen.Lite.Customer.Application.CustomerActivities
 
             return Map(response, customers =>
             {
-                return [.. customers.Select(e => e.EntityToModel(new TListDto()))];
+                return customers.Select(e => e.EntityToModel(new TListDto())).ToList();
             });
         }
 
@@ -239,7 +239,7 @@ namespace Obmerio.ZalnoRen.Lite.Customer.Application.CustomerActivities
             var response = await GetAllAsync();
             return Map(response, customers =>
             {
-                return [.. customers.AsQueryable().Where(predicate)];
+                return customers.AsQueryable().Where(predicate).ToList();
             });
         }
 
@@ -251,7 +251,7 @@ namespace Obmerio.ZalnoRen.Lite.Customer.Application.CustomerActivities
             var response = await ReadAllAsync();
             return Map(response, customers =>
             {
-                return [.. customers.AsQueryable().Where(predicate)];
+                return customers.AsQueryable().Where(predicate).ToList();
             });
         }
 

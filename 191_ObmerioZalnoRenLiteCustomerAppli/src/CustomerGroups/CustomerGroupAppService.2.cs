@@ -15,7 +15,7 @@ namespace Obmerio.ZalnoRen.Lite.Customer.Application.CustomerGroups
     /// Customer group service
     /// </para>
     /// </summary>
-    public class CustomerGroupAppService<TCreateDto, TUpdateDto, TListDto> : ICustomerGroupAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+    public class CustomerGroupAppService<TCreateDto, TUpdateDto, TListDto> : IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
         where TCreateDto : ValidatableDto<Guid>, new()
         where TUpdateDto : ValidatableDto<Guid>, new()
         where TListDto : ValidatableDto<Guid>, new()

@@ -15,7 +15,7 @@ namespace Obmerio.ZalnoRen.Lite.Customer.Application.CustomerProperties;
 /// </summary>
 public class CustomerPropertyAppService<TCreateDto, TUpdateDto, TListDto>(
     ICustomerPropertyRepository customerRepository) :
-    ICustomerPropertyAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+    IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
     where TCreateDto : ValidatableDto<Guid>, new()
     where TUpdateDto : ValidatableDto<Guid>, new()
     where TListDto : ValidatableDto<Guid>, new()

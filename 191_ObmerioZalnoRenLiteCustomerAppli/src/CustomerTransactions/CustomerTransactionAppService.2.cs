@@ -18,7 +18,7 @@ using System.Linq.Expressions;
 /// result.
 /// </summary>
 public class CustomerTransactionAppService<TCreateDto, TUpdateDto, TListDto>(ICustomerTransactionRepository customerRepository)
-	: ICustomerTransactionAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+	: IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
 	where TCreateDto : ValidatableDto<Guid>, new()
 	where TUpdateDto : ValidatableDto<Guid>, new()
 	where TListDto : ValidatableDto<Guid>, new()

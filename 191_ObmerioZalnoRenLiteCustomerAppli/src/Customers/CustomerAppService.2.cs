@@ -12,7 +12,7 @@ namespace Obmerio.ZalnoRen.Lite.Customer.Application.Customers;
 /// Generic over the three transfer-object shapes; every method copies the storage outcome (success
 /// flag, messages, details, exception) unchanged and only converts the payload.
 /// </summary>
-public class CustomerAppService<TCreateDto, TUpdateDto, TListDto> : ICustomerAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+public class CustomerAppService<TCreateDto, TUpdateDto, TListDto> : IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
     where TCreateDto : ValidatableDto<Guid>, new()
     where TUpdateDto : ValidatableDto<Guid>, new()
     where TListDto : ValidatableDto<Guid>, new()

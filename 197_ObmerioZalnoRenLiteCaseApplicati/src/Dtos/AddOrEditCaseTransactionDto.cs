@@ -80,6 +80,7 @@ namespace Obmerio.ZalnoRen.Lite.Case.Application.Contracts.Dtos
                 OnPropertyChanged(nameof(TransactionTypeName));
             }
         }
+        private CaseTransactionTypeManager CaseTransactionTypeManager => Obmerio.Core.Common.HostManager.GetRequiredService<CaseTransactionTypeManager>();
         /// <summary>
         /// Looks up the display name by code. An unknown or null code gives null.
         /// </summary>

@@ -16,7 +16,7 @@ namespace Obmerio.ZalnoRen.Lite.Campaign.Application.CampaignActions;
 /// <typeparam name="TUpdateDto">The update DTO type.</typeparam>
 /// <typeparam name="TListDto">The list DTO type.</typeparam>
 public class CampaignActionAppService<TCreateDto, TUpdateDto, TListDto>
-    : ICampaignActionAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+    : IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
     where TCreateDto : ValidatableDto<Guid>, new()
     where TUpdateDto : ValidatableDto<Guid>, new()
     where TListDto : ValidatableDto<Guid>, new()

@@ -13,7 +13,7 @@ namespace Obmerio.ZalnoRen.Lite.Campaign.Application.CampaignBundleItems;
 /// repository's status, message, message key, details and exception, with only the data mapped to a
 /// transfer object.
 /// </summary>
-public class CampaignBundleItemAppService<TCreateDto, TUpdateDto, TListDto> : ICampaignBundleItemAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+public class CampaignBundleItemAppService<TCreateDto, TUpdateDto, TListDto> : IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
     where TCreateDto : ValidatableDto<Guid>, new()
     where TUpdateDto : ValidatableDto<Guid>, new()
     where TListDto : ValidatableDto<Guid>, new()

@@ -13,10 +13,10 @@ namespace Obmerio.ZalnoRen.Lite.Campaign.Application.CampaignConditions;
 /// model; each must have a parameterless constructor because results are built with new
 /// TCreateDto(), new TUpdateDto() and new TListDto().
 /// </summary>
-public class CampaignConditionAppService<TCreateDto, TUpdateDto, TListDto> : ICampaignConditionAppService<TCreateDto, TUpdateDto, TListDto, Guid>
-    where TCreateDto : Core.Dtos.ValidatableDto<Guid>, new()
-    where TUpdateDto : Core.Dtos.ValidatableDto<Guid>, new()
-    where TListDto : Core.Dtos.ValidatableDto<Guid>, new()
+public class CampaignConditionAppService<TCreateDto, TUpdateDto, TListDto> : IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+    where TCreateDto : Obmerio.Core.Dtos.ValidatableDto<Guid>, new()
+    where TUpdateDto : Obmerio.Core.Dtos.ValidatableDto<Guid>, new()
+    where TListDto : Obmerio.Core.Dtos.ValidatableDto<Guid>, new()
 {
     #region VARIABLES 
 

@@ -15,7 +15,7 @@ namespace Obmerio.ZalnoRen.Lite.Campaign.Application.CampaignScopes;
 /// <typeparam name="TUpdateDto">The update DTO type.</typeparam>
 /// <typeparam name="TListDto">The list DTO type.</typeparam>
 public class CampaignScopeAppService<TCreateDto, TUpdateDto, TListDto>(ICampaignScopeRepository campaignScopeRepository)
-    : ICampaignScopeAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+    : IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
     where TCreateDto : ValidatableDto<Guid>, new()
     where TUpdateDto : ValidatableDto<Guid>, new()
     where TListDto : ValidatableDto<Guid>, new()

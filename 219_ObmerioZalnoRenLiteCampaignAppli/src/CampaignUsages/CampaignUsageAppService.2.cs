@@ -20,7 +20,7 @@ namespace Obmerio.ZalnoRen.Lite.Campaign.Application.CampaignUsages;
 /// <typeparam name="TCreateDto">Create işlemi için kullanılan DTO tipi</typeparam>
 /// <typeparam name="TUpdateDto">Update işlemi için kullanılan DTO tipi</typeparam>
 /// <typeparam name="TListDto">List/Read işlemi için kullanılan DTO tipi</typeparam>
-public class CampaignUsageAppService<TCreateDto, TUpdateDto, TListDto> : ICampaignUsageAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+public class CampaignUsageAppService<TCreateDto, TUpdateDto, TListDto> : IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
     where TCreateDto : ValidatableDto<Guid>, new()
     where TUpdateDto : ValidatableDto<Guid>, new()
     where TListDto : ValidatableDto<Guid>, new()

@@ -14,7 +14,7 @@ namespace Obmerio.ZalnoRen.Lite.Campaign.Application.Campaigns;
 /// converted to and from CampaignEntity through ModelToEntity and EntityToModel.
 /// </summary>
 public class CampaignAppService<TCreateDto, TUpdateDto, TListDto>
-    : ICampaignAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+    : IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
     where TCreateDto : ValidatableDto<Guid>, new()
     where TUpdateDto : ValidatableDto<Guid>, new()
     where TListDto : ValidatableDto<Guid>, new()

@@ -20,9 +20,9 @@ public class ContactAppService : ContactAppService<CreateContactInput, UpdateCon
 /// message, message key, details and exception onto each result.
 /// </summary>
 public class ContactAppService<TCreateDto, TUpdateDto, TListDto> : IContactAppService<TCreateDto, TUpdateDto, TListDto, Guid>
-where TCreateDto : Core.Dtos.ValidatableDto<Guid>, new()
-where TUpdateDto : Core.Dtos.ValidatableDto<Guid>, new()
-where TListDto : Core.Dtos.ValidatableDto<Guid>, new()
+where TCreateDto : Obmerio.Core.Dtos.ValidatableDto<Guid>, new()
+where TUpdateDto : Obmerio.Core.Dtos.ValidatableDto<Guid>, new()
+where TListDto : Obmerio.Core.Dtos.ValidatableDto<Guid>, new()
 {
     private readonly IContactRepository _contactRepository;
 

@@ -37,7 +37,7 @@ public class FileGroupAppService<TCreateDto, TUpdateDto, TListDto>(IFileGroupRep
 
         var savedEntity = await fileGroupRepository.AddAsync(entity, autoSave);
 
-        var resultDto = savedEntity.Data.EntityToModel(new TCreateDto());
+        var resultDto = savedEntity.Data?.EntityToModel(new TCreateDto());
 
         return Map(savedEntity, resultDto);
     }
@@ -52,9 +52,9 @@ public class FileGroupAppService<TCreateDto, TUpdateDto, TListDto>(IFileGroupRep
 
         var savedEntities = await fileGroupRepository.AddManyAsync(entity, autoSave);
 
-        var resultDtos = savedEntities.Data.Select(e => e.EntityToModel(new TCreateDto()));
+        var resultDtos = savedEntities.Data?.Select(e => e.EntityToModel(new TCreateDto()));
 
-        return Map(savedEntities, resultDtos.ToList());
+        return Map(savedEntities, resultDtos?.ToList());
     }
 
     public async Task<ServiceResponse<TUpdateDto>> UpdateAsync(Guid id, TUpdateDto dto, bool autoSave = true)
@@ -73,7 +73,7 @@ public class FileGroupAppService<TCreateDto, TUpdateDto, TListDto>(IFileGroupRep
 
         var savedEntity = await fileGroupRepository.UpdateAsync(id, getResult.Data, autoSave);
 
-        var resultDto = savedEntity.Data.EntityToModel(new TUpdateDto());
+        var resultDto = savedEntity.Data?.EntityToModel(new TUpdateDto());
 
         return Map(savedEntity, resultDto);
     }
@@ -88,9 +88,9 @@ public class FileGroupAppService<TCreateDto, TUpdateDto, TListDto>(IFileGroupRep
 
         var savedEntities = await fileGroupRepository.UpdateManyAsync(entity, autoSave);
 
-        var resultDtos = savedEntities.Data.Select(e => e.EntityToModel(new TUpdateDto()));
+        var resultDtos = savedEntities.Data?.Select(e => e.EntityToModel(new TUpdateDto()));
 
-        return Map(savedEntities, resultDtos.ToList());
+        return Map(savedEntities, resultDtos?.ToList());
     }
 
     public Task<ServiceResponse<bool>> DeleteAsync(Guid id, bool autoSave = true)

@@ -51,7 +51,7 @@ public class FileAppService<TCreateDto, TUpdateDto, TListDto>
 
         // This reads the entity back from the repository result, so values the repository
         // assigned, such as the id, show up in the returned DTO.
-        var eDto = createdResponse.Data.EntityToModel(new TCreateDto());
+        var eDto = createdResponse.Data?.EntityToModel(new TCreateDto());
 
         // Data is set to the mapped DTO only when the repository returned an entity; otherwise the
         // caller gets default with the repository's status and messages.
@@ -91,7 +91,7 @@ public class FileAppService<TCreateDto, TUpdateDto, TListDto>
 
         var updatedResponse = await _repository.UpdateAsync(id, originResponse.Data, autoSave);
 
-        var eDto = updatedResponse.Data.EntityToModel(new TUpdateDto());
+        var eDto = updatedResponse.Data?.EntityToModel(new TUpdateDto());
 
         return Map(updatedResponse, eDto);
     }

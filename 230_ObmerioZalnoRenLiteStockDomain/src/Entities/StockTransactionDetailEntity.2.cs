@@ -42,6 +42,16 @@ public partial class StockTransactionDetailEntity
     public decimal? UnitPrice { get; set; }
 
     /// <summary>
+    /// Buy price of the product when the line was written.
+    /// </summary>
+    public decimal? BuyPrice { get; set; }
+
+    /// <summary>
+    /// Complimentary (free) line.
+    /// </summary>
+    public bool IsComplimentary { get; set; }
+
+    /// <summary>
     /// Quantity.
     /// </summary>
     public decimal? Quantity { get; set; }

@@ -38,6 +38,12 @@ public partial class StockTransactionEntity
     public string? PaymentType { get; set; }
 
     /// <summary>
+    /// Whether the prices were entered with or without VAT (PriceDisplayTypeManager codes).
+    /// </summary>
+    [MaxLength(20)]
+    public string? PriceDisplayType { get; set; }
+
+    /// <summary>
     /// Total.
     /// </summary>
     public decimal? Total { get; set; }

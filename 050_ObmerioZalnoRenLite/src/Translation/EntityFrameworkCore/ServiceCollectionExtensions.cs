@@ -14,7 +14,7 @@ namespace Obmerio.ZalnoRen.Lite.Translation.EntityFrameworkCore
         {
             // Registered as transient under three interfaces, so each resolution builds a separate
             // TranslationDataService with its own database context.
-            services.AddTransient<IDataService<TranslationEntity, int>, TranslationDataService>();
+            services.AddTransient<IDataService<TranslationEntity, Guid>, TranslationDataService>();
             services.AddTransient<ITranslationDataService, TranslationDataService>();
             services.AddTransient<ITranslationService, TranslationDataService>();
 

@@ -14,7 +14,7 @@ public static class ServiceCollectionExtensions
 
         // Transient: every resolution builds a new ReminderDataService, and its constructor
         // creates its own DbContext, so the two interfaces never share one instance or context.
-        services.AddTransient<IDataService<ReminderEntity, int>, ReminderDataService>();
+        services.AddTransient<IDataService<ReminderEntity, Guid>, ReminderDataService>();
 
         services.AddTransient<IReminderDataService, ReminderDataService>();
 

@@ -15,13 +15,13 @@ public static class ServiceCollectionExtensions
     public static IServiceCollection AddObmerioZalnoRenLiteFileStoreEntityFrameworkCore(this IServiceCollection services)
     {
         // File
-        services.AddTransient<IDataService<FileEntity, int>, FileDataService>();
+        services.AddTransient<IDataService<FileEntity, Guid>, FileDataService>();
         // Transient lifetime gives every resolution a separate FileDataService and therefore its
         // own DbContext.
         services.AddTransient<IFileDataService, FileDataService>();
 
         // FileGroup
-        services.AddTransient<IDataService<FileGroupEntity, int>, FileGroupDataService>();
+        services.AddTransient<IDataService<FileGroupEntity, Guid>, FileGroupDataService>();
         services.AddTransient<IFileGroupDataService, FileGroupDataService>();
 
         return services;

@@ -1,8 +1,6 @@
 using Autofac;
 using FluentValidation;
 using Obmerio.Core.Dtos;
-using Obmerio.Core.Utilities;
-using Obmerio.Core.Utilities.Callers;
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;

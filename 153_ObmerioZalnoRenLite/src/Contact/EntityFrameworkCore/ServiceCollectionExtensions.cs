@@ -12,7 +12,7 @@ public static class ServiceCollectionExtensions
     {
         // Transient registration gives each resolution its own ContactDataService, and with it its
         // own database context.
-        services.AddTransient<IDataService<ContactEntity, int>, ContactDataService>();
+        services.AddTransient<IDataService<ContactEntity, Guid>, ContactDataService>();
 
         // Resolving either interface yields a separate instance; the two registrations never share
         // one.

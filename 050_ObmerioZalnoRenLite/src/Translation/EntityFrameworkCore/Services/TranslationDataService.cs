@@ -10,7 +10,7 @@ using Obmerio.ZalnoRen.Lite.Translation.Domain.Entities;
 
 namespace Obmerio.ZalnoRen.Lite.Translation.EntityFrameworkCore.Services
 {
-    public class TranslationDataService : ZalnoRenDataService<TranslationEntity, int>, ITranslationDataService, ITranslationService
+    public class TranslationDataService : ZalnoRenDataService<TranslationEntity, Guid>, ITranslationDataService, ITranslationService
     {
         /// <summary>
         /// Parameterless, so the context comes from the host's factory rather than constructor

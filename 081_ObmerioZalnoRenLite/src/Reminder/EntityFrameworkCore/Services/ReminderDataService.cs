@@ -13,7 +13,7 @@ using Telerik.DataSource.Extensions;
 
 namespace Obmerio.ZalnoRen.Lite.Reminder.EntityFrameworkCore.Services;
 
-public class ReminderDataService : ZalnoRenDataService<ReminderEntity, int>, IReminderDataService
+public class ReminderDataService : ZalnoRenDataService<ReminderEntity, Guid>, IReminderDataService
 {
     private ISqlScriptsService SqlScripts => HostManager.GetRequiredService<ISqlScriptsService>();
 

@@ -12,7 +12,7 @@ using Telerik.DataSource.Extensions;
 
 namespace Obmerio.ZalnoRen.Lite.FileStore.EntityFrameworkCore.Services;
 
-public class FileDataService : ZalnoRenDataService<FileEntity, int>, IFileDataService
+public class FileDataService : ZalnoRenDataService<FileEntity, Guid>, IFileDataService
 {
     /// <summary>
     /// Resolved on each access rather than stored, so the script service is looked up every time it
@@ -56,7 +56,7 @@ public class FileDataService : ZalnoRenDataService<FileEntity, int>, IFileDataSe
         return await ExecuteSql<ListOfFile>(SqlScripts.FileListQuery);
     }
 
-    public async Task<ServiceResponse<FileEntity>> GetByReferenceIdAsync(int? referenceId, int? fileGroupId)
+    public async Task<ServiceResponse<FileEntity>> GetByReferenceIdAsync(Guid? referenceId, Guid? fileGroupId)
     {
         // Both ids are nullable, so passing null matches only rows whose column is also null.
         return await FirstOrDefaultAsync(w => w.ReferenceId == referenceId && w.FileGroupId == fileGroupId);

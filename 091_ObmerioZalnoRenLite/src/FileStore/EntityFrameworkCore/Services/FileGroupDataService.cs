@@ -9,7 +9,7 @@ namespace Obmerio.ZalnoRen.Lite.FileStore.EntityFrameworkCore.Services;
 /// <summary>
 /// Adds no queries of its own; all operations come from the generic base service.
 /// </summary>
-public class FileGroupDataService : ZalnoRenDataService<FileGroupEntity, int>, IFileGroupDataService
+public class FileGroupDataService : ZalnoRenDataService<FileGroupEntity, Guid>, IFileGroupDataService
 {
     public FileGroupDataService()
     {

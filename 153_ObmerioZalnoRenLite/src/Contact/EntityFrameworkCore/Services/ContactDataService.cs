@@ -7,7 +7,7 @@ using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Abstractions.Services;
 
 namespace Obmerio.ZalnoRen.Lite.Contact.EntityFrameworkCore.Services;
 
-public class ContactDataService : ZalnoRenDataService<ContactEntity, int>, IContactDataService
+public class ContactDataService : ZalnoRenDataService<ContactEntity, Guid>, IContactDataService
 {
     public ContactDataService()
     {

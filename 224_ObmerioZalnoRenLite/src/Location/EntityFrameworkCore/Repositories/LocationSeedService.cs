@@ -125,12 +125,12 @@ public class LocationSeedService : IModuleSeedPackageService, IModuleSeedProgres
             {
                 if (seedProvinces)
                 {
-                    progress?.Invoke(new SeedDataProgress("Provinces", CompletedCount: 0, TotalCount: 0, State: SeedDataProgressState.Skipped));
+                    progress?.Invoke(new SeedDataProgress("Provinces", ProcessedCount: 0, TotalCount: 0, State: SeedDataProgressState.Skipped));
                 }
 
                 if (seedDistricts)
                 {
-                    progress?.Invoke(new SeedDataProgress("Districts", CompletedCount: 0, TotalCount: 0, State: SeedDataProgressState.Skipped));
+                    progress?.Invoke(new SeedDataProgress("Districts", ProcessedCount: 0, TotalCount: 0, State: SeedDataProgressState.Skipped));
                 }
 
                 _logger.LogWarning("Location seed skipped. Data package not found: {PackagePath}.", packagePath);
@@ -141,12 +141,12 @@ public class LocationSeedService : IModuleSeedPackageService, IModuleSeedProgres
             // throws, the catch in SeedCoreAsync turns these entries into Failed.
             if (seedProvinces)
             {
-                progress?.Invoke(new SeedDataProgress("Provinces", CompletedCount: 0, TotalCount: 0, State: SeedDataProgressState.Queued));
+                progress?.Invoke(new SeedDataProgress("Provinces", ProcessedCount: 0, TotalCount: 0, State: SeedDataProgressState.Queued));
             }
 
             if (seedDistricts)
             {
-                progress?.Invoke(new SeedDataProgress("Districts", CompletedCount: 0, TotalCount: 0, State: SeedDataProgressState.Queued));
+                progress?.Invoke(new SeedDataProgress("Districts", ProcessedCount: 0, TotalCount: 0, State: SeedDataProgressState.Queued));
             }
 
             packageFiles = Extraction.ExtractZip(packagePath);
@@ -155,12 +155,12 @@ public class LocationSeedService : IModuleSeedPackageService, IModuleSeedProgres
         {
             if (seedProvinces)
             {
-                progress?.Invoke(new SeedDataProgress("Provinces", CompletedCount: 0, TotalCount: 0, State: SeedDataProgressState.Queued));
+                progress?.Invoke(new SeedDataProgress("Provinces", ProcessedCount: 0, TotalCount: 0, State: SeedDataProgressState.Queued));
             }
 
             if (seedDistricts)
             {
-                progress?.Invoke(new SeedDataProgress("Districts", CompletedCount: 0, TotalCount: 0, State: SeedDataProgressState.Queued));
+                progress?.Invoke(new SeedDataProgress("Districts", ProcessedCount: 0, TotalCount: 0, State: SeedDataProgressState.Queued));
             }
 
             packageFiles = package.Files;
@@ -176,7 +176,7 @@ public class LocationSeedService : IModuleSeedPackageService, IModuleSeedProgres
         // failed for lack of a parent.
         if (provinceSeeds.Count == 0 && !seedDistricts)
         {
-            progress?.Invoke(new SeedDataProgress("Provinces", CompletedCount: 0, TotalCount: provinceSeeds.Count, State: SeedDataProgressState.Skipped));
+            progress?.Invoke(new SeedDataProgress("Provinces", ProcessedCount: 0, TotalCount: provinceSeeds.Count, State: SeedDataProgressState.Skipped));
             _logger.LogWarning("Location seed skipped. No province seed data found.");
             return;
         }
@@ -185,12 +185,12 @@ public class LocationSeedService : IModuleSeedPackageService, IModuleSeedProgres
         // Skipped.
         if (seedProvinces)
         {
-            progress?.Invoke(new SeedDataProgress("Provinces", CompletedCount: 0, TotalCount: provinceSeeds.Count, State: provinceSeeds.Count == 0 ? SeedDataProgressState.Skipped : SeedDataProgressState.Queued));
+            progress?.Invoke(new SeedDataProgress("Provinces", ProcessedCount: 0, TotalCount: provinceSeeds.Count, State: provinceSeeds.Count == 0 ? SeedDataProgressState.Skipped : SeedDataProgressState.Queued));
         }
 
         if (seedDistricts)
         {
-            progress?.Invoke(new SeedDataProgress("Districts", CompletedCount: 0, TotalCount: districtSeeds.Count, State: districtSeeds.Count == 0 ? SeedDataProgressState.Skipped : SeedDataProgressState.Queued));
+            progress?.Invoke(new SeedDataProgress("Districts", ProcessedCount: 0, TotalCount: districtSeeds.Count, State: districtSeeds.Count == 0 ? SeedDataProgressState.Skipped : SeedDataProgressState.Queued));
         }
 
         _logger.LogInformation(
@@ -209,12 +209,12 @@ public class LocationSeedService : IModuleSeedPackageService, IModuleSeedProgres
         {
             if (seedProvinces)
             {
-                progress?.Invoke(new SeedDataProgress("Provinces", CompletedCount: 0, TotalCount: provinceSeeds.Count, State: SeedDataProgressState.Failed));
+                progress?.Invoke(new SeedDataProgress("Provinces", ProcessedCount: 0, TotalCount: provinceSeeds.Count, State: SeedDataProgressState.Failed));
             }
 
             if (seedDistricts)
             {
-                progress?.Invoke(new SeedDataProgress("Districts", CompletedCount: 0, TotalCount: districtSeeds.Count, State: SeedDataProgressState.Failed));
+                progress?.Invoke(new SeedDataProgress("Districts", ProcessedCount: 0, TotalCount: districtSeeds.Count, State: SeedDataProgressState.Failed));
             }
 
             _logger.LogWarning("Location seed skipped. Existing provinces could not be loaded.");
@@ -227,7 +227,7 @@ public class LocationSeedService : IModuleSeedPackageService, IModuleSeedProgres
             var existingDistrictResponse = await districtRepository!.GetAllAsync();
             if (!existingDistrictResponse.TryGetData(out existingDistricts))
             {
-                progress?.Invoke(new SeedDataProgress("Districts", CompletedCount: 0, TotalCount: districtSeeds.Count, State: SeedDataProgressState.Failed));
+                progress?.Invoke(new SeedDataProgress("Districts", ProcessedCount: 0, TotalCount: districtSeeds.Count, State: SeedDataProgressState.Failed));
                 _logger.LogWarning("Location district seed failed. Existing districts could not be loaded.");
 
                 if (!seedProvinces)
@@ -476,7 +476,7 @@ public class LocationSeedService : IModuleSeedPackageService, IModuleSeedProgres
         {
             progress?.Invoke(new SeedDataProgress(
                 "Provinces",
-                CompletedCount: provinceCompletedCount,
+                ProcessedCount: provinceCompletedCount,
                 TotalCount: provinceSeeds.Count,
                 State: failedProvinceCount > 0 ? SeedDataProgressState.Failed : SeedDataProgressState.Completed));
         }
@@ -485,7 +485,7 @@ public class LocationSeedService : IModuleSeedPackageService, IModuleSeedProgres
         {
             progress?.Invoke(new SeedDataProgress(
                 "Districts",
-                CompletedCount: districtCompletedCount,
+                ProcessedCount: districtCompletedCount,
                 TotalCount: districtSeeds.Count,
                 State: failedDistrictCount > 0 || districtCompletedCount < districtSeeds.Count ? SeedDataProgressState.Failed : SeedDataProgressState.Completed));
         }

@@ -1,0 +1,55 @@
+﻿using System;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace Obmerio.ZalnoRen.Lite.Reminder.EntityFrameworkCore.Sqlite.Migrations
+{
+    /// <inheritdoc />
+    public partial class Reminders_Initial : Migration
+    {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.CreateTable(
+                name: "Reminders",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+                    Remark = table.Column<string>(type: "TEXT", nullable: true),
+                    TransactionId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    OrderNumber = table.Column<int>(type: "INTEGER", nullable: true),
+                    Province = table.Column<string>(type: "TEXT", maxLength: 20, nullable: true),
+                    District = table.Column<string>(type: "TEXT", maxLength: 20, nullable: true),
+                    Village = table.Column<string>(type: "TEXT", maxLength: 20, nullable: true),
+                    Neighbourhood = table.Column<string>(type: "TEXT", maxLength: 20, nullable: true),
+                    RemindingDate = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    InternalId = table.Column<int>(type: "INTEGER", nullable: false),
+                    LegacyId = table.Column<string>(type: "char(40)", nullable: true)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Reminders", x => x.Id);
+                });
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Reminders_InternalId",
+                table: "Reminders",
+                column: "InternalId",
+                unique: true);
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Reminders_LegacyId",
+                table: "Reminders",
+                column: "LegacyId",
+                unique: true);
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropTable(
+                name: "Reminders");
+        }
+    }
+}
