@@ -98,6 +98,10 @@ internal sealed class StockTransactions : GenericContextService<StockTransaction
 {
     public StockTransactions() => SetDbContext(new Context());
 
+    public Task<ServiceResponse<StockTransactionEntity>> AddWithDetailsAsync(StockTransactionEntity entity) => throw new NotSupportedException();
+    public Task<ServiceResponse<StockTransactionEntity>> UpdateWithDetailsAsync(Guid id, StockTransactionEntity entity) => throw new NotSupportedException();
+    public Task<ServiceResponse<bool>> DeleteWithDetailsAsync(StockTransactionEntity stockTransaction) => throw new NotSupportedException();
+
     public sealed class Context : DbContext
     {
         protected override void OnConfiguring(DbContextOptionsBuilder options) =>
