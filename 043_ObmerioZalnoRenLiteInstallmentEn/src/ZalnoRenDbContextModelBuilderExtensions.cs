@@ -16,7 +16,7 @@ namespace Obmerio.ZalnoRen.Lite.Installment.EntityFrameworkCore
         {
             modelBuilder.Entity<InstallmentCaseTransactionEntity>(b =>
             {
-                b.Defaults();
+                b.Defaults<InstallmentCaseTransactionEntity, Guid>();
                 b.Property(x => x.InstallmentId).IsRequired();
                 b.Property(x => x.CustomerId).IsRequired();
                 b.Property(x => x.CaseTransactionId).IsRequired();
@@ -38,14 +38,14 @@ namespace Obmerio.ZalnoRen.Lite.Installment.EntityFrameworkCore
 
             modelBuilder.Entity<InstallmentRuleEntity>(b =>
             {
-                b.Defaults();
+                b.Defaults<InstallmentRuleEntity, Guid>();
                 b.Property(x => x.RuleName).IsRequired().HasMaxLength(200);
                 b.Property(x => x.Scope).IsRequired().HasMaxLength(50);
             });
 
             modelBuilder.Entity<InstallmentRuleOptionEntity>(b =>
             {
-                b.Defaults();
+                b.Defaults<InstallmentRuleOptionEntity, Guid>();
                 b.Property(x => x.OptionName).IsRequired().HasMaxLength(200);
                 // Deleting a rule deletes all its options.
                 b.HasOne(x => x.InstallmentRule)
@@ -56,7 +56,7 @@ namespace Obmerio.ZalnoRen.Lite.Installment.EntityFrameworkCore
 
             modelBuilder.Entity<InstallmentPlanEntity>(b =>
             {
-                b.Defaults();
+                b.Defaults<InstallmentPlanEntity, Guid>();
                 b.Property(x => x.CustomerId).IsRequired();
                 b.Property(x => x.DocumentNumber).IsRequired().HasMaxLength(200);
                 b.Property(x => x.SourceType).IsRequired().HasMaxLength(50);
@@ -94,7 +94,7 @@ namespace Obmerio.ZalnoRen.Lite.Installment.EntityFrameworkCore
 
             modelBuilder.Entity<InstallmentPromissoryNoteParametersEntity>(b =>
             {
-                b.Defaults();
+                b.Defaults<InstallmentPromissoryNoteParametersEntity, Guid>();
                 // Required foreign key: note parameters cannot exist without a plan.
                 b.Property(x => x.InstallmentPlanId).IsRequired();
                 b.Property(x => x.SelectedPrintMethod).IsRequired().HasMaxLength(50);
@@ -129,7 +129,7 @@ namespace Obmerio.ZalnoRen.Lite.Installment.EntityFrameworkCore
 
             modelBuilder.Entity<InstallmentEntity>(b =>
             {
-                b.Defaults();
+                b.Defaults<InstallmentEntity, Guid>();
                 // CustomerId and InstallmentPlanId are optional, so an installment can stand alone
                 // without a plan or customer.
                 b.Property(x => x.CustomerId).IsRequired(false);

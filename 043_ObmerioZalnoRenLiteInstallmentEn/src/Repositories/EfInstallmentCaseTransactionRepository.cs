@@ -1,4 +1,6 @@
 using System;
+using Obmerio.Core.Common;
+using Obmerio.EntityFrameworkCore.Generic;
 using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Abstractions.Repositories;
 using Obmerio.ZalnoRen.Lite.Installment.Domain.Entities;
 using Obmerio.ZalnoRen.Lite.Installment.Domain.Repositories;
@@ -17,7 +19,7 @@ namespace Obmerio.ZalnoRen.Lite.Installment.EntityFrameworkCore.Repositories
         /// </summary>
         public EfInstallmentCaseTransactionRepository()
         {
-
+            SetDbContext(HostManager.GetRequiredService<IGenericDbContextFactory<InstallmentsDbContext>>().CreateDbContext());
         }
     }
 }

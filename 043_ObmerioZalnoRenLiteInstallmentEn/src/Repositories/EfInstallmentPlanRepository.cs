@@ -163,9 +163,9 @@ namespace Obmerio.ZalnoRen.Lite.Installment.EntityFrameworkCore.Repositories
                 if (installments.Count == 0)
                     return ServiceResponseBuilder.Success(true);
 
-                // Any installment that hasn't been fully covered (Amount - ClosedAmount > 0) keeps
+                // Any installment that hasn't been fully covered (Amount - PaidAmount > 0) keeps
                 // the plan open.
-                bool allSettled = installments.All(i => (i.Amount - i.ClosedAmount) <= 0m);
+                bool allSettled = installments.All(i => (i.Amount - i.PaidAmount) <= 0m);
 
                 // An open balance is not an error. The call still succeeds and the status stays as
                 // it is.

@@ -6,7 +6,7 @@ namespace Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.InstallmentPla
 /// <summary>
 /// Plan service on top of the generic create, update and read contract with Guid keys.
 /// </summary>
-public interface IInstallmentPlanAppService : IInstallmentPlanAppService<
+public interface IInstallmentPlanAppService : IAppService<
     CreateInstallmentPlanInput,
     UpdateInstallmentPlanInput,
     InstallmentPlanDto,

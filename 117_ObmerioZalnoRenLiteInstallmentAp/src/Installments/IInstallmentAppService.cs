@@ -7,7 +7,7 @@ namespace Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.Installments;
 /// Installment service. Collections are tied to a case transaction id so they can be listed,
 /// reversed or deleted as one group.
 /// </summary>
-public interface IInstallmentAppService : IInstallmentAppService<
+public interface IInstallmentAppService : IAppService<
     CreateInstallmentInput,
     UpdateInstallmentInput,
     InstallmentDto,

@@ -5,7 +5,7 @@ namespace Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.PromissoryNote
 /// <summary>
 /// Promissory note settings, looked up per installment plan.
 /// </summary>
-public interface IInstallmentPromissoryNoteParametersAppService : IInstallmentPromissoryNoteParametersAppService<
+public interface IInstallmentPromissoryNoteParametersAppService : IAppService<
     CreateInstallmentPromissoryNoteParametersInput,
     UpdateInstallmentPromissoryNoteParametersInput,
     InstallmentPromissoryNoteParametersDto,

@@ -2,7 +2,7 @@ using Obmerio.Core.Data;
 
 namespace Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.Rules;
 
-public interface IInstallmentRuleAppService : IInstallmentRuleAppService<
+public interface IInstallmentRuleAppService : IAppService<
     CreateInstallmentRuleInput,
     UpdateInstallmentRuleInput,
     InstallmentRuleDto,

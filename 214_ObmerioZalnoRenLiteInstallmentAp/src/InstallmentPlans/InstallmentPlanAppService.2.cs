@@ -16,7 +16,7 @@ namespace Obmerio.ZalnoRen.Lite.Installment.Application.InstallmentPlans
     /// Service that maps instalment plan entities to and from the create, update and list DTO types
     /// and forwards every status field of the storage response unchanged.
     /// </summary>
-    public class InstallmentPlanAppService<TCreateDto, TUpdateDto, TListDto> : IInstallmentPlanAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+    public class InstallmentPlanAppService<TCreateDto, TUpdateDto, TListDto> : IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
      where TCreateDto : ValidatableDto<Guid>, new()
      where TUpdateDto : ValidatableDto<Guid>, new()
      where TListDto : ValidatableDto<Guid>, new()

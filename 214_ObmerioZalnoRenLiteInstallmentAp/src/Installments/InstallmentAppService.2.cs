@@ -11,7 +11,7 @@ using System.Linq.Expressions;
 namespace Obmerio.ZalnoRen.Lite.Installment.Application.Installments;
 
 public class InstallmentAppService<TCreateDto, TUpdateDto, TListDto>
-    : IInstallmentAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+    : IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
     where TCreateDto : ValidatableDto<Guid>, new()
     where TUpdateDto : ValidatableDto<Guid>, new()
     where TListDto : ValidatableDto<Guid>, new()

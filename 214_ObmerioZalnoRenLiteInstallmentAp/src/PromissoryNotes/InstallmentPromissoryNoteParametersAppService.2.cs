@@ -13,7 +13,7 @@ namespace Obmerio.ZalnoRen.Lite.Installment.Application.PromissoryNotes;
 /// from the three DTO types and copies each repository response's success flag, messages and
 /// exception onto the result.
 /// </summary>
-public class InstallmentPromissoryNoteParametersAppService<TCreateDto, TUpdateDto, TListDto> : IInstallmentPromissoryNoteParametersAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+public class InstallmentPromissoryNoteParametersAppService<TCreateDto, TUpdateDto, TListDto> : IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
     where TCreateDto : ValidatableDto<Guid>, new()
     where TUpdateDto : ValidatableDto<Guid>, new()
     where TListDto : ValidatableDto<Guid>, new()

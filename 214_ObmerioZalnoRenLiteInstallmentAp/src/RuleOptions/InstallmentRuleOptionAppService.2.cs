@@ -13,7 +13,7 @@ namespace Obmerio.ZalnoRen.Lite.Installment.Application.RuleOptions;
 /// needs a parameterless constructor because every mapping starts from a fresh instance.
 /// </summary>
 public class InstallmentRuleOptionAppService<TCreateDto, TUpdateDto, TListDto>
-    : IInstallmentRuleOptionAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+    : IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
     where TCreateDto : ValidatableDto<Guid>, new()
     where TUpdateDto : ValidatableDto<Guid>, new()
     where TListDto : ValidatableDto<Guid>, new()

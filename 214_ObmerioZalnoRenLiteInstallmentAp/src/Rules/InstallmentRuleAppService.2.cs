@@ -17,7 +17,7 @@ namespace Obmerio.ZalnoRen.Lite.Installment.Application.Rules
     /// types; every DTO type needs a parameterless constructor because each mapping starts from a
     /// fresh instance.
     /// </summary>
-    public class InstallmentRuleAppService<TCreateDto, TUpdateDto, TListDto>(IInstallmentRuleRepository installmentRuleRepository) : IInstallmentRuleAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+    public class InstallmentRuleAppService<TCreateDto, TUpdateDto, TListDto>(IInstallmentRuleRepository installmentRuleRepository) : IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
         where TCreateDto : ValidatableDto<Guid>, new()
         where TUpdateDto : ValidatableDto<Guid>, new()
         where TListDto : ValidatableDto<Guid>, new()
