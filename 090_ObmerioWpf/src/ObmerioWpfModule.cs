@@ -24,6 +24,7 @@ public class ObmerioWpfModule : Module
         builder.RegisterType<HtmlViewerViewModel>().InstancePerDependency().IfNotRegistered(typeof(HtmlViewerViewModel));
         builder.RegisterType<MarkdownViewerViewModel>().InstancePerDependency().IfNotRegistered(typeof(MarkdownViewerViewModel));
         builder.RegisterType<TextSimpleEditorViewModel>().InstancePerDependency().IfNotRegistered(typeof(TextSimpleEditorViewModel));
+        builder.RegisterType<ImageEditorViewModel>().InstancePerDependency().IfNotRegistered(typeof(ImageEditorViewModel));
         builder.RegisterType<RtfEditorViewModel>().InstancePerDependency().IfNotRegistered(typeof(RtfEditorViewModel));
         builder.RegisterType<RtfSimpleEditorViewModel>().InstancePerDependency().IfNotRegistered(typeof(RtfSimpleEditorViewModel));
         builder.RegisterType<CodeSimpleEditorViewModel>().InstancePerDependency().IfNotRegistered(typeof(CodeSimpleEditorViewModel));
@@ -49,6 +50,7 @@ public class ObmerioWpfModule : Module
             Tuple.Create(typeof(HtmlViewerViewModel), typeof(HtmlViewer)),
             Tuple.Create(typeof(MarkdownViewerViewModel), typeof(MarkdownViewer)),
             Tuple.Create(typeof(TextSimpleEditorViewModel), typeof(TextSimpleEditor)),
+            Tuple.Create(typeof(ImageEditorViewModel), typeof(ImageEditor)),
             Tuple.Create(typeof(RtfEditorViewModel), typeof(RtfEditor)),
             Tuple.Create(typeof(RtfSimpleEditorViewModel), typeof(RtfSimpleEditor)),
             Tuple.Create(typeof(CodeSimpleEditorViewModel), typeof(CodeSimpleEditor)),
@@ -68,6 +70,7 @@ public class ObmerioWpfModule : Module
         HostManager.RegisterViewModel("HtmlViewer", typeof(HtmlViewerViewModel));
         HostManager.RegisterViewModel("MarkdownViewer", typeof(MarkdownViewerViewModel));
         HostManager.RegisterViewModel("TextSimpleEditor", typeof(TextSimpleEditorViewModel));
+        HostManager.RegisterViewModel("ImageEditor", typeof(ImageEditorViewModel));
         HostManager.RegisterViewModel("RtfEditor", typeof(RtfEditorViewModel));
         HostManager.RegisterViewModel("RtfSimpleEditor", typeof(RtfSimpleEditorViewModel));
         HostManager.RegisterViewModel("CodeSimpleEditor", typeof(CodeSimpleEditorViewModel));

@@ -2,7 +2,6 @@ using System.Runtime.InteropServices;
 using Autofac;
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
-using Obmerio.Globalization.Common;
 using Obmerio.Wpf.Abstractions.Services;
 using Obmerio.Wpf.Common;
 using Obmerio.Wpf.Services;

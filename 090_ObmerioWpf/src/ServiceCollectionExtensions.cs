@@ -7,6 +7,7 @@ using Obmerio.Reporting.Wpf.ViewModels;
 using Obmerio.Reporting.Wpf.Views;
 using Obmerio.Wpf.Services;
 using Obmerio.Wpf.Abstractions.Helpers;
+using Obmerio.Wpf.Abstractions.Services;
 using Obmerio.Wpf.Common;
 using Obmerio.Wpf.ViewModels;
 using Obmerio.Wpf.Views;

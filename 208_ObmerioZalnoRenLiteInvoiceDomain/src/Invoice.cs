@@ -30,6 +30,7 @@ namespace Obmerio.ZalnoRen.Lite.Invoice.Domain.ReportModels
         public decimal? CreditCard { get; set; }
         public decimal? OnCredit { get; set; }
         public Guid? CaseDefinitionId2 { get; set; }
+        public Guid? WarehouseId { get; set; }
         public DateTime? MaturityDate { get; set; }
         public DateTime? ShipmentDate { get; set; }
         public string? ShipmentStatus { get; set; }

@@ -282,6 +282,9 @@ namespace Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Sqlite
             std.UnitType,
             std.Quantity,
             std.Total,
+            std.Vat,
+            std.VatBase,
+            std.IsComplimentary,
             COALESCE(std.VatBase, std.Total / (1 + COALESCE(std.Vat, 0) / 100.0)) AS Cost,
             (COALESCE(p.Price1,0) * std.Quantity) - COALESCE(std.VatBase, std.Total / (1 + COALESCE(std.Vat, 0) / 100.0)) AS Balance,
             std.UserName,
@@ -513,7 +516,7 @@ namespace Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Sqlite
         {(!startDate.HasValue && !endDate.HasValue && !productId.HasValue ? "" : "WHERE")}
             {(!startDate.HasValue ? "" : "std.TransactionDate >='" + startDate.Value.Date.ToISO8601String() + "' AND")}
             {(!endDate.HasValue ? "" : "std.TransactionDate <'" + endDate.Value.Date.ToISO8601String() +"' AND")}
-            {(!productId.HasValue ? (!startDate.HasValue && !endDate.HasValue ? "" : "1=1") : $"std.ProductId = '{productId.Value}'")}
+            {(!productId.HasValue ? (!startDate.HasValue && !endDate.HasValue ? "" : "1=1") : $"std.ProductId = '{productId.Value.ToString().ToUpperInvariant()}'")}
         ";
 
             return result;

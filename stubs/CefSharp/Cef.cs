@@ -14,6 +14,19 @@ namespace CefSharp
         public string? CachePath { get; set; }
         public string? BrowserSubprocessPath { get; set; }
         public CommandLineArgDictionary CefCommandLineArgs { get; } = new();
+
+        /// <summary>Schemes served by the program's own handlers, as registered.</summary>
+        public List<CefCustomScheme> CefCustomSchemes { get; } = new();
+
+        public void RegisterScheme(CefCustomScheme scheme) => CefCustomSchemes.Add(scheme);
+    }
+
+    /// <summary>A scheme (optionally limited to one domain) whose requests a factory answers.</summary>
+    public class CefCustomScheme
+    {
+        public string? SchemeName { get; set; }
+        public string? DomainName { get; set; }
+        public ISchemeHandlerFactory? SchemeHandlerFactory { get; set; }
     }
 
     public static class Cef

@@ -17,7 +17,14 @@ namespace DevExpress.Mvvm
         Task ExecuteAsync(object? parameter);
     }
 
-    public abstract class CommandBase<T> : IDelegateCommand
+    /// <summary>A command typed by its parameter.</summary>
+    public interface ICommand<T> : ICommand
+    {
+        bool CanExecute(T parameter);
+        void Execute(T parameter);
+    }
+
+    public abstract class CommandBase<T> : IDelegateCommand, ICommand<T>
     {
         readonly Func<T, bool>? canExecuteMethod;
         // CanExecuteChanged is raised on the thread the command was made on (the UI thread for a
@@ -40,6 +47,10 @@ namespace DevExpress.Mvvm
         public virtual bool CanExecute(object? parameter) => canExecuteMethod?.Invoke(Convert(parameter)) ?? true;
 
         public abstract void Execute(object? parameter);
+
+        bool ICommand<T>.CanExecute(T parameter) => CanExecute((object?)parameter);
+
+        void ICommand<T>.Execute(T parameter) => Execute((object?)parameter);
 
         /// <summary>Turns the bound parameter into T: as is, default for null, else through T's type converter.</summary>
         protected static T Convert(object? parameter) => parameter switch

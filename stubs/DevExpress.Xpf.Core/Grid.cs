@@ -18,6 +18,8 @@ namespace DevExpress.Xpf.Grid
 {
     public enum MultiSelectMode { None, Row, MultipleRow, Cell }
     public enum ShowSearchPanelMode { Default, Always, Never }
+    public enum SearchPanelHorizontalAlignment { Left, Center, Right, Stretch }
+    public enum SearchPanelPosition { Default, OverGroupPanel }
 
     public class GridColumn : DependencyObject
     {
@@ -165,6 +167,9 @@ namespace DevExpress.Xpf.Grid
         public event EventHandler<RowDoubleClickEventArgs>? RowDoubleClick;
 
         public void MoveFocusedRow(int rowHandle) => FocusedRowHandle = rowHandle;
+
+        /// <summary>No print engine ships here: the preview is not shown.</summary>
+        public void ShowPrintPreview(Window owner) { }
 
         /// <summary>Moves the current column to the next visible column, or to the first column of the next row.</summary>
         public void MoveNextCell()

@@ -280,7 +280,7 @@ public class RetailInvoiceDto : BindableBase
     }
 
     /// <summary>
-    /// Sums Total, VatAmount and DiscountAmount over the lines and treats a null as 0. An empty
+    /// Sums SubTotal, VatAmount and DiscountAmount over the lines and treats a null as 0. An empty
     /// invoice gives zero for all three.
     /// </summary>
     public void RecalculateTotals()
@@ -292,7 +292,7 @@ public class RetailInvoiceDto : BindableBase
         foreach (var line in SaleLines)
         {
             subTotal +=
-                line.Total.GetValueOrDefault();
+                line.SubTotal.GetValueOrDefault();
 
             vatTotal +=
                 line.VatAmount.GetValueOrDefault();

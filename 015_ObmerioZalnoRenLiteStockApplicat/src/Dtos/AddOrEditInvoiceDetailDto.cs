@@ -1,7 +1,6 @@
 using FluentValidation;
 using Obmerio.Core.Dtos;
 using Obmerio.Core.Common;
-using Obmerio.Core.Reflection;
 using Obmerio.Core.ViewModels;
 using Obmerio.ZalnoRen.Lite.Core.Common;
 using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Dtos;
@@ -242,7 +241,7 @@ public class AddOrEditInvoiceDetailDto : ValidatableDto<int>
     /// <summary>
     /// Localized display name, looked up from the resource key for the current unit type.
     /// </summary>
-    public string UnitTypeName => L[UnitTypeManager.ResourceKey(unitType)];
+    public string UnitTypeName => L[HostManager.GetRequiredService<UnitTypeManager>().ResourceKey(unitType)];
 
     private ProductDto product;
     public ProductDto Product

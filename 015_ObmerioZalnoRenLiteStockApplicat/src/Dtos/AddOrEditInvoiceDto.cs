@@ -4,7 +4,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using FluentValidation;
 using Obmerio.Core.Dtos;
 using Obmerio.Core.Common;
-using Obmerio.Core.Reflection;
 using Obmerio.Core.ViewModels;
 using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Dtos;
 

@@ -7,7 +7,7 @@ namespace Obmerio.ZalnoRen.Lite.Stock.Application.Contracts.StockTransactions
     /// <summary>
     /// Adds operations that save or remove a stock transaction together with its detail lines.
     /// </summary>
-    public interface IStockTransactionAppService : IStockTransactionAppService<CreateStockTransactionInput, UpdateStockTransactionInput, StockTransactionDto, Guid>
+    public interface IStockTransactionAppService : IAppService<CreateStockTransactionInput, UpdateStockTransactionInput, StockTransactionDto, Guid>
     {
         Task<ServiceResponse<StockTransactionDto>> AddWithDetailsAsync(StockTransactionDto dto);
         Task<ServiceResponse<StockTransactionDto>> UpdateWithDetailsAsync(Guid id, StockTransactionDto dto);

@@ -15,7 +15,7 @@ namespace Obmerio.ZalnoRen.Lite.Warehouse.Application.StockDocuments;
 /// mapped to the create, update or list DTO type. Success flag, messages, details and exception are
 /// always copied from the repository response.
 /// </summary>
-public class StockDocumentAppService<TCreateDto, TUpdateDto, TListDto> : IStockDocumentAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+public class StockDocumentAppService<TCreateDto, TUpdateDto, TListDto> : IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
     where TCreateDto : ValidatableDto<Guid>, new()
     where TUpdateDto : ValidatableDto<Guid>, new()
     where TListDto : ValidatableDto<Guid>, new()

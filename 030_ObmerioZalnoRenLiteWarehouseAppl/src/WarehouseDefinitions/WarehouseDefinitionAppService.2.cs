@@ -14,7 +14,7 @@ namespace Obmerio.ZalnoRen.Lite.Warehouse.Application.WarehouseDefinitions;
 /// each response's status fields through unchanged.
 /// </summary>
 public class WarehouseDefinitionAppService<TCreateDto, TUpdateDto, TListDto>
-    : IWarehouseDefinitionAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+    : IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
     where TCreateDto : ValidatableDto<Guid>, new()
     where TUpdateDto : ValidatableDto<Guid>, new()
     where TListDto : ValidatableDto<Guid>, new()
@@ -37,9 +37,8 @@ public class WarehouseDefinitionAppService<TCreateDto, TUpdateDto, TListDto>
         ArgumentNullException.ThrowIfNull(dto);
 
         var warehouseEntity = await _warehouseDefinitionRepository.AddAsync(dto.ModelToEntity<TCreateDto, WarehouseDefinitionEntity>(new()), autoSave);
-        // Data is dereferenced without a null check, so this assumes the repository returns an
-        // entity even when it reports failure.
-        var returnedDto = warehouseEntity.Data.EntityToModel<TCreateDto, WarehouseDefinitionEntity>(new());
+        // A failed save comes back without an entity; Map then leaves Data empty.
+        var returnedDto = warehouseEntity.Data?.EntityToModel<TCreateDto, WarehouseDefinitionEntity>(new());
 
         return Map(warehouseEntity, returnedDto);
     }
@@ -73,7 +72,7 @@ public class WarehouseDefinitionAppService<TCreateDto, TUpdateDto, TListDto>
         dto.ModelToEntity(sourceEntity.Data);
 
         var warehouseEntity = await _warehouseDefinitionRepository.UpdateAsync(id, sourceEntity.Data, autoSave);
-        var returnedDto = warehouseEntity.Data.EntityToModel<TUpdateDto, WarehouseDefinitionEntity>(new());
+        var returnedDto = warehouseEntity.Data?.EntityToModel<TUpdateDto, WarehouseDefinitionEntity>(new());
 
         return Map(warehouseEntity, returnedDto);
     }

@@ -80,7 +80,7 @@ public class WarehouseStockAppService : IWarehouseStockAppService
                 out var transactionDetails))
         {
             return ServiceResponseBuilder.FromResult<
-                List<WarehouseStockBalanceDto>>(transactionDetailsResponse);
+                List<WarehouseStockBalanceDto>>(transactionDetailsResponse, null);
         }
 
         var transactionsResponse =
@@ -90,7 +90,7 @@ public class WarehouseStockAppService : IWarehouseStockAppService
                 out var transactions))
         {
             return ServiceResponseBuilder.FromResult<
-                List<WarehouseStockBalanceDto>>(transactionsResponse);
+                List<WarehouseStockBalanceDto>>(transactionsResponse, null);
         }
 
         // ToDictionary throws if two transactions share an Id; each header is reduced to the two
@@ -212,7 +212,7 @@ public class WarehouseStockAppService : IWarehouseStockAppService
         if (!documentsResponse.TryGetData(out var documents))
         {
             return ServiceResponseBuilder.FromResult<
-                List<WarehouseTransferHistoryDto>>(documentsResponse);
+                List<WarehouseTransferHistoryDto>>(documentsResponse, null);
         }
 
         // A transfer appears when the filtered warehouse is either its source or its target, so a

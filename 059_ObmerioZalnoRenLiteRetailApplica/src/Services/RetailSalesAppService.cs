@@ -56,7 +56,9 @@ public class RetailSalesAppService : IRetailSalesAppService
         {
             var matchingRulesResult = await _installmentRuleAppService.GetMatchingRulesAsync(
                 productId,
-                referenceDate: referenceDate);
+                null,
+                null,
+                referenceDate);
 
             if (matchingRulesResult.IsSuccess && matchingRulesResult.Data?.Count > 0)
             {

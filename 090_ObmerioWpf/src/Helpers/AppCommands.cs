@@ -4,12 +4,6 @@ using Obmerio.Core.Common;
 using Obmerio.Core.Data;
 using Obmerio.Core.Extensions;
 using Obmerio.Core.ViewModels;
-using Obmerio.Data.Abstractions.Models;
-using Obmerio.Exporting.Wpf.Helpers;
-using Obmerio.Exporting.Wpf.ViewModels;
-using Obmerio.Imaging.Wpf.Helpers;
-using Obmerio.Imaging.Wpf.Models;
-using Obmerio.Imaging.Wpf.ViewModels;
 using Obmerio.Notepad.Wpf.Controls;
 using Obmerio.Reporting.Wpf;
 using Obmerio.Reporting.Wpf.ViewModels;
@@ -151,7 +145,7 @@ namespace Obmerio.Wpf.Helpers
             ShowWaitIndicator();
             AddOrEditWindow createWindow = new AddOrEditWindow();
             AddOrEditWindowViewModel vm = new AddOrEditWindowViewModel();
-            await vm.InitializeAsync(viewName, CrudViewMode.Create);
+            await vm.InitializeAsync(viewName, CrudViewMode.Add);
             createWindow.DataContext = vm;
             IAddOrEditViewModel cvm = vm.CurrentViewModel as IAddOrEditViewModel;
             // On save the window closes only when the save asks for it, the list is refreshed, and
@@ -195,13 +189,13 @@ namespace Obmerio.Wpf.Helpers
                 if (onSetModelParameters != null)
                 {
                     var model = cvm.GetModelAsExpando();
-                    var result = await onSetModelParameters(model, CrudViewMode.Create);
+                    var result = await onSetModelParameters(model, CrudViewMode.Add);
                     cvm.SetModelParamaters(result);
                 }
 
                 if (onSetViewModelParameters != null)
                 {
-                    var result = await onSetViewModelParameters(CrudViewMode.Create);
+                    var result = await onSetViewModelParameters(CrudViewMode.Add);
                     cvm.SetViewModelParameters(result);
                 }
 
@@ -239,7 +233,7 @@ namespace Obmerio.Wpf.Helpers
             ShowWaitIndicator();
             AddOrEditWindow createWindow = new AddOrEditWindow();
             AddOrEditWindowViewModel vm = new AddOrEditWindowViewModel();
-            await vm.InitializeAsync(viewName, CrudViewMode.Create);
+            await vm.InitializeAsync(viewName, CrudViewMode.Add);
             createWindow.DataContext = vm;
             IAddOrEditViewModelR cvm = vm.CurrentViewModel as IAddOrEditViewModelR;
             cvm.SaveCompleted += async (s, e) =>
@@ -274,13 +268,13 @@ namespace Obmerio.Wpf.Helpers
                 if (onSetModelParameters != null)
                 {
                     var model = cvm.GetModelAsExpando();
-                    var result = await onSetModelParameters(model, CrudViewMode.Create);
+                    var result = await onSetModelParameters(model, CrudViewMode.Add);
                     cvm.SetModelParamaters(result);
                 }
 
                 if (onSetViewModelParameters != null)
                 {
-                    var result = await onSetViewModelParameters(CrudViewMode.Create);
+                    var result = await onSetViewModelParameters(CrudViewMode.Add);
                     cvm.SetViewModelParameters(result);
                 }
 
@@ -474,7 +468,7 @@ namespace Obmerio.Wpf.Helpers
             ShowWaitIndicator();
             AddOrEditWindow duplicateWindow = new AddOrEditWindow();
             AddOrEditWindowViewModel vm = new AddOrEditWindowViewModel();
-            await vm.InitializeAsync(viewName, CrudViewMode.Duplicate);
+            await vm.InitializeAsync(viewName, CrudViewMode.Copy);
             duplicateWindow.DataContext = vm;
             IAddOrEditViewModel cvm = vm.CurrentViewModel as IAddOrEditViewModel;
             cvm.SaveCompleted += async (s, e) =>
@@ -516,7 +510,7 @@ namespace Obmerio.Wpf.Helpers
                 if (onSetModelParameters != null)
                 {
                     var model = cvm.GetModelAsExpando();
-                    var result = await onSetModelParameters(model, CrudViewMode.Duplicate);
+                    var result = await onSetModelParameters(model, CrudViewMode.Copy);
                     cvm.SetModelParamaters(result);
                 }
 
@@ -558,7 +552,7 @@ namespace Obmerio.Wpf.Helpers
             ShowWaitIndicator();
             AddOrEditWindow duplicateWindow = new AddOrEditWindow();
             AddOrEditWindowViewModel vm = new AddOrEditWindowViewModel();
-            await vm.InitializeAsync(viewName, CrudViewMode.Duplicate);
+            await vm.InitializeAsync(viewName, CrudViewMode.Copy);
             duplicateWindow.DataContext = vm;
             IAddOrEditViewModelR cvm = vm.CurrentViewModel as IAddOrEditViewModelR;
             cvm.SaveCompleted += async (s, e) =>
@@ -597,7 +591,7 @@ namespace Obmerio.Wpf.Helpers
                 if (onSetModelParameters != null)
                 {
                     var model = cvm.GetModelAsExpando();
-                    var result = await onSetModelParameters(model, CrudViewMode.Duplicate);
+                    var result = await onSetModelParameters(model, CrudViewMode.Copy);
                     cvm.SetModelParamaters(result);
                 }
 

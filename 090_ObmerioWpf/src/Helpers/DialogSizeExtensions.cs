@@ -100,7 +100,7 @@ namespace Obmerio.Wpf.Helpers
         /// <summary>
         /// Maps the enum's integer value to a scale factor: value 0 gives 1.0, value 2 gives 1.5.
         /// </summary>
-        public static double GetSizeMultiplier(LayoutSize layoutSize)
+        public static double GetSizeMultiplier(this LayoutSize layoutSize)
         {
             var layoutsize = (int) layoutSize;
             return layoutsize / 4d + 1;

@@ -33,7 +33,7 @@ namespace Obmerio.Wpf.Helpers
             {
                 if (!ms.IsBinary(1))
                 {
-                    model.MimeType = MimeTypeMap.GetMimeType(model.FileName);
+                    model.MimeType = MimeTypeMap.GetMimeType(model.FileExtension);
                 }
                 else
                 {
@@ -44,7 +44,7 @@ namespace Obmerio.Wpf.Helpers
             // called last, after every field has been set.
             if (model.IsImage)
             {
-                model.ThumbnailContent = Imaging.Wpf.Helpers.ImageHelpers.CreateThumbnail(content, 128);
+                model.ThumbnailContent = ImageHelpers.CreateThumbnail(content, 128);
             }
             model.Invalidate();
         }

@@ -5,6 +5,7 @@ using System.Text;
 using System.Threading.Tasks;
 
 using Obmerio.Core.Common;
+using Obmerio.Primitives.Localization;
 
 namespace Obmerio.Wpf.Helpers
 {

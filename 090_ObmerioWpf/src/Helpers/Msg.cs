@@ -7,6 +7,7 @@ using DevExpress.Xpf.Core;
 using Notification.Wpf;
 
 using Obmerio.Core.Common;
+using Obmerio.Primitives.Localization;
 using Obmerio.Wpf.Windows;
 
 namespace Obmerio.Wpf.Helpers
@@ -92,8 +93,8 @@ namespace Obmerio.Wpf.Helpers
 					// Decline is the cancel button and Accept the default one.
 					var buttons = new RtfMessageBoxWindow.ButtonSpec[]
 					{
-						new(L[Strings.LicenseConfirm_Button_Decline], false, isCancel: true ),
-						new(L[Strings.LicenseConfirm_Button_Accept], true, isDefault: true)
+						new(L[Strings.LicenseConfirm_Button_Decline], false, IsCancel: true ),
+						new(L[Strings.LicenseConfirm_Button_Accept], true, IsDefault: true)
 					};
 
 					// A null result, with no button value, counts as declining the license.

@@ -16,7 +16,7 @@ namespace Obmerio.Wpf.Services
 
         public async Task Show(string viewName, bool isDialog)
         {
-            await AppCommands.ShowSimpleView(viewName, isDialog);
+            await AppCommands.ShowSimpleView(viewName, isDialog: isDialog);
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace Obmerio.Wpf.ViewModels;
 /// service as an add or an update, and asks before closing with unsaved changes.
 /// </summary>
 public abstract class AddOrEditViewModel<TEntity, TKey, TModel, TService>
-    : AddOrEditViewModelBase, IAddOrEditViewModel
+    : AddOrEditViewModelBase, IAddOrEditViewModelR
     where TEntity : Entity<TKey>, new()
     where TModel : ValidatableDto<TKey>, new()
     where TService : IDataService<TEntity, TKey>
@@ -94,7 +94,7 @@ public abstract class AddOrEditViewModel<TEntity, TKey, TModel, TService>
             messageService.Confirm(
                 this.L["UnsavedMessage"],
                 OnConfirmDialogClosed,
-                showCancelButton: true
+                true
             );
         }
         else
@@ -365,8 +365,8 @@ public abstract class AddOrEditViewModel<TEntity, TKey, TModel, TService>
         base.Dispose();
     }
 
-    void IAddOrEditViewModel.SetIsDirty(bool isDirty) => base.SetIsDirty(isDirty);
-    event CancelEventHandler? IAddOrEditViewModel.Closing
+    void IAddOrEditViewModelR.SetIsDirty(bool isDirty) => base.SetIsDirty(isDirty);
+    event CancelEventHandler? IAddOrEditViewModelR.Closing
     {
         add => Closing += value;
         remove => Closing -= value;

@@ -32,7 +32,7 @@ namespace Obmerio.Wpf.ViewModels
 			get
 			{
 				// Duplicate counts as new because the copied record is saved as a new one.
-				if (crudViewMode == CrudViewMode.New || crudViewMode == CrudViewMode.Duplicate) return true;
+				if (crudViewMode == CrudViewMode.Add || crudViewMode == CrudViewMode.Copy) return true;
 				else return false;
 			}
 		}

@@ -81,7 +81,7 @@ namespace Obmerio.Wpf.ViewModels
                     TitleResourceKey = CurrentViewModel.EditTitleResourceKey;
                     IsNew = false;
                     break;
-                case CrudViewMode.Duplicate:
+                case CrudViewMode.Copy:
                     TitleResourceKey = CurrentViewModel.DuplicateTitleResourceKey;
                     IsNew = true;
                     break;

@@ -1,3 +1,7 @@
+using Obmerio.Core.Common;
+using Obmerio.Core.ViewModels;
+using Obmerio.Wpf.Abstractions.ViewModels;
+
 namespace Obmerio.Wpf.ViewModels;
 
 /// <summary>

@@ -1,5 +1,7 @@
 using Obmerio.Core;
 using Obmerio.Core.Extensions;
+using Obmerio.Core.Common;
+using Obmerio.Core.ViewModels;
 using Obmerio.Wpf.Common;
 using System.Windows;
 using Telerik.DataSource;

@@ -1,7 +1,6 @@
 using DevExpress.Mvvm;
 using Obmerio.Core.Common;
 using Obmerio.Core.ViewModels;
-using Obmerio.MessageServices;
 
 namespace Obmerio.Wpf.ViewModels;
 

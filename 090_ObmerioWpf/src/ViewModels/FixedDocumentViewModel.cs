@@ -1,3 +1,4 @@
+using Obmerio.Core.Common;
 using System.Windows.Documents;
 
 namespace Obmerio.Wpf.ViewModels;

@@ -1,3 +1,4 @@
+using DevExpress.Xpf.Grid;
 using Obmerio.Core.ViewModels;
 using Obmerio.Wpf.Abstractions.Settings;
 using Obmerio.Wpf.Abstractions.ViewModels;

@@ -1,5 +1,5 @@
+using Obmerio.Core.Data;
 using Obmerio.Core.Dtos;
-using Obmerio.ObjectServices;
 
 namespace Obmerio.Wpf.ViewModels;
 

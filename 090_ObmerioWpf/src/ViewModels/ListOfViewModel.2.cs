@@ -246,6 +246,16 @@ public abstract class
 
     }
 
+    /// <summary>
+    /// Reads one page through the app service; a failed response yields null, which the list reports as a read failure.
+    /// </summary>
+    private async Task<Telerik.DataSource.DataSourceResult> GetItemsAsync(Telerik.DataSource.DataSourceRequest dataSourceRequest)
+    {
+        var res = await dataService.GetListAsync(dataSourceRequest);
+        res.TryEnsureSuccess(out var result);
+        return result;
+    }
+
     public virtual async Task OnUpdateSelected(RowValidationArgs args)
     {
         // The row's runtime type picks the call: a TCreateModel is created and a TUpdateModel is
@@ -253,7 +263,7 @@ public abstract class
         // first. A row of neither type is ignored.
         if (args.Item is TCreateModel createModel)
         {
-            var createRes = await dataService.CreateAsync(createModel);
+            var createRes = await dataService.AddAsync(createModel);
             if (createRes.TryEnsureSuccess(out var model))
             {
                 OnNotify(L["CreateSuccessMessage"], MessageTypes.Success);
@@ -264,7 +274,7 @@ public abstract class
         }
         else if (args.Item is TUpdateModel updateModel)
         {
-            var updateRes = await dataService.UpdateAsync(updateModel);
+            var updateRes = await dataService.UpdateAsync(updateModel.Id, updateModel);
             if (updateRes.TryEnsureSuccess(out var model))
             {
                 OnNotify(L["UpdateSuccessMessage"], MessageTypes.Success);

@@ -2,7 +2,6 @@ using System.Collections.ObjectModel;
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
 using Obmerio.Core.Dtos;
-using Obmerio.Core.Exceptions;
 using Obmerio.Core.Extensions;
 using Obmerio.Wpf.Helpers;
 using DevExpress.Mvvm;

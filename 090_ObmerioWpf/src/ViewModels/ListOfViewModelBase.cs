@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Obmerio.Core.Common;
 using Obmerio.Core.Constants;
+using Obmerio.Core.Data;
 using Obmerio.Core.Dtos;
 using Obmerio.Core.ViewModels;
 using Obmerio.Exporting.Wpf;
@@ -11,7 +12,6 @@ using Obmerio.Globalization;
 using Obmerio.Wpf.Abstractions.Controls;
 using Obmerio.Wpf.Abstractions.Helpers;
 using Obmerio.Wpf.Common;
-using Obmerio.Wpf.Extensions;
 using Obmerio.Wpf.Services;
 using Obmerio.Wpf.Views;
 using DevExpress.Xpf.Core;
@@ -49,55 +49,55 @@ public abstract partial class ListOfViewModelBase : PersistenceCrudViewModel, IL
     public ListOfWindowViewModel WindowViewModel
     {
         get => windowViewModel;
-        set => SetProperty(ref windowViewModel, value, () => WindowViewModel);
+        set => SetProperty(ref windowViewModel, value);
     }
 
     public bool ShowMeasure
     {
         get => showMeasure;
-        set => SetProperty(ref showMeasure, value, () => ShowMeasure);
+        set => SetProperty(ref showMeasure, value);
     }
 
     public bool ShowCloseButton
     {
         get => showCloseButton;
-        set => SetProperty(ref showCloseButton, value, () => ShowCloseButton);
+        set => SetProperty(ref showCloseButton, value);
     }
 
     public bool ShowCreateButton
     {
         get => showCreateButton;
-        set => SetProperty(ref showCreateButton, value, () => ShowCreateButton);
+        set => SetProperty(ref showCreateButton, value);
     }
 
     public bool ShowEditButton
     {
         get => showEditButton;
-        set => SetProperty(ref showEditButton, value, () => ShowEditButton);
+        set => SetProperty(ref showEditButton, value);
     }
 
     public bool ShowDuplicateButton
     {
         get => showDuplicateButton;
-        set => SetProperty(ref showDuplicateButton, value, () => ShowDuplicateButton);
+        set => SetProperty(ref showDuplicateButton, value);
     }
 
     public bool ShowDeleteButton
     {
         get => showDeleteButton;
-        set => SetProperty(ref showDeleteButton, value, () => ShowDeleteButton);
+        set => SetProperty(ref showDeleteButton, value);
     }
 
     public bool ShowExportButton
     {
         get => showExportButton;
-        set => SetProperty(ref showExportButton, value, () => ShowExportButton);
+        set => SetProperty(ref showExportButton, value);
     }
 
     public bool ShowPrintButton
     {
         get => showPrintButton;
-        set => SetProperty(ref showPrintButton, value, () => ShowPrintButton);
+        set => SetProperty(ref showPrintButton, value);
     }
 
     /// <summary>
@@ -109,7 +109,7 @@ public abstract partial class ListOfViewModelBase : PersistenceCrudViewModel, IL
         get => createPermissionKey;
         set
         {
-            SetProperty(ref createPermissionKey, value, () => CreatePermissionKey);
+            SetProperty(ref createPermissionKey, value);
             OnPropertyChanged(nameof(AllowCreate));
         }
     }
@@ -119,7 +119,7 @@ public abstract partial class ListOfViewModelBase : PersistenceCrudViewModel, IL
         get => editPermissionKey;
         set
         {
-            SetProperty(ref editPermissionKey, value, () => EditPermissionKey);
+            SetProperty(ref editPermissionKey, value);
             OnPropertyChanged(nameof(AllowEdit));
         }
     }
@@ -129,7 +129,7 @@ public abstract partial class ListOfViewModelBase : PersistenceCrudViewModel, IL
         get => duplicatePermissionKey;
         set
         {
-            SetProperty(ref duplicatePermissionKey, value, () => DuplicatePermissionKey);
+            SetProperty(ref duplicatePermissionKey, value);
             OnPropertyChanged(nameof(AllowDuplicate));
         }
     }
@@ -139,7 +139,7 @@ public abstract partial class ListOfViewModelBase : PersistenceCrudViewModel, IL
         get => deletePermissionKey;
         set
         {
-            SetProperty(ref deletePermissionKey, value, () => DeletePermissionKey);
+            SetProperty(ref deletePermissionKey, value);
             OnPropertyChanged(nameof(AllowDelete));
         }
     }
@@ -149,7 +149,7 @@ public abstract partial class ListOfViewModelBase : PersistenceCrudViewModel, IL
         get => exportPermissionKey;
         set
         {
-            SetProperty(ref exportPermissionKey, value, () => ExportPermissionKey);
+            SetProperty(ref exportPermissionKey, value);
             OnPropertyChanged(nameof(AllowExport));
         }
     }
@@ -159,7 +159,7 @@ public abstract partial class ListOfViewModelBase : PersistenceCrudViewModel, IL
         get => printPermissionKey;
         set
         {
-            SetProperty(ref printPermissionKey, value, () => PrintPermissionKey);
+            SetProperty(ref printPermissionKey, value);
             OnPropertyChanged(nameof(AllowPrint));
         }
     }

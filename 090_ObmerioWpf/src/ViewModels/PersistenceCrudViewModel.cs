@@ -1,3 +1,13 @@
+using System.Text;
+using System.Windows;
+using DevExpress.Mvvm;
+using DevExpress.Xpf.Core;
+using DevExpress.Xpf.Grid;
+using Obmerio.Core.Common;
+using Obmerio.Core.ViewModels;
+using Obmerio.Wpf.Abstractions.Controls;
+using Obmerio.Wpf.Abstractions.Helpers;
+
 namespace Obmerio.Wpf.ViewModels;
  
 /// <summary>

@@ -1,3 +1,5 @@
+using Obmerio.Core.Common;
+
 namespace Obmerio.Wpf.ViewModels;
 
 /// <summary>

@@ -8,7 +8,6 @@ using Obmerio.Core.Common;
 
 using DevExpress.Xpf.Core;
 
-using static Obmerio.Core.Helpers.RegisterHelpers;
 using static Obmerio.Primitives.Helpers.TranslationSource;
 
 namespace Obmerio.Wpf.Windows
@@ -137,7 +136,7 @@ namespace Obmerio.Wpf.Windows
 			}
 			catch (Exception ex)
 			{
-				Msg.Error("Markdown", "An unexpected error occurred while showing the markdown content.", ex: ex);
+				Msg.Error("Markdown", "An unexpected error occurred while showing the markdown content.", null, ex);
 			}
 		}
 

@@ -52,23 +52,23 @@ public static partial class RtfMessageBox
     static ButtonSpec[] GetButtonSpecs(MessageBoxButton buttons) =>
         buttons switch {
             MessageBoxButton.OK => [
-                new(L["Common_Button_Ok"], true, isDefault: true)
+                new(L["Common_Button_Ok"], true, IsDefault: true)
             ],
             MessageBoxButton.OKCancel => [
-                new(L["Common_Button_Cancel"], false, isCancel: true),
-                new(L["Common_Button_Ok"], true, isDefault: true)
+                new(L["Common_Button_Cancel"], false, IsCancel: true),
+                new(L["Common_Button_Ok"], true, IsDefault: true)
             ],
             MessageBoxButton.YesNo => [
-                new(L["Common_Button_No"], false, isCancel: true),
-                new(L["Common_Button_Yes"], true, isDefault: true)
+                new(L["Common_Button_No"], false, IsCancel: true),
+                new(L["Common_Button_Yes"], true, IsDefault: true)
             ],
             MessageBoxButton.YesNoCancel => [
-                new(L["Common_Button_Cancel"], null, isCancel: true),
+                new(L["Common_Button_Cancel"], null, IsCancel: true),
                 new(L["Common_Button_No"], false),
-                new(L["Common_Button_Yes"], true, isDefault: true)
+                new(L["Common_Button_Yes"], true, IsDefault: true)
             ],
             _ => [
-                new(L["Common_Button_Ok"], true, isDefault: true)
+                new(L["Common_Button_Ok"], true, IsDefault: true)
             ],
         };
 
@@ -172,7 +172,7 @@ public static partial class RtfMessageBox
         string rtf,
         MessageBoxImage icon = MessageBoxImage.Information,
         Window? owner = null) =>
-        Show(title, rtf, icon, owner, new ButtonSpec(L["Common_Button_Ok"], true, isDefault: true));
+        Show(title, rtf, icon, owner, new ButtonSpec(L["Common_Button_Ok"], true, IsDefault: true));
 
     /// <inheritdoc cref="Show(string, string, MessageBoxImage, Window?)"/>
     public static void Show(
@@ -181,7 +181,7 @@ public static partial class RtfMessageBox
         Options? options,
         MessageBoxImage icon = MessageBoxImage.Information,
         Window? owner = null) =>
-        Show(title, rtf, icon, owner, options, new ButtonSpec(L["Common_Button_Ok"], true, isDefault: true));
+        Show(title, rtf, icon, owner, options, new ButtonSpec(L["Common_Button_Ok"], true, IsDefault: true));
 
     /// <inheritdoc cref="Show(string, string, MessageBoxImage, Window?, ButtonSpec[])"/>
     public static void Show(
@@ -189,7 +189,7 @@ public static partial class RtfMessageBox
         byte[] rtf,
         MessageBoxImage icon = MessageBoxImage.Information,
         Window? owner = null) =>
-        Show(title, rtf, icon, owner, new ButtonSpec(L["Common_Button_Ok"], true, isDefault: true));
+        Show(title, rtf, icon, owner, new ButtonSpec(L["Common_Button_Ok"], true, IsDefault: true));
 
     /// <inheritdoc cref="Show(string, string, Options?, MessageBoxImage, Window?)"/>
     public static void Show(
@@ -198,7 +198,7 @@ public static partial class RtfMessageBox
         Options? options,
         MessageBoxImage icon = MessageBoxImage.Information,
         Window? owner = null) =>
-        Show(title, rtf, icon, owner, options, new ButtonSpec(L["Common_Button_Ok"], true, isDefault: true));
+        Show(title, rtf, icon, owner, options, new ButtonSpec(L["Common_Button_Ok"], true, IsDefault: true));
 
     /// <inheritdoc cref="Show(string, string, MessageBoxImage, Window?, ButtonSpec[])"/>
     public static bool? Show(

@@ -31,7 +31,7 @@ public partial class RtfMessageBoxWindow : ThemedWindow
   /// DialogResult is stored in the button's Tag and copied to the window on click; null closes
   /// without a true or false result.
   /// </summary>
-  public readonly record struct ButtonSpec(string Text, bool? DialogResult, bool IsDefault, bool IsCancel);
+  public readonly record struct ButtonSpec(string Text, bool? DialogResult, bool IsDefault = false, bool IsCancel = false);
 
   public RtfMessageBoxWindow()
   {

@@ -9,7 +9,7 @@ using EntityInvoice = Obmerio.ZalnoRen.Lite.Invoice.Domain.ReportModels.Invoice;
 
 namespace Obmerio.ZalnoRen.Lite.Invoice.Application.Invoices;
 
-public class InvoiceAppService<TCreateDto, TUpdateDto, TListDto> : IInvoiceAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+public class InvoiceAppService<TCreateDto, TUpdateDto, TListDto> : IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
     where TCreateDto : ValidatableDto<Guid>, new()
     where TUpdateDto : ValidatableDto<Guid>, new()
     where TListDto : ValidatableDto<Guid>, new()

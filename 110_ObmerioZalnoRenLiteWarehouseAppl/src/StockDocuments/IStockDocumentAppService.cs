@@ -11,7 +11,7 @@ namespace Obmerio.ZalnoRen.Lite.Warehouse.Application.Contracts.StockDocuments
 	/// Adds document numbering and the moves out of Draft status on top of the generic create,
 	/// update and read contract.
 	/// </summary>
-	public interface IStockDocumentAppService : IStockDocumentAppService<CreateStockDocumentInput, UpdateStockDocumentInput, StockDocumentDto, Guid>
+	public interface IStockDocumentAppService : IAppService<CreateStockDocumentInput, UpdateStockDocumentInput, StockDocumentDto, Guid>
 	{
 		/// <summary>
 		/// The number depends on the document type, so call this again whenever the type changes.

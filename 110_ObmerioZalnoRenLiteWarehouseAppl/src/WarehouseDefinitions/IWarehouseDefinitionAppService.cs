@@ -12,7 +12,7 @@ namespace Obmerio.ZalnoRen.Lite.Warehouse.Application.Contracts.WarehouseDefinit
 	/// Adds queries for usable warehouses and the default warehouse to the generic warehouse
 	/// contract.
 	/// </summary>
-	public interface IWarehouseDefinitionAppService : IWarehouseDefinitionAppService<CreateWarehouseDefinitionInput, UpdateWarehouseDefinitionInput, WarehouseDefinitionDto, Guid>
+	public interface IWarehouseDefinitionAppService : IAppService<CreateWarehouseDefinitionInput, UpdateWarehouseDefinitionInput, WarehouseDefinitionDto, Guid>
 	{
 		Task<ServiceResponse<List<WarehouseDefinitionDto>>> GetUsableWarehousesAsync();
 		Task<ServiceResponse<WarehouseDefinitionDto>> GetDefaultWarehouseAsync();

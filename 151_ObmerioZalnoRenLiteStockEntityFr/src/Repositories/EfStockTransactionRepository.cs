@@ -133,7 +133,7 @@ public class EfStockTransactionRepository :
                 var cascadeResult = await DeleteInvoiceRelatedAsync(stockTransaction.Id);
                 if(!cascadeResult.TryGetData())
                 {
-                    return ServiceResponseBuilder.FromResult(cascadeResult, false);
+                    return ServiceResponseBuilder.FromResult<bool>(cascadeResult, false);
                 }
             }
 

@@ -54,7 +54,7 @@ namespace Obmerio.Codepad.Wpf.Controls
 					// The comparison avoids moving the caret when the value came from the editor
 					// itself.
 					if (target.CaretOffset != (int)args.NewValue)
-						target.CaretOffset = (int)args.NewValue;
+						((TextEditor)target).CaretOffset = (int)args.NewValue;
 				}));
 		#endregion
 

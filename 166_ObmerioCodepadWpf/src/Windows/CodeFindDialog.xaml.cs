@@ -85,8 +85,8 @@ public partial class CodeFindDialog : ThemedWindow
 
         if (index < 0)
         {
-            ThemedMessageBox.Show(string.Format(L["CodeEditor_TextFinder_TextNotFound"], find),
-                L["CodeEditor_TextFinder_Title"], MessageBoxButton.OK, MessageBoxImage.Information);
+            ThemedMessageBox.Show(L["CodeEditor_TextFinder_Title"],
+                string.Format(L["CodeEditor_TextFinder_TextNotFound"], find), MessageBoxButton.OK, MessageBoxImage.Information);
             return;
         }
 

@@ -130,8 +130,8 @@ public partial class CodeReplaceDialog : ThemedWindow
         // The message appears only when nothing at all was replaced.
         if (!replaced)
         {
-            ThemedMessageBox.Show(string.Format(L["CodeEditor_TextFinder_TextNotFound"], find),
-                L["CodeEditor_TextFinder_Title"], MessageBoxButton.OK, MessageBoxImage.Information);
+            ThemedMessageBox.Show(L["CodeEditor_TextFinder_Title"],
+                string.Format(L["CodeEditor_TextFinder_TextNotFound"], find), MessageBoxButton.OK, MessageBoxImage.Information);
         }
         _editor.Focus();
     }
@@ -173,8 +173,8 @@ public partial class CodeReplaceDialog : ThemedWindow
 
         if (index < 0)
         {
-            ThemedMessageBox.Show(string.Format(L["CodeEditor_TextFinder_TextNotFound"], find),
-                L["CodeEditor_TextFinder_Title"], MessageBoxButton.OK, MessageBoxImage.Information);
+            ThemedMessageBox.Show(L["CodeEditor_TextFinder_Title"],
+                string.Format(L["CodeEditor_TextFinder_TextNotFound"], find), MessageBoxButton.OK, MessageBoxImage.Information);
             return false;
         }
 

@@ -10,7 +10,7 @@ namespace Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Invoices
     /// <summary>
     /// Fatura tablosu için basit ekleme, düzenleme, silme ve listeleme işlemlerini sağlar.
     /// </summary>
-    public interface IInvoiceAppService : IInvoiceAppService<AddOrEditInvoiceDto, AddOrEditInvoiceDto, ListOfInvoiceDto, Guid>
+    public interface IInvoiceAppService : IAppService<AddOrEditInvoiceDto, AddOrEditInvoiceDto, ListOfInvoiceDto, Guid>
     {
         /// <summary>
         /// Düzenleme formu için istenen id ya bağlı olarak ilgili entity bilgisini dönderir.

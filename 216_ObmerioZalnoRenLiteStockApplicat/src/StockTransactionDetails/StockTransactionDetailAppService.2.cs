@@ -17,7 +17,7 @@ namespace Obmerio.ZalnoRen.Lite.Stock.Application.StockTransactionDetails;
 /// Generic over three dto shapes so one service can serve create, update and list views of the same
 /// entity, keyed by Guid.
 /// </summary>
-public class StockTransactionDetailAppService<TCreateDto, TUpdateDto, TListDto> : IStockTransactionDetailAppService<
+public class StockTransactionDetailAppService<TCreateDto, TUpdateDto, TListDto> : IAppService<
     TCreateDto,
     TUpdateDto,
     TListDto,

@@ -15,7 +15,7 @@ namespace Obmerio.ZalnoRen.Lite.Stock.Application.StockTransactions;
 /// types so each caller picks its own shapes. Every result carries the repository's success flag,
 /// message, message key, details and exception unchanged.
 /// </summary>
-public class StockTransactionAppService<TCreateDto,TUpdateDto,TListDto> : IStockTransactionAppService<TCreateDto,TUpdateDto,TListDto,Guid>
+public class StockTransactionAppService<TCreateDto,TUpdateDto,TListDto> : IAppService<TCreateDto,TUpdateDto,TListDto,Guid>
      where TCreateDto : ValidatableDto<Guid>, new()
      where TUpdateDto : ValidatableDto<Guid>, new()
      where TListDto : ValidatableDto<Guid>, new()

@@ -3,7 +3,6 @@ using Obmerio.Abstractions;
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
 using Obmerio.Core.Extensions;
-using Obmerio.Core.Repositories;
 using Obmerio.EntityFrameworkCore.Generic;
 using Obmerio.ZalnoRen.Lite.Invoice.Domain.Repositories;
 using Obmerio.ZalnoRen.Lite.Invoice.Domain.ReportModels;
@@ -56,7 +55,7 @@ public class EfInvoiceRepository : IInvoiceRepository
             var stockTransaction = entity.To(new StockTransactionEntity());
             var headerServiceResponse = await _stockTransactionDataService.AddWithDetailsAsync(stockTransaction);
             if (!headerServiceResponse.TryGetData(out var createdHeader))
-                return ServiceResponseBuilder.FromResult<Domain.ReportModels.Invoice>(headerServiceResponse);
+                return ServiceResponseBuilder.FromResult<Domain.ReportModels.Invoice>(headerServiceResponse, null);
 
             // A null detail list is treated as empty, and an invoice with no lines is still saved
             // and reported.
@@ -87,7 +86,7 @@ public class EfInvoiceRepository : IInvoiceRepository
             {
                 var detailServiceResponse = await _stockTransactionDetailDataService.AddManyAsync(detailEntities);
                 if (!detailServiceResponse.TryGetData())
-                    return ServiceResponseBuilder.FromResult<Domain.ReportModels.Invoice>(detailServiceResponse);
+                    return ServiceResponseBuilder.FromResult<Domain.ReportModels.Invoice>(detailServiceResponse, null);
             }
 
             entity.Id = stockTransaction.Id;
@@ -116,6 +115,25 @@ public class EfInvoiceRepository : IInvoiceRepository
     {
         return _stockTransactionDataService.AnyAsync();
     }
+
+    /// <summary>
+    /// The invoice fields carry the stock transaction's names, so the filter runs on the headers.
+    /// </summary>
+    public Task<ServiceResponse<bool>> AnyAsync(string filter) => _stockTransactionDataService.AnyAsync(filter);
+
+    public Task<ServiceResponse<bool>> AnyAsync(IEnumerable<IFilterDescriptor> filterDescriptors) => _stockTransactionDataService.AnyAsync(filterDescriptors);
+
+    /// <summary>
+    /// Invoices are read without tracking here as well, so this is the same list as GetAllAsync.
+    /// </summary>
+    public Task<ServiceResponse<List<Domain.ReportModels.Invoice>>> ReadAllAsync() => GetAllAsync();
+
+    // Faturalar ile birlikte Detaylar geldiği için şimdilik çalıştırılmadı...
+    public Task<ServiceResponse<List<Domain.ReportModels.Invoice>>> AddManyAsync(IEnumerable<Domain.ReportModels.Invoice> entities, bool autoSave = true) => throw new NotSupportedException();
+
+    public Task<ServiceResponse<List<Domain.ReportModels.Invoice>>> UpdateManyAsync(IEnumerable<Domain.ReportModels.Invoice> entities, bool autoSave = true) => throw new NotSupportedException();
+
+    public Task<ServiceResponse<bool>> DeleteManyAsync(IEnumerable<Guid> ids, bool autoSave = true) => throw new NotSupportedException();
 
     public Task<ServiceResponse<int>> CountAsync()
     {
@@ -150,7 +168,7 @@ public class EfInvoiceRepository : IInvoiceRepository
             i.Id != (invoiceId ?? Guid.Empty));
 
         if (!serviceResponse.TryGetData(out var data))
-            return ServiceResponseBuilder.FromResult<List<Domain.ReportModels.Invoice>>(serviceResponse);
+            return ServiceResponseBuilder.FromResult<List<Domain.ReportModels.Invoice>>(serviceResponse, null);
 
         return ServiceResponseBuilder.FromResult(
             data.Select(e => e.To(new Domain.ReportModels.Invoice())).ToList());
@@ -167,7 +185,7 @@ public class EfInvoiceRepository : IInvoiceRepository
             i.Id != (invoiceId ?? Guid.Empty));
 
         if (!serviceResponse.TryGetData(out var data))
-            return ServiceResponseBuilder.FromResult<List<Domain.ReportModels.Invoice>>(serviceResponse);
+            return ServiceResponseBuilder.FromResult<List<Domain.ReportModels.Invoice>>(serviceResponse, null);
 
         return ServiceResponseBuilder.FromResult(
             data.Select(e => e.To(new Domain.ReportModels.Invoice())).ToList());
@@ -180,7 +198,7 @@ public class EfInvoiceRepository : IInvoiceRepository
         var serviceResponse = await GetAllAsync();
 
         if (!serviceResponse.TryGetData(out var data))
-            return ServiceResponseBuilder.FromResult<Domain.ReportModels.Invoice?>(serviceResponse);
+            return ServiceResponseBuilder.FromResult<Domain.ReportModels.Invoice?>(serviceResponse, null);
 
         return ServiceResponseBuilder.FromResult(
             data.AsQueryable().FirstOrDefault(predicate));
@@ -190,7 +208,7 @@ public class EfInvoiceRepository : IInvoiceRepository
     {
         var serviceResponse = await _stockTransactionDataService.GetAllAsync();
         if (!serviceResponse.TryGetData(out var data))
-            return ServiceResponseBuilder.FromResult<List<Domain.ReportModels.Invoice>>(serviceResponse);
+            return ServiceResponseBuilder.FromResult<List<Domain.ReportModels.Invoice>>(serviceResponse, null);
 
         var invoices = new List<Domain.ReportModels.Invoice>();
         // Each invoice is read by its own call, so a single failed read ends the whole list with
@@ -199,7 +217,7 @@ public class EfInvoiceRepository : IInvoiceRepository
         {
             var invoiceServiceResponse = await GetByIdAsync(stockTransaction.Id);
             if (!invoiceServiceResponse.TryGetData(out var invoice))
-                return ServiceResponseBuilder.FromResult<List<Domain.ReportModels.Invoice>>(invoiceServiceResponse);
+                return ServiceResponseBuilder.FromResult<List<Domain.ReportModels.Invoice>>(invoiceServiceResponse, null);
 
             if (invoice is not null)
                 invoices.Add(invoice);
@@ -212,7 +230,7 @@ public class EfInvoiceRepository : IInvoiceRepository
     {
         var serviceResponse = await _stockTransactionDataService.GetByIdAsync(id);
         if (!serviceResponse.TryGetData(out var stockTransaction))
-            return ServiceResponseBuilder.FromResult<Domain.ReportModels.Invoice?>(serviceResponse);
+            return ServiceResponseBuilder.FromResult<Domain.ReportModels.Invoice?>(serviceResponse, null);
 
         // A missing header gives a successful result with a null invoice, not an error.
         if (stockTransaction == null)
@@ -227,7 +245,7 @@ public class EfInvoiceRepository : IInvoiceRepository
             w => w.ReceiptId != null && w.ReceiptId == id);
 
         if (!stockTransactionDetailsServiceResponse.TryGetData(out var stockTransactionDetails))
-            return ServiceResponseBuilder.FromResult<Domain.ReportModels.Invoice?>(stockTransactionDetailsServiceResponse);
+            return ServiceResponseBuilder.FromResult<Domain.ReportModels.Invoice?>(stockTransactionDetailsServiceResponse, null);
 
         foreach (var stockTransactionDetail in stockTransactionDetails)
         {
@@ -288,14 +306,13 @@ public class EfInvoiceRepository : IInvoiceRepository
             if (!detail.ProductId.HasValue || !products.TryGetValue(detail.ProductId.Value, out var product))
                 continue;
 
-            detail.StockCode = product.Code;
-            detail.Barcode = product.Barcode;
-            detail.CommerceRoundingAmount = product.CommerceRoundingAmount;
+            detail.StockCode = product.ProductCode;
+            detail.Barcode = product.BarcodeNumber;
             detail.ProductGroupId = product.ProductGroupId;
             // The group description is null when the product has no group or the group was not
             // found.
             detail.ProductGroupDescription = product.ProductGroupId.HasValue && productGroups.TryGetValue(product.ProductGroupId.Value, out var productGroup)
-                ? productGroup.Description
+                ? productGroup.GroupName
                 : null;
         }
     }
@@ -304,7 +321,7 @@ public class EfInvoiceRepository : IInvoiceRepository
     {
         var serviceResponse = await _stockTransactionDataService.GetListAsync(dataSourceRequest);
         if (!serviceResponse.TryGetData(out var dataSourceResultResponse) || dataSourceResultResponse == null)
-            return ServiceResponseBuilder.FromResult<DataSourceResult>(serviceResponse);
+            return ServiceResponseBuilder.FromResult<DataSourceResult>(serviceResponse, null);
 
         // Only StockTransactionEntity items are mapped; any other item in Data is dropped. Total
         // and aggregates are passed through unchanged.
@@ -347,7 +364,7 @@ public class EfInvoiceRepository : IInvoiceRepository
             stockTransaction.Customer = null!;
             var updatedHeaderResponse = await _stockTransactionDataService.UpdateWithDetailsAsync(id, stockTransaction);
             if (!updatedHeaderResponse.TryGetData(out var updatedHeader))
-                return ServiceResponseBuilder.FromResult<Domain.ReportModels.Invoice>(updatedHeaderResponse);
+                return ServiceResponseBuilder.FromResult<Domain.ReportModels.Invoice>(updatedHeaderResponse, null);
 
             var invoiceDetails = (entity.InvoiceDetails ?? new List<InvoiceDetail>()).ToList();
             // Lines with an empty id are new and have no stored row yet, so they are left out here
@@ -367,7 +384,7 @@ public class EfInvoiceRepository : IInvoiceRepository
             {
                 var deleteDetailsResponse = await _stockTransactionDetailDataService.DeleteManyAsync(detailIdsToDelete);
                 if (!deleteDetailsResponse.TryGetData())
-                    return ServiceResponseBuilder.FromResult<Domain.ReportModels.Invoice>(deleteDetailsResponse);
+                    return ServiceResponseBuilder.FromResult<Domain.ReportModels.Invoice>(deleteDetailsResponse, null);
             }
 
             var updatedDetails = invoiceDetails
@@ -393,7 +410,7 @@ public class EfInvoiceRepository : IInvoiceRepository
             {
                 var updateDetailsResponse = await _stockTransactionDetailDataService.UpdateManyAsync(updatedDetails);
                 if (!updateDetailsResponse.TryGetData())
-                    return ServiceResponseBuilder.FromResult<Domain.ReportModels.Invoice>(updateDetailsResponse);
+                    return ServiceResponseBuilder.FromResult<Domain.ReportModels.Invoice>(updateDetailsResponse, null);
             }
 
             var newDetails = invoiceDetails
@@ -418,7 +435,7 @@ public class EfInvoiceRepository : IInvoiceRepository
             {
                 var addDetailsResponse = await _stockTransactionDetailDataService.AddManyAsync(newDetails);
                 if (!addDetailsResponse.TryGetData())
-                    return ServiceResponseBuilder.FromResult<Domain.ReportModels.Invoice>(addDetailsResponse);
+                    return ServiceResponseBuilder.FromResult<Domain.ReportModels.Invoice>(addDetailsResponse, null);
             }
 
             await SyncInvoiceReminderAsync(entity);
@@ -523,7 +540,7 @@ public class EfInvoiceRepository : IInvoiceRepository
     {
         var serviceResponse = await _stockTransactionDataService.ReadByIdAsync(id);
         if (!serviceResponse.TryGetData(out var stockTransaction))
-            return ServiceResponseBuilder.FromResult<Domain.ReportModels.Invoice?>(serviceResponse);
+            return ServiceResponseBuilder.FromResult<Domain.ReportModels.Invoice?>(serviceResponse, null);
 
         if (stockTransaction == null)
             return ServiceResponseBuilder.FromResult<Domain.ReportModels.Invoice>(default);
@@ -536,7 +553,7 @@ public class EfInvoiceRepository : IInvoiceRepository
             w => w.ReceiptId == id);
 
         if (!stockTransactionDetailsServiceResponse.TryGetData(out var stockTransactionDetails))
-            return ServiceResponseBuilder.FromResult<Domain.ReportModels.Invoice?>(stockTransactionDetailsServiceResponse);
+            return ServiceResponseBuilder.FromResult<Domain.ReportModels.Invoice?>(stockTransactionDetailsServiceResponse, null);
 
         foreach (var stockTransactionDetail in stockTransactionDetails)
         {

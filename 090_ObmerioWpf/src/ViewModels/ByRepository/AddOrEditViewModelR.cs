@@ -2,7 +2,6 @@ using Obmerio.Core.Common;
 using Obmerio.Core.Data;
 using Obmerio.Core.Dtos;
 using Obmerio.Core.Extensions;
-using Obmerio.Core.Services;
 using Obmerio.Core.ViewModels;
 using System;
 using System.Collections.Generic;
@@ -165,7 +164,7 @@ namespace Obmerio.Wpf.ViewModels.ByRepository
       try
       {
         // di tambahkan untuk handle lempar objek ke model
-        var entity = new TEntity().ModelToEntity(Model);
+        var entity = Model.ModelToEntity(new TEntity());
         await OnBeforeSave(entity);
 
         ServiceResponse<TEntity> response;

@@ -5,6 +5,7 @@ using System.Dynamic;
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
 using Obmerio.Core.Dtos;
+using Obmerio.Core.Extensions;
 using Obmerio.Wpf.Helpers;
 using Telerik.DataSource;
 
@@ -42,7 +43,7 @@ public abstract class ListOfViewModelR<TKey, TCrudEntity, TCrudModel, TListEntit
         // value from TryEnsureSuccess is returned as the page.
         ReadDataMethod = async dataSourceRequest =>
         {
-            var res = await dataService.SourceAsync<TListModel>(dataSourceRequest);
+            var res = await dataService.GetListAsync(dataSourceRequest);
             res.TryEnsureSuccess(out var result);
             return result;
         };
@@ -199,12 +200,12 @@ public abstract class ListOfViewModelR<TKey, TCrudEntity, TCrudModel, TListEntit
             // and not yet stored, so it is inserted; any other Id is updated.
             if (model.Id == null || model.Id.Equals(default(TKey)))
             {
-                var entity = model.AsType<TKey, TCrudEntity, TListModel>();
-                var res = await dataService.InsertAsync(entity);
+                var entity = model.ModelToEntity(new TCrudEntity());
+                var res = await dataService.AddAsync(entity);
                 // On a failed result the method returns without notifying, so the row keeps its
                 // unsaved Id and dirty state.
                 if (!res.TryEnsureSuccess(out var savedEntity)) return;
-                var savedModel = savedEntity.AsType<TKey, TListEntity, TCrudModel>();
+                var savedModel = savedEntity.EntityToModel(new TCrudModel());
                 // Copying the stored Id back into the row makes the next save of this row take the
                 // update branch instead of inserting it again.
                 model.Id = savedModel.Id;
@@ -215,10 +216,10 @@ public abstract class ListOfViewModelR<TKey, TCrudEntity, TCrudModel, TListEntit
             }
             else
             {
-                var entity = model.AsType<TKey, TCrudEntity, TListModel>();
-                var res = await dataService.UpdateAsync(entity);
+                var entity = model.ModelToEntity(new TCrudEntity());
+                var res = await dataService.UpdateAsync(entity.Id, entity);
                 if (!res.TryEnsureSuccess(out var savedEntity)) return;
-                var savedModel = savedEntity.AsType<TKey, TListEntity, TCrudModel>();
+                var savedModel = savedEntity.EntityToModel(new TCrudModel());
                 model.Id = savedModel.Id;
                 model.SetIsDirty(false);
                 OnNotify(L["UpdateSuccessMessage"], MessageTypes.Success);

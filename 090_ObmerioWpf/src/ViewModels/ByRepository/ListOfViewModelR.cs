@@ -3,9 +3,7 @@ using Obmerio.Core;
 using Obmerio.Core.Data;
 using Obmerio.Core.Dtos;
 using Obmerio.Core.Extensions;
-using Obmerio.Core.Services;
 
-using Obmerio.Wpf.DataSource;
 using Obmerio.Wpf.Helpers;
 using Obmerio.Wpf.ViewModels;
 using Telerik.DataSource;

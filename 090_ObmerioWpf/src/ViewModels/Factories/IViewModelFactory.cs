@@ -1,6 +1,4 @@
-using Obmerio.Wpf.Management.ViewModels;
 using Obmerio.Wpf.ViewModels;
-using Obmerio.Wpf.ViewModels.Abstractions;
 
 namespace Obmerio.Wpf.ViewModels.Factories;
 

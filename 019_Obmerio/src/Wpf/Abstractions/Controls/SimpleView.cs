@@ -3,4 +3,4 @@ namespace Obmerio.Wpf.Abstractions.Controls;
 /// <summary>
 /// Base for simple screens, getting the shared theme resources through CrudView.
 /// </summary>
-public abstract class SimpleView : CrudView;
+public class SimpleView : CrudView;

@@ -1,0 +1,6 @@
+namespace Obmerio.Wpf.Abstractions.Helpers;
+
+/// <summary>
+/// One printer in the list: its queue name and the status text read from the spooler (null when unknown).
+/// </summary>
+public sealed record PrinterListItem(string Name, string? StatusText);
