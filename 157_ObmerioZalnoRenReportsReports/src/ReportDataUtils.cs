@@ -1,5 +1,4 @@
 using Humanizer;
-using Obmerio.Abstractions.Validations.Models;
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
 using Obmerio.Core.Dtos;
@@ -28,6 +27,9 @@ using Obmerio.ZalnoRen.Lite.Stock.Domain.Entities;
 using System.Linq.Expressions;
 using Telerik.DataSource;
 using Telerik.DataSource.Extensions;
+using CurrencyTypeItem = Obmerio.Currency.Common.CurrencyTypeItem;
+using CurrencyTypeManager = Obmerio.Currency.Common.CurrencyTypeManager;
+using ReceiptTypeManager = Obmerio.ZalnoRen.Lite.Stock.Application.Contracts.Common.ReceiptTypeManager;
 
 namespace Obmerio.ZalnoRen.Reports.Reports;
 

@@ -7,7 +7,7 @@ namespace Obmerio.ZalnoRen.Lite.EntityFrameworkCore {
     /// Builds the bulk-message context from a configuration delegate supplied at registration,
     /// keeping the provider choice out of this project.
     /// </summary>
-    public class BulkShortMessagesDbContextFactory: IGenericDbContextFactory<BulkShortMessagesDbContext> {
+    public class BulkShortMessagesDbContextFactory: IGenericDbContextFactory<BulkShortMessagesDbContext>, IRuntimeDbContextFactory {
         readonly Action<DbContextOptionsBuilder> _configureDbContext;
 
         public BulkShortMessagesDbContextFactory(Action<DbContextOptionsBuilder> configureDbContext) {

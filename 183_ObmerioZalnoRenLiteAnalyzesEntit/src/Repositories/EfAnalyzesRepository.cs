@@ -78,10 +78,9 @@ namespace Obmerio.ZalnoRen.Lite.Analyzes.EntityFrameworkCore.Repositories
             }
 
             var start = startDate?.Date;
-            // The end date is inclusive. Its time is dropped and one day added, so every
-            // transaction up to midnight after the end day is included, whatever time of day
-            // endDate carries.
-            var endExclusive = endDate?.Date.AddDays(1);
+            // The end date is exclusive, as the screens' date ranges give it (a day runs to the
+            // next midnight); its time is dropped.
+            var endExclusive = endDate?.Date;
             var query = source.AsEnumerable();
 
             if (start.HasValue) query = query.Where(w => w.TransactionDate >= start.Value);
@@ -127,7 +126,7 @@ namespace Obmerio.ZalnoRen.Lite.Analyzes.EntityFrameworkCore.Repositories
             }
 
             var start = startDate?.Date;
-            var endExclusive = endDate?.Date.AddDays(1);
+            var endExclusive = endDate?.Date;
             var query = source.AsEnumerable();
 
             if (start.HasValue) query = query.Where(w => w.TransactionDate >= start.Value);
@@ -186,7 +185,7 @@ namespace Obmerio.ZalnoRen.Lite.Analyzes.EntityFrameworkCore.Repositories
             else
             {
                 var start = startDate?.Date;
-                var endExclusive = endDate?.Date.AddDays(1);
+                var endExclusive = endDate?.Date;
                 var rangedItems = await repository.GetListAsync(w =>
                     (!start.HasValue || w.TransactionDate >= start.Value) &&
                     (!endExclusive.HasValue || w.TransactionDate < endExclusive.Value));
@@ -226,7 +225,7 @@ namespace Obmerio.ZalnoRen.Lite.Analyzes.EntityFrameworkCore.Repositories
             else
             {
                 var start = startDate?.Date;
-                var endExclusive = endDate?.Date.AddDays(1);
+                var endExclusive = endDate?.Date;
                 var rangedItems = await repository.GetListAsync(w =>
                     (!start.HasValue || w.TransactionDate >= start.Value) &&
                     (!endExclusive.HasValue || w.TransactionDate < endExclusive.Value));
@@ -634,7 +633,7 @@ namespace Obmerio.ZalnoRen.Lite.Analyzes.EntityFrameworkCore.Repositories
             }
 
             var start = startDate?.Date;
-            var endExclusive = endDate?.Date.AddDays(1);
+            var endExclusive = endDate?.Date;
 
             return await repository.GetListAsync(w =>
                 (!start.HasValue || w.TransactionDate >= start.Value) &&
@@ -651,7 +650,7 @@ namespace Obmerio.ZalnoRen.Lite.Analyzes.EntityFrameworkCore.Repositories
             }
 
             var start = startDate?.Date;
-            var endExclusive = endDate?.Date.AddDays(1);
+            var endExclusive = endDate?.Date;
 
             // Installments are filtered by due date, not by a transaction date.
             return await repository.GetListAsync(w =>
@@ -669,7 +668,7 @@ namespace Obmerio.ZalnoRen.Lite.Analyzes.EntityFrameworkCore.Repositories
             }
 
             var start = startDate?.Date;
-            var endExclusive = endDate?.Date.AddDays(1);
+            var endExclusive = endDate?.Date;
 
             return await repository.GetListAsync(w =>
                 (!start.HasValue || w.TransactionDate >= start.Value) &&

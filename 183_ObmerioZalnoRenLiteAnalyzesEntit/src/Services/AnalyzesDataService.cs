@@ -93,10 +93,10 @@ namespace Obmerio.ZalnoRen.Lite.Analyzes.EntityFrameworkCore.Services
                 .ToList());
         }
 
-        public async Task<ServiceResponse<List<CumulativeCashBalance>>> GetCashCaseCumulativeBalanceAsync(DateTime? lastDate, int caseDefinitionId)
+        public async Task<ServiceResponse<List<CumulativeCashBalance>>> GetCashCaseCumulativeBalanceAsync(DateTime? lastDate, Guid caseDefinitionId)
             => await ExecuteSql<CumulativeCashBalance>(SqlScripts.GetCashCaseCumulativeBalanceAsync(lastDate, caseDefinitionId));
 
-        public async Task<ServiceResponse<List<CaseBalance>>> GetCaseBalanceAsync(DateTime? startDate, DateTime? endDate, int? caseDefinitionId)
+        public async Task<ServiceResponse<List<CaseBalance>>> GetCaseBalanceAsync(DateTime? startDate, DateTime? endDate, Guid? caseDefinitionId)
             => await ExecuteSql<CaseBalance>(SqlScripts.GetCaseBalanceQuery(startDate, endDate, caseDefinitionId));
 
         public async Task<ServiceResponse<List<BusinessTotals>>> GetBusinessTotalsAsync(DateTime? startDate, DateTime? endDate)

@@ -28,12 +28,12 @@ namespace Obmerio.ZalnoRen.Lite.Analyzes.Domain.DataServices
         /// Takes only a last date, not a range, and a required register id, unlike the range
         /// methods around it. The balance is cumulative up to lastDate for that one register.
         /// </summary>
-        Task<ServiceResponse<List<CumulativeCashBalance>>> GetCashCaseCumulativeBalanceAsync(DateTime? lastDate, int caseDefinitionId);
+        Task<ServiceResponse<List<CumulativeCashBalance>>> GetCashCaseCumulativeBalanceAsync(DateTime? lastDate, Guid caseDefinitionId);
         /// <summary>
         /// Both the dates and the register id are nullable here, so callers may leave out a bound
         /// or the register. What an omitted value means is set by the implementation, not this
         /// contract.
         /// </summary>
-        Task<ServiceResponse<List<CaseBalance>>> GetCaseBalanceAsync(DateTime? startDate, DateTime? endDate, int? caseDefinitionId);
+        Task<ServiceResponse<List<CaseBalance>>> GetCaseBalanceAsync(DateTime? startDate, DateTime? endDate, Guid? caseDefinitionId);
     }
 }

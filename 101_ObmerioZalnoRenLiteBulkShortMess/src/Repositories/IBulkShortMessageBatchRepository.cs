@@ -1,0 +1,8 @@
+using Obmerio.Core.Data;
+using Obmerio.ZalnoRen.Lite.BulkShortMessage.Domain.Entities;
+
+namespace Obmerio.ZalnoRen.Lite.BulkShortMessage.Domain.Repositories;
+
+public interface IBulkShortMessageBatchRepository : IRepository<BulkShortMessageBatchEntity, Guid>
+{
+}
