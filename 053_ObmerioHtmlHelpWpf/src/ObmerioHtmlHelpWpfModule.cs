@@ -1,5 +1,4 @@
 using Autofac;
-using Obmerio.Abstractions.Enums;
 using Obmerio.Core.Common;
 using Obmerio.HtmlHelp.Wpf.Services;
 using Obmerio.HtmlHelp.Wpf.ViewModels;

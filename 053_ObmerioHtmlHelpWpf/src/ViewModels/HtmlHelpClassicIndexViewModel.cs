@@ -1,6 +1,4 @@
 using DevExpress.Mvvm;
-using Obmerio.Abstractions.Contracts;
-using Obmerio.Abstractions.Result;
 using Obmerio.Core.Common;
 using Obmerio.Core.ViewModels;
 using System;

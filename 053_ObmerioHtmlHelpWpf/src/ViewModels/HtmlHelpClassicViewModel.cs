@@ -1,7 +1,6 @@
 using DevExpress.Mvvm;
 using Microsoft.Extensions.Logging;
 using Microsoft.Win32;
-using Obmerio.Abstractions.Managers;
 using Obmerio.Core.Common;
 using Obmerio.Core.ViewModels;
 using Obmerio.HtmlHelp.Wpf.Internal;
@@ -595,8 +594,8 @@ public sealed class HtmlHelpClassicViewModel : SimpleViewModel<HtmlHelpClassicMo
                     // The backing field is set directly here, without SetProperty, so the new item
                     // is not compared against the one just set.
                     cultureItems.Clear();
-                    cultureItems.Add(new CultureItem("en-US", GetText("Culture_English")));
-                    cultureItems.Add(new CultureItem("tr-TR", GetText("Culture_Turkish")));
+                    cultureItems.Add(new CultureItem { CultureName = "en-US", DisplayName = GetText("Culture_English") });
+                    cultureItems.Add(new CultureItem { CultureName = "tr-TR", DisplayName = GetText("Culture_Turkish") });
 
                     _selectedCultureItem = CultureItems.FirstOrDefault(item =>
                     string.Equals(item.CultureName, value.CultureName, StringComparison.OrdinalIgnoreCase))
@@ -624,8 +623,8 @@ public sealed class HtmlHelpClassicViewModel : SimpleViewModel<HtmlHelpClassicMo
             // not stored as a user choice.
             SetLanguage(initialCultureName, persist: false);
 
-            cultureItems.Add(new CultureItem("en-US", GetText("Culture_English")));
-            cultureItems.Add(new CultureItem("tr-TR", GetText("Culture_Turkish")));
+            cultureItems.Add(new CultureItem { CultureName = "en-US", DisplayName = GetText("Culture_English") });
+            cultureItems.Add(new CultureItem { CultureName = "tr-TR", DisplayName = GetText("Culture_Turkish") });
             _selectedCultureItem = CultureItems.FirstOrDefault(item =>
                     string.Equals(item.CultureName, initialCultureName, StringComparison.OrdinalIgnoreCase))
                     ?? CultureItems.First();
