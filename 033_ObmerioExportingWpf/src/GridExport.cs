@@ -13,6 +13,10 @@ using Obmerio.Exporting.Abstractions;
 using Obmerio.Exporting.Runners;
 using Obmerio.Exporting.Settings;
 using Obmerio.Primitives.Helpers;
+using UglyToad.PdfPig.Content;
+using UglyToad.PdfPig.Core;
+using UglyToad.PdfPig.Fonts.Standard14Fonts;
+using UglyToad.PdfPig.Writer;
 
 namespace Obmerio.Exporting.Wpf;
 
@@ -94,9 +98,53 @@ internal static class GridExport
                 }
                 File.WriteAllText(path, html.Append("</table></body></html>").ToString(), Encoding.UTF8);
                 break;
+            case ExportFormat.Pdf:
+                WritePdf(path, definition.Fields.Select(f => f.Header).ToList(),
+                    rows.Select(row => Enumerable.Range(0, definition.Fields.Count).Select(c => Text(row, c)).ToList()).ToList());
+                break;
             default:
-                // The grid's printing engine (PDF, RTF, DOCX, MHT, image pages) is not available here.
+                // The grid's printing engine (RTF, DOCX, MHT, image pages) is not available here.
                 throw new NotSupportedException($"Export format {format} is not supported.");
+        }
+    }
+
+    /// <summary>
+    /// A4 pages of equal-width columns, the header row repeated on each page; a cell longer than its
+    /// column is cut. The system Arial font is embedded when present, for text outside Latin-1.
+    /// </summary>
+    private static void WritePdf(string path, List<string> headers, List<List<string>> rows)
+    {
+        // A4 portrait is 595 x 842 points.
+        const double pageWidth = 595, margin = 30, fontSize = 8, lineHeight = 11;
+        var builder = new PdfDocumentBuilder();
+        var arial = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "arial.ttf");
+        var font = File.Exists(arial) ? builder.AddTrueTypeFont(File.ReadAllBytes(arial)) : builder.AddStandard14Font(Standard14Font.Helvetica);
+        var columnWidth = (pageWidth - 2 * margin) / Math.Max(1, headers.Count);
+        var maxChars = Math.Max(1, (int)(columnWidth / (fontSize * 0.55)));
+        PdfPageBuilder? page = null;
+        var y = 0.0;
+        foreach (var line in rows.Prepend(headers))
+        {
+            if (page is null || y < margin)
+            {
+                page = builder.AddPage(PageSize.A4);
+                y = page.PageSize.Height - margin;
+                if (!ReferenceEquals(line, headers))
+                {
+                    WriteLine(page, headers, y);
+                    y -= lineHeight;
+                }
+            }
+            WriteLine(page, line, y);
+            y -= lineHeight;
+        }
+        File.WriteAllBytes(path, builder.Build());
+
+        void WriteLine(PdfPageBuilder target, List<string> cells, double top)
+        {
+            for (var c = 0; c < cells.Count; c++)
+                if (cells[c].Length > 0)
+                    target.AddText(cells[c].Length > maxChars ? cells[c][..maxChars] : cells[c], fontSize, new PdfPoint(margin + c * columnWidth, top), font);
         }
     }
 

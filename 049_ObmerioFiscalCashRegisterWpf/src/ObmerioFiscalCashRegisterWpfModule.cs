@@ -1,5 +1,6 @@
 using Autofac;
 using Obmerio.Core.Common;
+using Obmerio.FiscalCashRegister.Wpf.Abstractions;
 using Obmerio.FiscalCashRegister.Wpf.Controls;
 using Obmerio.FiscalCashRegister.Wpf.Services;
 using Obmerio.FiscalCashRegister.Wpf.ViewModels;
@@ -13,6 +14,7 @@ public class ObmerioFiscalCashRegisterWpfModule : Module
     {
         // IfNotRegistered leaves any earlier registration of this type in place, so another module
         // can supply its own coordinator or editor; a new instance is built per resolve.
+        builder.RegisterType<FcrUserNotificationService>().As<IFcrUserNotificationService>().InstancePerDependency().IfNotRegistered(typeof(IFcrUserNotificationService));
         builder.RegisterType<FcrExecutionCoordinator>().InstancePerDependency().IfNotRegistered(typeof(FcrExecutionCoordinator));
         builder.RegisterType<FcrSettingsEditorViewModel>().InstancePerDependency().IfNotRegistered(typeof(FcrSettingsEditorViewModel));
 

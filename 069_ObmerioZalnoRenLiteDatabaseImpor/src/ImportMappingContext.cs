@@ -124,6 +124,21 @@ public sealed class ImportMappingContext
 			GetPersistedLegacyIds<TEntity>().Add(legacyId.Trim());
 	}
 
+	/// <summary>
+	/// The same checks by source id, whose legacy id is its invariant text.
+	/// </summary>
+	public bool IsPersisted<TEntity>(int? sourceId) => sourceId.HasValue && IsPersisted<TEntity>(ToLegacyId(sourceId.Value));
+
+	public void MarkPersisted<TEntity>(int? sourceId)
+	{
+		if (sourceId.HasValue) MarkPersisted<TEntity>(ToLegacyId(sourceId.Value));
+	}
+
+	/// <summary>
+	/// The highest source id mapped so far for the entity type, or 0 when none is.
+	/// </summary>
+	public int GetMaxId<TEntity>() => GetMap<TEntity>().Keys.DefaultIfEmpty().Max();
+
 	public void LoadStockTransactions(IEnumerable<StokIslem> transactions)
 	{
 		ArgumentNullException.ThrowIfNull(transactions);

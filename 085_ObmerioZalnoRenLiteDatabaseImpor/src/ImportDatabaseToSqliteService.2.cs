@@ -1,6 +1,5 @@
 using System.Data.Common;
 using Microsoft.EntityFrameworkCore;
-using Obmerio.Abstractions.Extensions;
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
 using Obmerio.Core.Extensions;
@@ -8,7 +7,7 @@ using Obmerio.Core.Helpers;
 using Obmerio.EntityFrameworkCore.Generic;
 using Obmerio.EntityFrameworkCore.Sqlite;
 using Obmerio.EntityFrameworkCore.Sqlite.Raw;
-using Obmerio.EntityFrameworkCore.SqlServer.Raw;
+using SqlServerRawService = Obmerio.EntityFrameworkCore.SqlServer.Raw.SqlServerRawService;
 using Obmerio.ZalnoRen.Lite.Adjustment.Domain.Entities;
 using Obmerio.ZalnoRen.Lite.Case.Domain.Entities;
 using Obmerio.ZalnoRen.Lite.Customer.Domain.Entities;
@@ -77,7 +76,7 @@ namespace Obmerio.ZalnoRen.Lite.DatabaseImporter.EvPos.Sqlite
 
         public async Task ImportAdjustments()
         {
-            var targetTableName = "Adjustment";
+            var targetTableName = "Adjustments";
             var sourceTableName = "Ayarlar";
 
 
@@ -107,7 +106,7 @@ namespace Obmerio.ZalnoRen.Lite.DatabaseImporter.EvPos.Sqlite
 
                     var propertyType = typeof(AdjustmentPropertyEntity);
                     var propertyColumns = propertyType.ToColumnItems();
-                    var propertySql = propertyColumns.BuildInsertSql("AdjustmentProperty");
+                    var propertySql = propertyColumns.BuildInsertSql("AdjustmentProperties");
 
                     int count = 0;
                     // The rows are already ordered by the query; sorting again keeps the insert
@@ -136,13 +135,15 @@ namespace Obmerio.ZalnoRen.Lite.DatabaseImporter.EvPos.Sqlite
                             }
                         }
 
-                        // The property row gets a legacy id of the source id times 1000, so source
-                        // id 7 gives 7000.
-                        var propertyClone = item.CloneForProperty(item.LegacyId * 1000, _mappingContext);
+                        // The property rows of the settings row (Mappings.AdjustmentProperties).
+                        var propertyResult = ServiceResponseBuilder.FromResult(0);
+                        foreach (var property in Mappings.AdjustmentProperties(sourceItem, _mappingContext))
+                        {
+                            var propertyParameters = property.BuildParameters(propertyType, propertyColumns);
 
-                        var propertyParameters = propertyClone.BuildParameters(propertyType, propertyColumns);
-
-                        var propertyResult = await targetRawService.ExecuteSql(propertySql, propertyParameters);
+                            propertyResult = await targetRawService.ExecuteSql(propertySql, propertyParameters);
+                            if (!propertyResult.IsSuccess) break;
+                        }
 
                         if (propertyResult.TryEnsureSuccess())
                         {
@@ -165,7 +166,7 @@ namespace Obmerio.ZalnoRen.Lite.DatabaseImporter.EvPos.Sqlite
         public async Task ImportCustomers()
         {
             var sourceTableName = "Cari";
-            var targetTableName = "Customer";
+            var targetTableName = "Customers";
 
             var sourceRawService = new SqlServerRawService(_sourceContextFactory, _sourceDbName);
 
@@ -173,7 +174,7 @@ namespace Obmerio.ZalnoRen.Lite.DatabaseImporter.EvPos.Sqlite
 
             // Customer groups already in the target are registered so the customer mapping can
             // translate group references into new ids.
-            var groupResult = await targetRawService.Query<CustomerGroupEntity>("CustomerGroup", orderBy: x => x.LegacyId, cancellationToken: default);
+            var groupResult = await targetRawService.Query<CustomerGroupEntity>("CustomerGroups", orderBy: x => x.LegacyId, cancellationToken: default);
 
             if (groupResult.TryEnsureSuccess(out var existingGroups))
             {
@@ -181,6 +182,7 @@ namespace Obmerio.ZalnoRen.Lite.DatabaseImporter.EvPos.Sqlite
                 {
                     _mappingContext.RegisterExisting<CustomerGroupEntity>(item.Id, item.LegacyId);
                 }
+                _mappingContext.LoadCustomerGroups(existingGroups);
             }
 
             var sourceResult = await sourceRawService.Query<Cari>(sourceTableName, orderBy: x => x.id, cancellationToken: default);
@@ -197,7 +199,7 @@ namespace Obmerio.ZalnoRen.Lite.DatabaseImporter.EvPos.Sqlite
         public async Task ImportCustomerTransactions()
         {
             var sourceTableName = "CariIslem";
-            var targetTableName = "CustomerTransaction";
+            var targetTableName = "CustomerTransactions";
 
             var sourceRawService = new SqlServerRawService(_sourceContextFactory, _sourceDbName);
             var targetRawService = new SqliteRawService(_targetContextFactory);
@@ -222,7 +224,7 @@ namespace Obmerio.ZalnoRen.Lite.DatabaseImporter.EvPos.Sqlite
         {
 
             var sourceTableName = "ProductGroup";
-            var targetTableName = "ProductGroup";
+            var targetTableName = "ProductGroups";
 
             var sourceRawService = new SqlServerRawService(_sourceContextFactory, _sourceDbName);
             var targetRawService = new SqliteRawService(_targetContextFactory);
@@ -277,14 +279,14 @@ namespace Obmerio.ZalnoRen.Lite.DatabaseImporter.EvPos.Sqlite
         public async Task ImportProducts()
         {
             var sourceTableName = "Urunler";
-            var targetTableName = "Product";
+            var targetTableName = "Products";
 
             var sourceRawService = new SqlServerRawService(_sourceContextFactory, _sourceDbName);
             var targetRawService = new SqliteRawService(_targetContextFactory);
 
             // Product groups and brands are registered before products, so product rows can be
             // given the new group and brand ids.
-            var groupResult = await targetRawService.Query<ProductGroupEntity>("ProductGroup", orderBy: x => x.LegacyId, cancellationToken: default);
+            var groupResult = await targetRawService.Query<ProductGroupEntity>("ProductGroups", orderBy: x => x.LegacyId, cancellationToken: default);
 
             if (groupResult.TryEnsureSuccess(out var existingGroups))
             {
@@ -292,9 +294,10 @@ namespace Obmerio.ZalnoRen.Lite.DatabaseImporter.EvPos.Sqlite
                 {
                     _mappingContext.RegisterExisting<ProductGroupEntity>(item.Id, item.LegacyId);
                 }
+                _mappingContext.LoadProductGroups(existingGroups);
             }
 
-            var brandResult = await targetRawService.Query<ProductBrandEntity>("ProductBrand", orderBy: x => x.LegacyId, cancellationToken: default);
+            var brandResult = await targetRawService.Query<ProductBrandEntity>("ProductBrands", orderBy: x => x.LegacyId, cancellationToken: default);
 
             if (brandResult.TryEnsureSuccess(out var existingBrands))
             {
@@ -302,9 +305,10 @@ namespace Obmerio.ZalnoRen.Lite.DatabaseImporter.EvPos.Sqlite
                 {
                     _mappingContext.RegisterExisting<ProductBrandEntity>(item.Id, item.LegacyId);
                 }
+                _mappingContext.LoadProductBrands(existingBrands);
             }
 
-            var sourceResult = await sourceRawService.Query<Urunler>(sourceTableName, orderBy: x => x.ID, cancellationToken: default);
+            var sourceResult = await sourceRawService.Query<Urunler>(sourceTableName, orderBy: x => x.id, cancellationToken: default);
 
             if (sourceResult.TryEnsureSuccess(out var sourceItems))
             {
@@ -316,7 +320,7 @@ namespace Obmerio.ZalnoRen.Lite.DatabaseImporter.EvPos.Sqlite
         public async Task ImportReminders()
         {
             var sourceTableName = "Hatirlatmalar";
-            var targetTableName = "Reminder";
+            var targetTableName = "Reminders";
 
             var sourceRawService = new SqlServerRawService(_sourceContextFactory, _sourceDbName);
             var targetRawService = new SqliteRawService(_targetContextFactory);
@@ -333,7 +337,7 @@ namespace Obmerio.ZalnoRen.Lite.DatabaseImporter.EvPos.Sqlite
         public async Task ImportNotes()
         {
             var sourceTableName = "Notlar";
-            var targetTableName = "Note";
+            var targetTableName = "Notes";
 
             var sourceRawService = new SqlServerRawService(_sourceContextFactory, _sourceDbName);
             var targetRawService = new SqliteRawService(_targetContextFactory);
@@ -349,7 +353,7 @@ namespace Obmerio.ZalnoRen.Lite.DatabaseImporter.EvPos.Sqlite
         public async Task ImportContacts()
         {
             var sourceTableName = "Rehber";
-            var targetTableName = "Contact";
+            var targetTableName = "Contacts";
 
             var sourceRawService = new SqlServerRawService(_sourceContextFactory, _sourceDbName);
             var targetRawService = new SqliteRawService(_targetContextFactory);
@@ -365,7 +369,7 @@ namespace Obmerio.ZalnoRen.Lite.DatabaseImporter.EvPos.Sqlite
         public async Task ImportCaseTransactionGroups()
         {
             var sourceTableName = "KasaIslemGrubu";
-            var targetTableName = "CaseTransactionGroup";
+            var targetTableName = "CaseTransactionGroups";
 
             var sourceRawService = new SqlServerRawService(_sourceContextFactory, _sourceDbName);
             var targetRawService = new SqliteRawService(_targetContextFactory);
@@ -381,7 +385,7 @@ namespace Obmerio.ZalnoRen.Lite.DatabaseImporter.EvPos.Sqlite
         public async Task ImportCaseDefinitions()
         {
             var sourceTableName = "KasaTanimlari";
-            var targetTableName = "CaseDefinition";
+            var targetTableName = "CaseDefinitions";
 
 
             var sourceRawService = new SqlServerRawService(_sourceContextFactory, _sourceDbName);
@@ -399,12 +403,12 @@ namespace Obmerio.ZalnoRen.Lite.DatabaseImporter.EvPos.Sqlite
         public async Task ImportCaseTransactions()
         {
             var sourceTableName = "KasaIslem";
-            var targetTableName = "CaseTransaction";
+            var targetTableName = "CaseTransactions";
 
             var sourceRawService = new SqlServerRawService(_sourceContextFactory, _sourceDbName);
             var targetRawService = new SqliteRawService(_targetContextFactory);
 
-            var groupResult = await targetRawService.Query<CaseTransactionGroupEntity>("CaseTransactionGroup", orderBy: x => x.LegacyId, cancellationToken: default);
+            var groupResult = await targetRawService.Query<CaseTransactionGroupEntity>("CaseTransactionGroups", orderBy: x => x.LegacyId, cancellationToken: default);
 
             if (groupResult.TryEnsureSuccess(out var existingGroups))
             {
@@ -412,6 +416,7 @@ namespace Obmerio.ZalnoRen.Lite.DatabaseImporter.EvPos.Sqlite
                 {
                     _mappingContext.RegisterExisting<CaseTransactionGroupEntity>(item.Id, item.LegacyId);
                 }
+                _mappingContext.LoadCaseTransactionGroups(existingGroups);
             }
 
             var sourceResult = await sourceRawService.Query<KasaIslem>(sourceTableName, orderBy: x => x.id, cancellationToken: default);
@@ -436,7 +441,7 @@ namespace Obmerio.ZalnoRen.Lite.DatabaseImporter.EvPos.Sqlite
 
 
             var sourceTableName = "StokIslem";
-            var targetTableName = "StockTransaction";
+            var targetTableName = "StockTransactions";
 
             var sourceRawService = new SqlServerRawService(_sourceContextFactory, _sourceDbName);
             var targetRawService = new SqliteRawService(_targetContextFactory);
@@ -454,7 +459,7 @@ namespace Obmerio.ZalnoRen.Lite.DatabaseImporter.EvPos.Sqlite
         {
 
             var sourceTableName = "Kullanici";
-            var targetTableName = "User";
+            var targetTableName = "Users";
 
             var sourceRawService = new SqlServerRawService(_sourceContextFactory, _sourceDbName);
             var targetRawService = new SqliteRawService(_targetContextFactory);
@@ -479,7 +484,7 @@ namespace Obmerio.ZalnoRen.Lite.DatabaseImporter.EvPos.Sqlite
 
                     var permissionType = typeof(UserPermissionEntity);
                     var permissionColumns = permissionType.ToColumnItems();
-                    var permissionSql = permissionColumns.BuildInsertSql("UserPermission");
+                    var permissionSql = permissionColumns.BuildInsertSql("UserPermissions");
 
                     int count = 0;
                     // A failed user insert does not stop the loop here, unlike the other tables;
@@ -502,11 +507,10 @@ namespace Obmerio.ZalnoRen.Lite.DatabaseImporter.EvPos.Sqlite
                         }
 
 
-                        // Permission rows are inserted on every run whenever the source row has a
-                        // For value, even when the user already existed.
-                        if (item.For != null)
+                        // Permission rows are inserted on every run, even when the user already
+                        // existed.
                         {
-                            foreach (var permission in Mappings.UserPriviligeEntities(item.For, _mappingContext))
+                            foreach (var permission in Mappings.UserPermissions(item, _mappingContext))
                             {
                                 var parameters = permission.BuildParameters(permissionType, permissionColumns);
 
@@ -627,7 +631,7 @@ namespace Obmerio.ZalnoRen.Lite.DatabaseImporter.EvPos.Sqlite
         public async Task ImportStockTransactionDetails()
         {
             var sourceTableName = "StokIslemDetay";
-            var targetTableName = "StockTransactionDetail";
+            var targetTableName = "StockTransactionDetails";
 
             var sourceRawService = new SqlServerRawService(_sourceContextFactory, _sourceDbName);
             var targetRawService = new SqliteRawService(_targetContextFactory);
@@ -637,6 +641,14 @@ namespace Obmerio.ZalnoRen.Lite.DatabaseImporter.EvPos.Sqlite
 
             if (sourceResult.TryEnsureSuccess(out var sourceItems))
             {
+                // The buy price of a sale line comes from the purchase receipts dated before it.
+                var receiptResult = await sourceRawService.Query<StokIslem>("StokIslem", cancellationToken: default);
+                if (receiptResult.TryEnsureSuccess(out var receipts))
+                {
+                    _mappingContext.LoadStockTransactions(receipts);
+                    _mappingContext.LoadStockTransactionDetailBuyPrices(sourceItems);
+                }
+
                 await BuildAndExecuteSql(sourceItems, targetTableName, targetRawService, Mappings.StockTransactionDetailEntity);
             }
 

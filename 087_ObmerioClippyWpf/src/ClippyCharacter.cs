@@ -1,5 +1,4 @@
 using System.Windows;
-using Obmerio.Clippy.Models;
 using Obmerio.Clippy.Wpf.ViewModels;
 using Obmerio.Clippy.Wpf.Views;
 
@@ -220,12 +219,12 @@ public class ClippyCharacter
         SpeechOutputDeviceNumber = settings.SpeakerDeviceNumber;
         // Prefers a voice matching both saved voice name and culture, then any voice with that
         // name, ignoring case. If neither is installed, the current language is kept.
-        if (
+        if ((
             InstalledSpeechLanguages.FirstOrDefault(
                 language => string.Equals(language.VoiceName, settings.SpeechVoiceName, StringComparison.OrdinalIgnoreCase) &&
                             string.Equals(language.CultureName, settings.SpeechLanguage, StringComparison.OrdinalIgnoreCase)) ??
             InstalledSpeechLanguages.FirstOrDefault(
-                language => string.Equals(language.VoiceName, settings.SpeechVoiceName, StringComparison.OrdinalIgnoreCase))
+                language => string.Equals(language.VoiceName, settings.SpeechVoiceName, StringComparison.OrdinalIgnoreCase)))
             is Types.SpeechLanguage speechLanguage)
         {
             SpeechLanguage = speechLanguage;

@@ -79,7 +79,7 @@ public class SqlServerEInvoiceMigrationService : IMigrationService, IDisposable
         {
             return ServiceResponseBuilder.FromResult(
                 pendingMigrations,
-                isSucceeded: false,
+                isSuccess: false,
                 message: "Error during SQL Server migration",
                 ex);
         }

@@ -11,7 +11,7 @@ public static class EInvoiceDbContextModelBuilderExtensions
         modelBuilder.Entity<EInvoiceDocumentNumberDefinition>(builder =>
         {
             builder.ToTable("EInvoiceDocumentNumberDefinitions");
-            builder.Defaults();
+            builder.Defaults<EInvoiceDocumentNumberDefinition, Guid>();
             builder.Property(x => x.UserName).HasMaxLength(100);
             builder.Property(x => x.DocumentType).HasMaxLength(64).IsRequired();
             // Stored prefixes are three characters, matching the length that the reserved number
@@ -25,7 +25,7 @@ public static class EInvoiceDbContextModelBuilderExtensions
         modelBuilder.Entity<EInvoiceRecord>(builder =>
         {
             builder.ToTable("EInvoiceRecords");
-            builder.Defaults();
+            builder.Defaults<EInvoiceRecord, Guid>();
             builder.Property(x => x.UserName).HasMaxLength(100);
             builder.Property(x => x.ReceiptType).HasMaxLength(64);
             builder.Property(x => x.DocumentNumber).HasMaxLength(64);
@@ -49,7 +49,7 @@ public static class EInvoiceDbContextModelBuilderExtensions
         modelBuilder.Entity<EInvoiceRecordLog>(builder =>
         {
             builder.ToTable("EInvoiceRecordLogs");
-            builder.Defaults();
+            builder.Defaults<EInvoiceRecordLog, Guid>();
             builder.Property(x => x.UserName).HasMaxLength(100);
             builder.Property(x => x.OperationType).HasMaxLength(64);
             builder.Property(x => x.StatusBefore).HasMaxLength(64);

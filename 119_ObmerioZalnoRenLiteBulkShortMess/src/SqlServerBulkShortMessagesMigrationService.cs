@@ -80,9 +80,9 @@ namespace Obmerio.ZalnoRen.Lite.BulkShortMessage.EntityFrameworkCore.SqlServer
                 // check success.
                 return ServiceResponseBuilder.FromResult(
                     pendingMigrations,
-                    success: false,
+                    isSuccess: false,
                     message: "Error during SQL Server migration",
-                    ex: ex);
+                    exception: ex);
             }
         }
 

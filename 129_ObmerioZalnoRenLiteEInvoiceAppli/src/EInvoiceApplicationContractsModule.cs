@@ -1,7 +1,6 @@
 using Autofac;
 using Obmerio.Core.Common;
 using Obmerio.ZalnoRen.Lite.EInvoice.Application.Contracts.Common;
-using Obmerio.ZalnoRen.Lite.EInvoice.Application.Contracts.Invoices;
 
 namespace Obmerio.ZalnoRen.Lite.EInvoice.Application.Contracts
 {

@@ -1,3 +1,4 @@
+using Autofac;
 using Obmerio.ZalnoRen.Lite.BulkShortMessage.Application.Contracts.Common;
 using Obmerio.Core.Common;
 

@@ -3,7 +3,6 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Logging;
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
-using Obmerio.Data.Abstractions;
 using Obmerio.EntityFrameworkCore.Sqlite;
 
 namespace Obmerio.ZalnoRen.Lite.EInvoice.EntityFrameworkCore.Sqlite;

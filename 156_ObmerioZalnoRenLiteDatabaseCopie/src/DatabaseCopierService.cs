@@ -3,6 +3,7 @@ using System.Text;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.EntityFrameworkCore.Storage;
+using Obmerio.Core.Data;
 using Obmerio.ZalnoRen.Lite.Adjustment.Domain.Entities;
 using Obmerio.ZalnoRen.Lite.Adjustment.EntityFrameworkCore;
 using Obmerio.ZalnoRen.Lite.Customer.Domain.Entities;
@@ -307,12 +308,12 @@ public class DatabaseCopierService : IDatabaseCopierService
                 try
                 {
                     // Paging uses Skip/Take over a stable order by the "Id" shadow or mapped
-                    // property, so every copied entity must have an int column named Id; without
+                    // property, so every copied entity must have a Guid column named Id; without
                     // the OrderBy, pages could overlap or skip rows.
                     batch =
                         await sourceContext.Set<TEntity>()
                             .AsNoTracking()
-                            .OrderBy(e => EF.Property<int>(e, "Id"))
+                            .OrderBy(e => EF.Property<Guid>(e, "Id"))
                             .Skip(offset)
                             .Take(options.BatchSize)
                             .ToListAsync(cancellationToken);
@@ -360,7 +361,8 @@ public class DatabaseCopierService : IDatabaseCopierService
                 // third batch reports 250, not 300.
                 var copied = Math.Min(offset + options.BatchSize, total);
 
-                if (options.TargetProvider == DatabaseProviderType.PostgreSql)
+                if (options.TargetProvider == DatabaseProviderType.PostgreSql &&
+                    HasGeneratedIntegerPrimaryKey(targetContext.Model.FindEntityType(typeof(TEntity))))
                 {
                     // Runs after each batch so the sequence tracks the highest Id copied so far;
                     // without it, later inserts on the target would collide with copied keys.

@@ -12,6 +12,8 @@ namespace Obmerio.ZalnoRen.Lite.DatabaseCopier
         EnableIdentityInsert,
         DisableIdentityInsert,
         ResetSequence,
-        CommitTransaction
+        CommitTransaction,
+        FetchBatch,
+        PersistBatch
     }
 }

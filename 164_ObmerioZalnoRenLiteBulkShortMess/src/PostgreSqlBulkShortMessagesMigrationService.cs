@@ -77,7 +77,7 @@ public class PostgreSqlBulkShortMessagesMigrationService : IMigrationService, ID
             // check the success flag.
             return ServiceResponseBuilder.FromResult(
                 pendingMigrations,
-                success: false,
+                isSuccess: false,
                 message: "Error during PostgreSQL migration",
                 exception: ex);
         }

@@ -512,6 +512,7 @@ public class DatabaseCopyAppService(
                 await targetContext.SaveChangesAsync(cancellationToken);
 
                 copiedCount += batch.Count;
+                ProgressChanged?.Invoke(this, new DatabaseCopyProgressEventArgs(definition.TableName, copiedCount, totalCount));
 
                 logger?.LogDebug(
                     "Kayıt grubu hedefe kopyalandı. Tablo: {TableName}, Offset: {Offset}, Toplam: {CopiedCount}/{TotalCount}",
@@ -531,6 +532,22 @@ public class DatabaseCopyAppService(
                         targetContext,
                         targetContext.Model.FindEntityType(typeof(TEntity))!,
                         cancellationToken);
+            }
+        }
+
+        // Copied rows keep their InternalId, so the target's identity sequence is moved past them.
+        IEntityType copiedEntityType = targetContext.Model.FindEntityType(typeof(TEntity))!;
+        IProperty? copiedGeneratedId = FindGeneratedInternalId(copiedEntityType);
+        if (options.TargetProvider == DatabaseProviderType.PostgreSql && copiedGeneratedId is not null)
+        {
+            try
+            {
+                await ResetPostgreSqlSequenceAsync(targetContext, copiedEntityType, copiedGeneratedId, cancellationToken);
+            }
+            catch (Exception ex) when (ex is not OperationCanceledException)
+            {
+                RaiseError(DatabaseCopyErrorStage.ResetSequence, ex, definition.TableName);
+                throw;
             }
         }
 

@@ -12,5 +12,7 @@ public enum DatabaseCopyErrorStage
     EnableIdentityInsert,
     DisableIdentityInsert,
     ResetSequence,
-    CommitTransaction
+    CommitTransaction,
+    ReadEntities,
+    WriteEntities
 }

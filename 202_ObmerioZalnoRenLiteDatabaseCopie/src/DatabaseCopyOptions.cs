@@ -23,4 +23,14 @@ public class DatabaseCopyOptions
     /// Names of entities to copy, matched against the entity definitions.
     /// </summary>
     public IReadOnlyCollection<string>? SelectedEntityNames { get; set; }
+
+    /// <summary>
+    /// When set, only rows changed (or created) at or after this time are copied.
+    /// </summary>
+    public DateTimeOffset? ProcessedAfter { get; set; }
+
+    /// <summary>
+    /// Detaches loaded related objects so each table pass inserts only its own rows.
+    /// </summary>
+    public bool ClearNavigationProperties { get; set; } = true;
 }

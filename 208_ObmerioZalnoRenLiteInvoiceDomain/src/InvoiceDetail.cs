@@ -32,5 +32,13 @@ namespace Obmerio.ZalnoRen.Lite.Invoice.Domain.ReportModels
         public string? Barcode { get; set; }
         public Guid? ProductGroupId { get; set; }
         public string? ProductGroupDescription { get; set; }
+        public string? ProductGroupName { get; set; }
+        public string? ProductName { get; set; }
+        public string? ShortName { get; set; }
+        public string? ProductCode { get; set; }
+        public string? Remark1 { get; set; }
+        public string? Remark2 { get; set; }
+        public string? SpecialCode1 { get; set; }
+        public string? SpecialCode2 { get; set; }
     }
 }

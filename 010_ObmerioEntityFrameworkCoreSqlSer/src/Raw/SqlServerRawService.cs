@@ -13,7 +13,7 @@ namespace Obmerio.EntityFrameworkCore.SqlServer.Raw;
 /// Catalog queries and identity-insert toggles. Each call creates its own context through
 /// CreateDbContext.
 /// </summary>
-public class SqlServerRawService : GenericDataService
+public partial class SqlServerRawService : GenericDataService
 {
     public SqlServerRawService(Func<DbContext> createDbContext) : base(createDbContext)
     {

@@ -27,7 +27,7 @@ public partial class SystemInfoView : SimpleView
         var viewService = HostManager.GetRequiredService<ISimpleViewService>();
         // Only the model is passed on, and the "WifiInfo" name resolves the view model registered
         // under it.
-        await viewService.Show<NetworkInterfaceItem>(viewName: "WifiInfo", model: viewModel.Model, isCallByViewName: true);
+        await viewService.Show<NetworkInterfaceItem>(viewName: "WifiInfo", model: viewModel.Model, isDialog: true);
     }
 
     private async void OpenEthernetDetails_Click(object sender, RoutedEventArgs e)
@@ -37,7 +37,7 @@ public partial class SystemInfoView : SimpleView
 
         var viewService = HostManager.GetRequiredService<ISimpleViewService>();
         // "EthernetInfo" must match the name registered in the module.
-        await viewService.Show<NetworkInterfaceItem>(viewName: "EthernetInfo", model: viewModel.Model, isCallByViewName: true);
+        await viewService.Show<NetworkInterfaceItem>(viewName: "EthernetInfo", model: viewModel.Model, isDialog: true);
     }
 
     private async void OpenDiskDetails_Click(object sender, RoutedEventArgs e)
@@ -47,6 +47,6 @@ public partial class SystemInfoView : SimpleView
 
         var viewService = HostManager.GetRequiredService<ISimpleViewService>();
         // "DiskInfo" must match the name registered in the module.
-        await viewService.Show<DiskInfoItem>(viewName: "DiskInfo", model: viewModel.Model, isCallByViewName: true);
+        await viewService.Show<DiskInfoItem>(viewName: "DiskInfo", model: viewModel.Model, isDialog: true);
     }
 }

@@ -1,6 +1,7 @@
 using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
+using DevExpress.Mvvm;
 using Obmerio.Core.Common;
 using Obmerio.Core.ViewModels;
 using Obmerio.Wpf.Abstractions.Helpers;

@@ -9,7 +9,6 @@ using Obmerio.Core.Extensions;
 using Obmerio.Importing.Abstractions;
 using Obmerio.Importing.Csv;
 using Obmerio.Importing.Entities;
-using Obmerio.Importing.Logging;
 using Obmerio.Importing.Mapping;
 using Obmerio.Importing.Runners;
 using Obmerio.Importing.Execution;

@@ -14,7 +14,7 @@ namespace Obmerio.ZalnoRen.Lite.EInvoice.Application.DocumentNumberDefinitions;
 
 public class EInvoiceDocumentNumberDefinitionAppService<TCreateDto, TUpdateDto, TListDto>(
     IEInvoiceDocumentNumberDefinitionRepository repository)
-    : IEInvoiceDocumentNumberDefinitionAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+    : IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
     where TCreateDto : Obmerio.Core.Dtos.ValidatableDto<Guid>, new()
     where TUpdateDto : Obmerio.Core.Dtos.ValidatableDto<Guid>, new()
     where TListDto : Obmerio.Core.Dtos.ValidatableDto<Guid>, new()

@@ -15,7 +15,7 @@ namespace Obmerio.ZalnoRen.Lite.EInvoice.Application.Records;
 /// Generic over the three screen DTO shapes; every read and write goes through EInvoiceRecord and
 /// is mapped to or from a freshly constructed DTO, so each DTO needs a parameterless constructor.
 /// </summary>
-public class EInvoiceRecordAppService<TCreateDto, TUpdateDto, TListDto> : IEInvoiceRecordAppService<TCreateDto, TUpdateDto, TListDto, Guid> where TCreateDto : ValidatableDto<Guid>, new() where TUpdateDto : ValidatableDto<Guid>, new() where TListDto : ValidatableDto<Guid>, new()
+public class EInvoiceRecordAppService<TCreateDto, TUpdateDto, TListDto> : IAppService<TCreateDto, TUpdateDto, TListDto, Guid> where TCreateDto : ValidatableDto<Guid>, new() where TUpdateDto : ValidatableDto<Guid>, new() where TListDto : ValidatableDto<Guid>, new()
 {
     private readonly IEInvoiceRepository _repository;
     public EInvoiceRecordAppService(IEInvoiceRepository repository)

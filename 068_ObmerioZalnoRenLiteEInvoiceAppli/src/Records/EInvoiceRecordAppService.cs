@@ -1,4 +1,3 @@
-using Obmerio.Abstractions.Model;
 using Obmerio.Core.Data;
 using Obmerio.Core.Extensions;
 using Obmerio.ZalnoRen.Lite.EInvoice.Application.Contracts.Records;

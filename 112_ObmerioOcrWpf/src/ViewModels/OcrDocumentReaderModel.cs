@@ -41,4 +41,9 @@ public sealed class OcrDocumentReaderModel : BindableBase
     public bool IsBusy { get => isBusy; set => SetProperty(ref isBusy, value); }
     public dynamic ResultObject { get => resultObject; set => SetProperty(ref resultObject, value); }
     public OcrSettingsModel OcrSettings { get => ocrSettings; set => SetProperty(ref ocrSettings, value); }
+
+    /// <summary>
+    /// Writes the failure to the debug output.
+    /// </summary>
+    public void Debug_WriteException(Exception exception) => System.Diagnostics.Debug.WriteLine(exception);
 }

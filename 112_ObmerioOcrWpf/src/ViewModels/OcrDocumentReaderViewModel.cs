@@ -5,8 +5,8 @@ using DevExpress.Mvvm;
 using Microsoft.Win32;
 
 using Obmerio.Core.Common;
-using Obmerio.Imaging.Wpf.Helpers;
-using Obmerio.Imaging.Wpf.ViewModels;
+using Obmerio.Wpf.Helpers;
+using Obmerio.Wpf.ViewModels;
 using Obmerio.Ocr.Common;
 using Obmerio.Ocr.Models;
 using Obmerio.Ocr.Services;
@@ -135,17 +135,7 @@ public sealed class OcrDocumentReaderViewModel : SimpleViewModel<OcrDocumentRead
             // ConfigureAwait(false) lets the rest run off the UI thread, so the model updates
             // after it rely on the binding layer to marshal changes.
             OcrInput input = await CreateInputAsync().ConfigureAwait(false);
-            // Every engine option is copied from the current settings at the moment of the call.
-            OcrProcessingResult<OcrDocument> result = await documentOcrService.ParseAsync(input, T("OcrDocumentReader_OpeningPath", "Opening path"),OcrDocumentClassifierSelection.Parse(Model.DocumentType), default, new()
-            {
-                ModelType = Model.OcrSettings.PaddleModelProfile,
-                Classify180 = Model.OcrSettings.Enable180Classification,
-                AllowRotate90 = Model.OcrSettings.AllowRotateDetection,
-                EnableRegionOcr = Model.OcrSettings.EnableRegionOcr,
-                PreprocessingScaleFactor = Model.OcrSettings.PreprocessingScaleFactor,
-                EnableOpenCvPreprocessing = Model.OcrSettings.EnableOpenCvPreprocessing,
-                EnableDebugArtifacts = Model.OcrSettings.EnableDebugArtifacts
-            });
+            OcrProcessingResult<OcrDocument> result = await documentOcrService.ProcessAsync(input, Model.DocumentType);
 
             Model.RecognizedText = result.TextResult.Text;
             Model.ResultJson = result.Document.ToJson();
@@ -156,9 +146,9 @@ public sealed class OcrDocumentReaderViewModel : SimpleViewModel<OcrDocumentRead
         {
             // Falls back to a message box when no error reporting service is available; the status
             // line always shows the message.
-            IErrorReportingService service = GetService<IErrorReportingService>();
+            IErrorReportingService service = HostManager.GetService<IErrorReportingService>();
             if (service == null)
-                MsgBox.Error(ex.Message);
+                Msg.Error(ex.Message);
             else
                 service.ReportError(ex);
 

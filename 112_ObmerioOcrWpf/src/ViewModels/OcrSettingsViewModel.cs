@@ -86,18 +86,18 @@ public sealed class OcrSettingsViewModel : SimpleViewModel<OcrSettingsModel>, IS
         // label.
         return model switch
         {
-            PaddleOcrModelProfile.Latin => "Latin V5",
-            PaddleOcrModelProfile.English => "English V5",
-            PaddleOcrModelProfile.Chinese => "Chinese V5",
-            PaddleOcrModelProfile.Korean => "Korean V5",
-            PaddleOcrModelProfile.EastSlavic => "East Slavic V5",
-            PaddleOcrModelProfile.Thai => "Thai V5",
-            PaddleOcrModelProfile.Greek => "Greek V5",
-            PaddleOcrModelProfile.Cyrillic => "Cyrillic V5",
-            PaddleOcrModelProfile.Arabic => "Arabic V5",
-            PaddleOcrModelProfile.Devanagari => "Devanagari V5",
-            PaddleOcrModelProfile.Telugu => "Telugu V5",
-            PaddleOcrModelProfile.Tamil => "Tamil V5",
+            PaddleOcrModelProfile.LatinV5 => "Latin V5",
+            PaddleOcrModelProfile.EnglishV5 => "English V5",
+            PaddleOcrModelProfile.ChineseV5 => "Chinese V5",
+            PaddleOcrModelProfile.KoreanV5 => "Korean V5",
+            PaddleOcrModelProfile.EastSlavicV5 => "East Slavic V5",
+            PaddleOcrModelProfile.ThaiV5 => "Thai V5",
+            PaddleOcrModelProfile.GreekV5 => "Greek V5",
+            PaddleOcrModelProfile.CyrillicV5 => "Cyrillic V5",
+            PaddleOcrModelProfile.ArabicV5 => "Arabic V5",
+            PaddleOcrModelProfile.DevanagariV5 => "Devanagari V5",
+            PaddleOcrModelProfile.TeluguV5 => "Telugu V5",
+            PaddleOcrModelProfile.TamilV5 => "Tamil V5",
             _ => model.ToString()
         };
     }

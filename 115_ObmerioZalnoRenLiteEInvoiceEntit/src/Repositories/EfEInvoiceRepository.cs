@@ -72,7 +72,7 @@ public class EfEInvoiceRepository : ZalnoRenRepository<EInvoiceRecord, Guid>, IE
         var validationResponse = await ValidateRecordCanBeModifiedAsync(id);
         if (!validationResponse.TryGetData())
         {
-            return ServiceResponseBuilder.FromResult(validationResponse, false);
+            return ServiceResponseBuilder.FromResult<bool>(validationResponse, false);
         }
 
         return await base.DeleteAsync(id, autoSave);
@@ -80,11 +80,12 @@ public class EfEInvoiceRepository : ZalnoRenRepository<EInvoiceRecord, Guid>, IE
 
     private async Task<ServiceResponse<bool>> ValidateRecordCanBeModifiedAsync(Guid id)
     {
-        var recordResponse = await GetByIdAsync(id);
+        // Reads the stored row: the tracked copy already holds the caller's unsaved changes.
+        var recordResponse = await ReadByIdAsync(id);
 
         if (!recordResponse.TryGetData(out var record))
         {
-            return ServiceResponseBuilder.FromResult(recordResponse, false);
+            return ServiceResponseBuilder.FromResult<bool>(recordResponse, false);
         }
 
         // A missing record passes validation, leaving the base method to decide what updating or

@@ -7,6 +7,10 @@ namespace Obmerio.ZalnoRen.Lite.EInvoice.Application.Contracts.Common
     {
         ServiceFailed = 0,
         ServiceSucceededGibUser = 1,
-        ServiceSucceededNotGibUser = 2
+        ServiceSucceededNotGibUser = 2,
+
+        // The names the result, the post-box client and the e-invoice service use for the same states.
+        ServiceError = ServiceFailed, Error = ServiceFailed, Unknown = ServiceFailed,
+        Active = ServiceSucceededGibUser, NotRegistered = ServiceSucceededNotGibUser
     }
 }

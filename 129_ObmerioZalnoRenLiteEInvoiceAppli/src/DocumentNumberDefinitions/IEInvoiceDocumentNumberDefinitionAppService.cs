@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 
 namespace Obmerio.ZalnoRen.Lite.EInvoice.Application.Contracts.DocumentNumberDefinitions
 {
-    public interface IEInvoiceDocumentNumberDefinitionAppService : IEInvoiceDocumentNumberDefinitionAppService<CreateEInvoiceDocumentNumberDefinitionInput, UpdateEInvoiceDocumentNumberDefinitionInput, EInvoiceDocumentNumberDefinitionDto, Guid>
+    public interface IEInvoiceDocumentNumberDefinitionAppService : IAppService<CreateEInvoiceDocumentNumberDefinitionInput, UpdateEInvoiceDocumentNumberDefinitionInput, EInvoiceDocumentNumberDefinitionDto, Guid>
     {
         Task<ServiceResponse<EInvoiceDocumentNumberDefinitionDto>> GetByDocumentTypeAsync(string documentType);
 

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 
 namespace Obmerio.ZalnoRen.Lite.EInvoice.Application.Contracts.Records
 {
-    public interface IEInvoiceRecordAppService : IEInvoiceRecordAppService<CreateEInvoiceRecordInput, UpdateEInvoiceRecordInput, EInvoiceRecordDto, Guid>
+    public interface IEInvoiceRecordAppService : IAppService<CreateEInvoiceRecordInput, UpdateEInvoiceRecordInput, EInvoiceRecordDto, Guid>
     {
         Task<ServiceResponse<EInvoiceRecordDto>> GetByInvoiceIdAsync(Guid invoiceId);
 

@@ -170,7 +170,7 @@ public class LoggingSettingsViewModel : SimpleViewModel<LoggingSettingsModel>, I
         // the model.
         await Task.Run(() => CreateDiagnosticsPackageCore(zipPath, logDir, logCount, retentionDays, level, fileSizeLimitMb));
 
-        Logger.Information("Diagnostics package created: {ZipPath}", zipPath);
+        Serilog.Log.Information("Diagnostics package created: {ZipPath}", zipPath);
         // Recorded only after the zip succeeds; an exception leaves the previous timestamp.
         lastDiagnosticsPackageUtc = DateTime.UtcNow;
         RaisePropertyChanged(nameof(LastDiagnosticsPackageText));

@@ -129,6 +129,37 @@ public partial class SqlServerConnectionEditorViewModel : SimpleViewModel<SqlSer
     }
 
     public IAsyncCommand LoadDatabasesCommand { get; }
+    /// <summary>
+    /// Lists the server's databases over the current connection; the earlier selection is kept
+    /// when its name is still listed.
+    /// </summary>
+    public async Task OnLoadDatabasesCommand(object? o)
+    {
+        IsLoading = true;
+        try
+        {
+            var connectionString = GetConnectionString();
+            if (string.IsNullOrEmpty(connectionString))
+                return;
+
+            var factory = new GenericDbContextFactory(options => options.UseSqlServer(connectionString));
+            using var service = new SqlServerRawService(factory.CreateDbContext);
+            var databases = await service.GetDatabases();
+
+            var selected = Model.SelectedDatabase?.DatabaseName;
+            Model.Databases = [.. databases];
+            Model.SelectedDatabase = Model.Databases.FirstOrDefault(x => x.DatabaseName == selected);
+
+            Model.IsServerConnected = true;
+            SetConnectionString();
+            Connected?.Invoke(this, EventArgs.Empty);
+        }
+        finally
+        {
+            IsLoading = false;
+        }
+    }
+
     private bool CanLoadDatabases()
     {
         // Requires a server, and under SQL authentication also a user name and password.

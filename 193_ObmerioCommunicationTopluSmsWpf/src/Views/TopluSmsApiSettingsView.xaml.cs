@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 using Obmerio.Wpf.Abstractions.Controls;
-using Obmerio.Wpf.Abstractions.Resources;
 namespace Obmerio.Communication.TopluSms.Wpf.Views
 {
     public partial class TopluSmsApiSettingsView : SimpleView

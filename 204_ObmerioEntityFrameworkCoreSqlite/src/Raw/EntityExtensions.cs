@@ -226,9 +226,16 @@ namespace Obmerio.EntityFrameworkCore.Sqlite.Raw
                         parameter.DbType = DbType.Int64;
                         parameter.SqliteType = SqliteType.Integer;
                     }
+                    else if (typeName == "Guid")
+                    {
+                        // Upper-case text, as EF Core's SQLite provider stores and compares Guids.
+                        parameter.DbType = DbType.String;
+                        parameter.SqliteType = SqliteType.Text;
+                        parameter.Value = oValue == null ? DBNull.Value : oValue.ToString()!.ToUpperInvariant();
+                    }
                     else
                     {
-                        // Every other type, including string, Guid and enums, is bound as text via
+                        // Every other type, including string and enums, is bound as text via
                         // ToString().
                         parameter.DbType = DbType.String;
                         parameter.SqliteType = SqliteType.Text;

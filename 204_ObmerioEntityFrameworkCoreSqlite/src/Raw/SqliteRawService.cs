@@ -13,7 +13,7 @@ namespace Obmerio.EntityFrameworkCore.Sqlite.Raw
     /// <summary>
     /// SQLite raw SQL service (relational facade based)
     /// </summary>
-    public class SqliteRawService : GenericDataService
+    public partial class SqliteRawService : GenericDataService
     {
         public SqliteRawService(Func<DbContext> createDbContext)
             : base(createDbContext)

@@ -17,6 +17,7 @@ using System.Reflection;
 using Microsoft.Win32;
 using Obmerio.Protector.Enums;
 using Obmerio.Wpf.Abstractions.ViewModels;
+using LicenseManager = Obmerio.Protector.LicenseManager;
 
 namespace Obmerio.Licensing.Wpf.ViewModels;
 
@@ -172,7 +173,7 @@ public class LicenseManagementViewModel : SimpleViewModel<LicenseManagementModel
         {
             var viewService = HostManager.GetRequiredService<ISimpleViewService>();
             var model = BuildLicenseDetailsModel(item.FullPath);
-            _ = viewService.Show("License", model, true).GetAwaiter().GetResult();
+            viewService.Show("License", model, true).GetAwaiter().GetResult();
         }
         catch
         {
@@ -185,7 +186,7 @@ public class LicenseManagementViewModel : SimpleViewModel<LicenseManagementModel
         try
         {
             var viewService = HostManager.GetRequiredService<ISimpleViewService>();
-            _ = viewService.Show("NewLicenseRequest", true).GetAwaiter().GetResult();
+            viewService.Show("NewLicenseRequest", true).GetAwaiter().GetResult();
         }
         catch
         {

@@ -2,7 +2,6 @@ using DevExpress.Mvvm;
 using Microsoft.EntityFrameworkCore;
 using Npgsql;
 using Npgsql.EntityFrameworkCore.PostgreSQL.Infrastructure;
-using Obmerio.Abstractions.EntityFrameworkCore.Models;
 using Obmerio.Core.Common;
 using Obmerio.EntityFrameworkCore.Generic;
 using Obmerio.EntityFrameworkCore.PostgreSql.Raw;
@@ -92,9 +91,9 @@ public class PostgreSqlConnectionEditorViewModel : SimpleViewModel<PostgreSqlCon
 				options.UseNpgsql(connectionString);
 			};
 
-			GenericDbContextFactory factory = new GenericDbContextFactory();
-			PostgreSqlRawService service = new PostgreSqlRawService(factory, onOptionsBuilding);
-			List<PostgreSqlDatabaseInfo> databases = await service.GetDatabasesAsync();
+			GenericDbContextFactory factory = new GenericDbContextFactory(onOptionsBuilding);
+			PostgreSqlRawService service = new PostgreSqlRawService(factory.CreateDbContext);
+			List<PostgreSqlDatabaseInfo> databases = await service.GetDatabases();
 
 			Model.Databases.Clear();
 			foreach (PostgreSqlDatabaseInfo database in databases)

@@ -16,7 +16,7 @@ namespace Obmerio.Communication.Telegram.Wpf.ViewModels;
 ///   <item><c>TelegramIsActive</c>           — whether the Telegram integration is active</item>
 /// </list>
 /// </summary>
-public class TelegramApiSettingsViewModel: SimpleViewModel<TelegramApiSettingsModel>
+public class TelegramApiSettingsViewModel: SimpleViewModel<TelegramApiOptionsModel>
 {
     /// <summary>
     /// Remembers the items from the last load by exact, case-sensitive name so a save can reuse
@@ -31,7 +31,7 @@ public class TelegramApiSettingsViewModel: SimpleViewModel<TelegramApiSettingsMo
 
     public TelegramApiSettingsViewModel()
     {
-        Model = new TelegramApiSettingsModel();
+        Model = new TelegramApiOptionsModel();
         TitleResourceKey = "TelegramApi";
         SimpleDialogOptions = new DialogOptions
         {

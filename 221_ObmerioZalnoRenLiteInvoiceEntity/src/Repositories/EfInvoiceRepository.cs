@@ -314,6 +314,14 @@ public class EfInvoiceRepository : IInvoiceRepository
             detail.ProductGroupDescription = product.ProductGroupId.HasValue && productGroups.TryGetValue(product.ProductGroupId.Value, out var productGroup)
                 ? productGroup.GroupName
                 : null;
+            detail.ProductGroupName = detail.ProductGroupDescription;
+            detail.ProductName = product.ProductName;
+            detail.ShortName = product.ShortName;
+            detail.ProductCode = product.ProductCode;
+            detail.Remark1 = product.Remark1;
+            detail.Remark2 = product.Remark2;
+            detail.SpecialCode1 = product.SpecialCode1;
+            detail.SpecialCode2 = product.SpecialCode2;
         }
     }
 
