@@ -41,6 +41,12 @@ public class ZalnoRenLiteWpfModule : Module
             .As<IMessageService>()
             .SingleInstance();
 
+        // Message boxes asked for through DevExpress' IMessageBoxService (invoice, retail sales) are
+        // shown by the themed message box service.
+        builder.RegisterType<DevExpress.Mvvm.UI.DXMessageBoxService>()
+            .As<DevExpress.Mvvm.IMessageBoxService>()
+            .SingleInstance();
+
         builder.RegisterType<CurrentUser>()
             .As<ICurrentUser>()
             .SingleInstance();

@@ -1,5 +1,4 @@
 using Microsoft.Extensions.DependencyInjection;
-using Obmerio.Core.DataType;
 using Obmerio.ZalnoRen.Lite.Contact.Wpf.ViewModels;
 using Obmerio.ZalnoRen.Lite.Contact.Wpf.Views;
 using Obmerio.Wpf.Abstractions.Helpers;

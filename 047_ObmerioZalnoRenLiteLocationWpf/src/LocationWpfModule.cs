@@ -41,14 +41,14 @@ public class LocationWpfModule : Module
         Obmerio.Wpf.Abstractions.Helpers.DataTemplateHelper.RegisterDataTemplatesInCode(viewMappings);
 
         // Register to HostManager
-        Core.Common.HostManager.RegisterViewModel("AddProvince", typeof(AddProvinceViewModel));
-        Core.Common.HostManager.RegisterViewModel("EditProvince", typeof(EditProvinceViewModel));
+        Obmerio.Core.Common.HostManager.RegisterViewModel("AddProvince", typeof(AddProvinceViewModel));
+        Obmerio.Core.Common.HostManager.RegisterViewModel("EditProvince", typeof(EditProvinceViewModel));
         // These string keys are the names other code navigates by, so renaming one breaks any
         // caller that still uses the old name.
-        Core.Common.HostManager.RegisterViewModel("ListOfProvince", typeof(ListOfProvinceViewModel));
+        Obmerio.Core.Common.HostManager.RegisterViewModel("ListOfProvince", typeof(ListOfProvinceViewModel));
 
-        Core.Common.HostManager.RegisterViewModel("AddDistrict", typeof(AddDistrictViewModel));
-        Core.Common.HostManager.RegisterViewModel("EditDistrict", typeof(EditDistrictViewModel));
-        Core.Common.HostManager.RegisterViewModel("ListOfDistrict", typeof(ListOfDistrictViewModel));
+        Obmerio.Core.Common.HostManager.RegisterViewModel("AddDistrict", typeof(AddDistrictViewModel));
+        Obmerio.Core.Common.HostManager.RegisterViewModel("EditDistrict", typeof(EditDistrictViewModel));
+        Obmerio.Core.Common.HostManager.RegisterViewModel("ListOfDistrict", typeof(ListOfDistrictViewModel));
     }
 }

@@ -8,7 +8,6 @@ using Obmerio.Core.Common;
 using Obmerio.ZalnoRen.Lite.EInvoice.Application.Contracts.Records;
 using Obmerio.ZalnoRen.Lite.EInvoice.Application.Contracts.Services;
 using Obmerio.ZalnoRen.Lite.EInvoice.Application.Contracts.Common;
-using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Records;
 using Obmerio.Wpf.ViewModels;
 using Telerik.DataSource;
 
@@ -218,6 +217,8 @@ namespace Obmerio.ZalnoRen.Lite.EInvoice.Wpf.ViewModels
         }
 
         private bool CanExecuteRefreshStatus() => SelectedRecord != null;
+
+        private async void DateRangeFilter_Refresh(object? sender, EventArgs e) => await RefreshAsync();
         private void DateRangeFilter_PropertyChanged(object? s, System.ComponentModel.PropertyChangedEventArgs e)
         {
             if (e.PropertyName == nameof(SelectedRecord))

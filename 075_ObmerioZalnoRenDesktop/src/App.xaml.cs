@@ -1,3 +1,4 @@
+using Autofac;
 using CefSharp;
 using CefSharp.Wpf;
 using DevExpress.Utils;
@@ -44,6 +45,8 @@ using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Threading;
 
+using LicenseManager = Obmerio.Protector.LicenseManager;
+
 
 namespace Obmerio.ZalnoRen.Desktop;
 
@@ -65,11 +68,11 @@ public partial class App : Application
         HostManager.EntityAssemblyName = "Obmerio.ZalnoRen.Lite.Domain";
         AppInfo.Instance.Initialize(
             companyName: "Obmerio Software",
-            companyAlias: "Obmerio",
+            companyNamespace: "Obmerio",
             productName: "ZalnoRen",
             editionName: "Lite",
-            appName: "ZalnoRen.Lite",
-            appTitle: "Obmerio ZalnoRen Lite",
+            productNamespace: "ZalnoRen.Lite",
+            fullName: "Obmerio ZalnoRen Lite",
             supportedCultures: new[] { "en-US", "tr-TR", "az-Latn-AZ", "ar-SY" }
             );
         UserSettingsManager.Instance.Initialize(AppInfo.Instance, "settings.default.json");

@@ -59,7 +59,7 @@ public class ZalnoRenAppModule : Module
 
         builder
             .RegisterType<ViewModelFactory>()
-             .As<Wpf.ViewModels.Factories.IViewModelFactory>()
+             .As<Obmerio.Wpf.ViewModels.Factories.IViewModelFactory>()
              .InstancePerDependency();
 
         // The resolver is set only once the container is built, so DISource cannot resolve

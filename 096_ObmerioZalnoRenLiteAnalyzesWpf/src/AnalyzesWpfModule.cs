@@ -4,7 +4,6 @@ using Obmerio.ZalnoRen.Lite.Analyzes.Wpf.Views;
 using Obmerio.Core.Common;
 using Obmerio.Wpf.Abstractions.Helpers;
 using System;
-using Obmerio.Data.Abstractions;
 
 namespace Obmerio.ZalnoRen.Lite.Analyzes.Wpf
 {
@@ -20,7 +19,7 @@ namespace Obmerio.ZalnoRen.Lite.Analyzes.Wpf
             // Each pair links a view model type to the view shown for it.
             DataTemplateHelper.RegisterDataTemplatesInCode(
             [
-                new Tuple<Type, Type>(typeof(AnalyzesViewModel), typeof(Analyzes)),
+                new Tuple<Type, Type>(typeof(AnalyzesViewModel), typeof(Views.Analyzes)),
                 new Tuple<Type, Type>(typeof(ZReportsViewModel), typeof(ZReportsViewer))
             ]);
 

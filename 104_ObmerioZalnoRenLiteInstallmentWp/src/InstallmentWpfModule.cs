@@ -61,15 +61,15 @@ namespace Obmerio.ZalnoRen.Lite.Installment.Wpf
             // concrete type. It can only be reached as IOptionsViewModel or by the name
             // "InstallmentOptions".
             builder.RegisterType<InstallmentOptionsViewModel>()
-                .As<Core.ViewModels.IOptionsViewModel>()
-                .Named<Core.ViewModels.IOptionsViewModel>("InstallmentOptions")
+                .As<Obmerio.Core.ViewModels.IOptionsViewModel>()
+                .Named<Obmerio.Core.ViewModels.IOptionsViewModel>("InstallmentOptions")
                 .InstancePerDependency();
 
             // As with options, this is reachable only as ISettingsViewModel or by the name
             // "InstallmentSettings".
             builder.RegisterType<InstallmentSettingsViewModel>()
-                .As<Core.ViewModels.ISettingsViewModel>()
-                .Named<Core.ViewModels.ISettingsViewModel>("InstallmentSettings")
+                .As<Obmerio.Core.ViewModels.ISettingsViewModel>()
+                .Named<Obmerio.Core.ViewModels.ISettingsViewModel>("InstallmentSettings")
                 .InstancePerDependency();
 
             // Each tuple holds the view model type first and its view type second. All seventeen

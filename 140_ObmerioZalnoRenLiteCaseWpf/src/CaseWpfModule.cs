@@ -1,4 +1,3 @@
-using System.Reflection;
 using Autofac;
 using Obmerio.Core.Common;
 using Obmerio.ZalnoRen.Lite.Case.Wpf.ViewModels;

@@ -1,4 +1,5 @@
 using Autofac;
+using Obmerio.Core.Common;
 using Obmerio.ZalnoRen.Lite.FileStore.Wpf.ViewModels;
 using Obmerio.ZalnoRen.Lite.FileStore.Wpf.Views;
 using Obmerio.Wpf.Abstractions.Helpers;
@@ -35,11 +36,11 @@ public class FileStoreWpfModule : Module
         DataTemplateHelper.RegisterDataTemplatesInCode(dataTemplates);
         // The string keys are the names the host uses to open these screens, so renaming one
         // breaks every caller that opens the screen by that name.
-        Core.Common.HostManager.RegisterViewModel("AddFile", typeof(AddFileViewModel));
-        Core.Common.HostManager.RegisterViewModel("EditFile", typeof(EditFileViewModel));
-        Core.Common.HostManager.RegisterViewModel("ListOfFile", typeof(ListOfFileViewModel));
-        Core.Common.HostManager.RegisterViewModel("AddFileGroup", typeof(AddFileGroupViewModel));
-        Core.Common.HostManager.RegisterViewModel("EditFileGroup", typeof(EditFileGroupViewModel));
-        Core.Common.HostManager.RegisterViewModel("ListOfFileGroup", typeof(ListOfFileGroupViewModel));
+        HostManager.RegisterViewModel("AddFile", typeof(AddFileViewModel));
+        HostManager.RegisterViewModel("EditFile", typeof(EditFileViewModel));
+        HostManager.RegisterViewModel("ListOfFile", typeof(ListOfFileViewModel));
+        HostManager.RegisterViewModel("AddFileGroup", typeof(AddFileGroupViewModel));
+        HostManager.RegisterViewModel("EditFileGroup", typeof(EditFileGroupViewModel));
+        HostManager.RegisterViewModel("ListOfFileGroup", typeof(ListOfFileGroupViewModel));
     }
 }

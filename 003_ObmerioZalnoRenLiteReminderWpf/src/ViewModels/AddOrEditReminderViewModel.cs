@@ -6,7 +6,7 @@ using Obmerio.Wpf.ViewModels;
 
 namespace Obmerio.ZalnoRen.Lite.Reminder.Wpf.ViewModels;
 
-public class AddOrEditReminderViewModel : AddOrEditViewModel<ReminderEntity, int, AddOrEditReminderDto, IReminderDataService>
+public class AddOrEditReminderViewModel : AddOrEditViewModel<ReminderEntity, Guid, AddOrEditReminderDto, IReminderDataService>
 {
     public AddOrEditReminderViewModel(IReminderDataService dataService) : base(dataService)
     {
@@ -14,7 +14,7 @@ public class AddOrEditReminderViewModel : AddOrEditViewModel<ReminderEntity, int
         // exactly, including the spelling Dublicate.
         AddNewTitleResourceKey = "Reminder_AddNewTitle";
         EditTitleResourceKey = "Reminder_EditTitle";
-        DublicateTitleResourceKey = "Reminder_DublicateTitle";
+        DuplicateTitleResourceKey = "Reminder_DublicateTitle";
 
         // Edit and create use separate option objects with equal values, so resizing one dialog
         // leaves the other unchanged.

@@ -1,5 +1,6 @@
 using Obmerio.ZalnoRen.Lite.Reminder.Application.Contracts.Reminders;
 using DevExpress.Mvvm;
+using Obmerio.Wpf.Helpers;
 using Obmerio.Wpf.ViewModels;
 using Obmerio.Core.Common;
 using Telerik.DataSource;
@@ -8,6 +9,18 @@ namespace Obmerio.ZalnoRen.Lite.Reminder.Wpf.ViewModels;
 
 public class ListOfReminderViewModel : ListOfViewModel<Guid, CreateReminderInput, UpdateReminderInput, ReminderDto, IReminderAppService>
 {
+    public ListOfReminderViewModel(IReminderAppService dataService) : base(dataService)
+    {
+        ListTitleResourceKey = "Reminder_ListTitle";
+        AddViewName = nameof(Views.AddReminder);
+        EditViewName = nameof(Views.EditReminder);
+        DuplicateViewName = nameof(Views.AddReminder);
+        EntityQuickFilterFields = ["Remark"];
+        EditInvoice = new AsyncCommand(OnEditInvoice, CanEditInvoice);
+        DateRangeFilter = new DateRangeFilterViewModel("RemindingDate", true);
+        DateRangeFilter.Refresh += async (s, e) => await RefreshAsync();
+    }
+
     public DateRangeFilterViewModel DateRangeFilter{ get;set; }
     
     public IAsyncCommand EditInvoice { get; }
@@ -20,7 +33,7 @@ public class ListOfReminderViewModel : ListOfViewModel<Guid, CreateReminderInput
 
     private async Task OnEditInvoice()
     {
-        await dialogService.ShowEditDocumentFormAsync(SelectedRecord!.TransactionId!.Value);
+        await AppCommands.ShowEditView("AddOrEditInvoice", SelectedRecord!.TransactionId!.Value);
     }
     
     protected override async Task OnEntityFilter()

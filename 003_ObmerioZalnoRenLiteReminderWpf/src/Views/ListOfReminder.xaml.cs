@@ -2,7 +2,6 @@ using DevExpress.Data;
 using DevExpress.Xpf.Grid;
 using Obmerio.ZalnoRen.Lite.Reminder.Application.Contracts.Reminders;
 using Obmerio.Wpf.Abstractions.Controls;
-using Obmerio.Wpf.Resources;
 using System.Windows;
 
 namespace Obmerio.ZalnoRen.Lite.Reminder.Wpf.Views;

@@ -133,7 +133,7 @@ public class AdjustmentPropertiesViewModel : BindableBase
         var refreshed = await propertyDataService.GetByAdjustmentIdAsync(adjustmentId);
         // The failure is passed on as-is, and no upsert runs.
         if (!refreshed.TryGetData(out List<AdjustmentPropertyDto>? rows))
-            return ServiceResponseBuilder.FromResult<AdjustmentPropertyDto?>(refreshed);
+            return ServiceResponseBuilder.FromResult<AdjustmentPropertyDto?>(refreshed, null);
 
         // Blank-named rows are skipped, and when the server holds several rows with one name the
         // first wins and only that one is updated. Name matching is ordinal, so

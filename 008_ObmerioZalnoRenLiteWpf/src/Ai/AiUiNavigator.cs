@@ -140,9 +140,9 @@ public sealed class AiUiNavigator : IAiUiNavigator
             OpenCopy: (f, t, s, id, a) => AppCommands.ShowDuplicateView("AddCustomer", id)),
 
         ["AddOrEditInvoice"] = new(
-            OpenAdd: (f, t, s, a) => AppCommands.ShowCreateView("AddOrEditInvoice", setPreParameters: (m, mode) => SetInvoiceParametersAsync(a, new(), mode)),
+            OpenAdd: (f, t, s, a) => AppCommands.ShowCreateView("AddOrEditInvoice", onSetModelParameters: (m, mode) => SetInvoiceParametersAsync(a, new(), mode)),
             OpenEdit: (f, t, s, id, a) => AppCommands.ShowEditView("AddOrEditInvoice", id),
-            OpenCopy: (f, t, s, id, a) => AppCommands.ShowDuplicateView("AddOrEditInvoice", id, null, null, setPreParameters: (m, mode) => SetInvoiceParametersAsync(a, new(), mode))),
+            OpenCopy: (f, t, s, id, a) => AppCommands.ShowDuplicateView("AddOrEditInvoice", id, null, null, onSetModelParameters: (m, mode) => SetInvoiceParametersAsync(a, new(), mode))),
     };
 
     public async Task<bool> TryOpenAddOrEditAsync(

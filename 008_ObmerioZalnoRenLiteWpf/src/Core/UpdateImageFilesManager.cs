@@ -1,7 +1,8 @@
+using Obmerio.Core.Data;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using Obmerio.Imaging.Wpf.Helpers;
+using Obmerio.Wpf.Helpers;
 using Obmerio.ZalnoRen.Lite.Core.Services;
 using Obmerio.ZalnoRen.Lite.FileStore.EntityFrameworkCore.Repositories;
 using Telerik.DataSource;

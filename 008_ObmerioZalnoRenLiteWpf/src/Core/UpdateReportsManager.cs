@@ -1,3 +1,4 @@
+using Obmerio.Core.Data;
 using Obmerio.Core.Common;
 using Obmerio.ZalnoRen.Lite.Core.Services;
 using Obmerio.ZalnoRen.Lite.Domain.Shared;
@@ -202,7 +203,7 @@ public class UpdateReportsManager : IUpdateReportsManager, IExecuteAsync
                 return;
             }
 
-            var reportFiles = Obmerio.Core.Helpers.Extraction.ExtractZip(packagePath).ToArray();
+            (string FileName, byte[] Contents)[] reportFiles = Obmerio.Core.Helpers.Extraction.ExtractZip(packagePath).ToArray();
             // The publish time is null when the info file is missing, empty or has no PublishTime.
             // In that case the skip check cannot apply.
             var packagePublishTimeUtc = GetPackagePublishTimeUtc(reportFiles);
@@ -460,7 +461,7 @@ public class UpdateReportsManager : IUpdateReportsManager, IExecuteAsync
 
         await _packageInstallationHistory.SaveAsync(new PackageInstallationInfo(
             PackageCode: "GeneralReports",
-            PackageFileName: "Obmerio.ZalnoRen.Lite.General.Reports.zrpx",
+            FileName: "Obmerio.ZalnoRen.Lite.General.Reports.zrpx",
             InstalledAtUtc: installedAtUtc,
             PublishedAtUtc: packagePublishTimeUtc is null ? null : new DateTimeOffset(packagePublishTimeUtc.Value),
             DataTypes: ["ReportTemplates"]));

@@ -166,8 +166,7 @@ public sealed class ClippyAssistantService : IClippyAssistantService
         if (!IsCurrentSpeechRecognitionOperation(generation)) return;
 
         if (!settings.IsSpeechRecognitionEnabled ||
-            character is null ||
-            !character.IsInstalled)
+            character is null)
         {
             return;
         }
@@ -179,7 +178,7 @@ public sealed class ClippyAssistantService : IClippyAssistantService
             return;
         }
 
-        var languages = character.InstalledSpeechRecognitionLanguages;
+        var languages = ClippySpeechRecognitionProvider.GetAvailableLanguages(settings.SpeechRecognitionEngine);
         if (languages.Count == 0)
         {
             ShowSpeechRecognitionWarning("Clippy_SpeechRecognitionLanguagesRequired");
@@ -191,10 +190,9 @@ public sealed class ClippyAssistantService : IClippyAssistantService
         {
             Engine = settings.SpeechRecognitionEngine,
             CultureName = language.CultureName,
-            MicrophoneName = settings.SpeechRecognitionMicrophoneName,
-            AzureSubscriptionKey = settings.AzureSpeechSubscriptionKey,
-            AzureRegion = settings.AzureSpeechRegion,
-            VoskModelPath = settings.VoskModelPath
+            MicrophoneDeviceNumber = settings.MicrophoneDeviceNumber,
+            AzureRegion = settings.SpeechRecognitionAzureRegion,
+            VoskModelPath = settings.SpeechRecognitionVoskModelPath
         };
 
         // If the running engine already has the same configuration, it is kept, even though
@@ -209,7 +207,7 @@ public sealed class ClippyAssistantService : IClippyAssistantService
 
         try
         {
-            await character.StartSpeechRecognitionAsync(requestedOptions, commands);
+            await character.StartSpeechRecognitionAsync(commands, requestedOptions);
             // A newer stop, close or update may have started while the engine was coming up. If
             // so, this engine is stopped and is not recorded, so no recognizer runs without an
             // owner.

@@ -2,7 +2,6 @@ using Obmerio.Core.Common;
 using Obmerio.Licensing.Wpf.ViewModels;
 using Obmerio.Protector;
 using Obmerio.Protector.Models;
-using Obmerio.Wpf.Abstractions.Validation;
 using Obmerio.Wpf.Abstractions.ViewModels;
 using Obmerio.Wpf.Helpers;
 using System;

@@ -120,11 +120,11 @@ public class AdjustmentViewModel : SimpleViewModel
             // These two call AppCommands directly, which is the same as the ShowSimpleView wrapper
             // with isDialog true.
             case "WarehouseStockBalance":
-                await AppCommands.ShowSimpleView("WarehouseStockBalance", true);
+                await AppCommands.ShowSimpleView("WarehouseStockBalance", isDialog: true);
                 break;
 
             case "WarehouseTransferHistory":
-                await AppCommands.ShowSimpleView("WarehouseTransferHistory", true);
+                await AppCommands.ShowSimpleView("WarehouseTransferHistory", isDialog: true);
                 break;
         }
     }
@@ -155,6 +155,6 @@ public class AdjustmentViewModel : SimpleViewModel
 
     public async Task ShowSimpleView(string viewName, bool isDialog)
     {
-        await AppCommands.ShowSimpleView(viewName, isDialog);
+        await AppCommands.ShowSimpleView(viewName, isDialog: isDialog);
     }
 }

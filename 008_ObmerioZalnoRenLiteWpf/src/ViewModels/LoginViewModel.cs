@@ -1,3 +1,4 @@
+using Obmerio.Core.Data;
 using DevExpress.Mvvm;
 
 using Obmerio.Core.Common;
@@ -15,7 +16,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 
-using static Obmerio.ZalnoRen.Lite.Identity.Domain.Shared.ZalnoRenLiteDomainIdentityErrorCodes;
 
 namespace Obmerio.ZalnoRen.Lite.Wpf.ViewModels;
 

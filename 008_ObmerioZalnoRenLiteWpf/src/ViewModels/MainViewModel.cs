@@ -2,14 +2,10 @@ using Autofac;
 using DevExpress.Mvvm;
 using NHotkey;
 using NHotkey.Wpf;
-using Obmerio.Contact.Domain.Repositories;
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
 using Obmerio.Core.ViewModels;
-using Obmerio.Data.Abstractions;
-using Obmerio.ZalnoRen.Wpf.Views;
 using Obmerio.Primitives;
-using Obmerio.Wpf.Abstractions.Collections;
 using Obmerio.Wpf.Abstractions.Services;
 using Obmerio.Wpf.Abstractions.ViewModels;
 using Obmerio.Wpf.Helpers;
@@ -21,7 +17,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using Obmerio.Wpf.Abstractions;
-using Obmerio.ZalnoRen.Contracts;
 using Obmerio.ZalnoRen.Lite.Contact.Wpf.ViewModels;
 using Obmerio.ZalnoRen.Lite.Note.Wpf.ViewModels;
 using Obmerio.ZalnoRen.Lite.Reminder.Wpf.ViewModels;
@@ -139,7 +134,7 @@ public class MainViewModel : LocalizableBase, IMainViewModel
         }
 
         // Check for updates
-        await UpdaterUtils.CheckForUpdatesAsync(L, UpdaterUtils.UpdateCheckTrigger.Startup);
+        await UpdaterUtils.CheckForUpdatesAsync(L, UpdaterUtils.UpdateCheckTrigger.Automatic);
 
         // Started without awaiting so startup is not held up; the method swallows its own errors,
         // so nothing unobserved escapes.

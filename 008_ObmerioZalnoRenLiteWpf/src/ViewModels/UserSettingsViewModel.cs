@@ -7,18 +7,14 @@ using Obmerio.Clippy;
 using Obmerio.Clippy.Wpf.ViewModels;
 using Obmerio.Core.Common;
 using Obmerio.Core.Config;
-using Obmerio.Core.Services;
 using Obmerio.Core.ViewModels;
-using Obmerio.Devices.Scale.Wpf.Commands;
 using Obmerio.Devices.Scale.Wpf.ViewModels;
 using Obmerio.FiscalCashRegister.Abstractions;
 using Obmerio.FiscalCashRegister.Wpf.ViewModels;
 using Obmerio.Generic.Ai.Settings;
-using Obmerio.ZalnoRen.Lite.Application.Contracts;
 using Obmerio.ZalnoRen.Lite.Core;
 using Obmerio.ZalnoRen.Lite.Core.Services;
 using Obmerio.ZalnoRen.Lite.Core.Settings;
-using Obmerio.ZalnoRen.Lite.Identity.Application.Contracts.Roles;
 using Obmerio.ZalnoRen.Lite.Identity.Application.Contracts.Users;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.Installments;
 using Obmerio.ZalnoRen.Lite.Wpf.Services;
@@ -26,14 +22,9 @@ using Obmerio.ZalnoRen.Wpf.ViewModels;
 using Obmerio.PaymentGateway.Wpf.ViewModels;
 using Obmerio.Wpf.Abstractions.ViewModels;
 using Obmerio.Wpf.Common;
-using Obmerio.Wpf.Controls.Commands;
-using Obmerio.Wpf.Controls.Converters;
-using Obmerio.Wpf.Extensions;
 using Obmerio.Wpf.Helpers;
-using Obmerio.Wpf.Helpers.Converters;
 using Obmerio.Wpf.ViewModels;
 using Obmerio.Wpf.ViewModels.Factories;
-using Obmerio.Wpf.ViewModels.Settings;
 using Obmerio.Wpf.Windows;
 using System.Collections.Concurrent;
 using System.ComponentModel;
@@ -245,7 +236,7 @@ namespace Obmerio.ZalnoRen.Lite.Wpf.ViewModels
         /// </summary>
         private void UpdateSpeechRecognitionAvailability()
         {
-            IsSpeechRecognitionUnavailable = clippySettingsViewModel is not null && clippySettingsViewModel.Model.SpeechRecognitionEngine == ClippySpeechRecognitionEngine.Windows && clippySettingsViewModel.AvailableSpeechRecognitionLanguages.Count == 0;
+            IsSpeechRecognitionUnavailable = clippySettingsViewModel is not null && clippySettingsViewModel.Model.SpeechRecognitionEngine == ClippySpeechRecognitionEngine.WindowsSpeech && clippySettingsViewModel.AvailableSpeechRecognitionLanguages.Count == 0;
         }
 
         public async Task OnLoadImage()
@@ -289,7 +280,7 @@ namespace Obmerio.ZalnoRen.Lite.Wpf.ViewModels
             var title = L?["Settings_SavedTitle"] ?? "Ayarlar kaydedildi";
             if (!databaseChangeRequiresRestart)
             {
-                Msg.Alert(title, L?["Settings_SavedMessage"] ?? "Ayarlar başarıyla kaydedildi.", isModalWindow: true);
+                Msg.Alert(title, L?["Settings_SavedMessage"] ?? "Ayarlar başarıyla kaydedildi.");
                 return;
             }
 
@@ -305,7 +296,7 @@ namespace Obmerio.ZalnoRen.Lite.Wpf.ViewModels
                 await HostManager.GetRequiredService<IClippyAssistantService>().StopAsync();
                 Process.Start(System.Windows.Application.ResourceAssembly.Location);
                 System.Windows.Application.Current.Shutdown();
-            }, isModalWindow: true);
+            });
         }
 
         /// <summary>

@@ -2,14 +2,13 @@ using Obmerio.ZalnoRen.Lite.Contact.Application.Contracts.Dtos;
 using Obmerio.ZalnoRen.Lite.Contact.Domain.DataServices;
 using Obmerio.ZalnoRen.Lite.Contact.Domain.Entities;
 using Obmerio.Core.Common;
-using Obmerio.Core.Enum;
 using Obmerio.Wpf.ViewModels;
 
 namespace Obmerio.ZalnoRen.Lite.Contact.Wpf.ViewModels
 {
     public class AddOrEditContactViewModel :
         AddOrEditViewModel<ContactEntity,
-        int,
+        Guid,
         AddOrEditContactDto,
         IContactDataService>
     {
@@ -25,7 +24,7 @@ namespace Obmerio.ZalnoRen.Lite.Contact.Wpf.ViewModels
             EditTitleResourceKey = "Contact_EditTitle";
             // The keys name localized title resources and need to match the resource entries
             // spelled exactly as written here.
-            DublicateTitleResourceKey = "Contact_DublicateTitle";
+            DuplicateTitleResourceKey = "Contact_DublicateTitle";
 
             // Edit and create dialogs share the same large 360 by 340 size, so changing one
             // without the other makes them differ.

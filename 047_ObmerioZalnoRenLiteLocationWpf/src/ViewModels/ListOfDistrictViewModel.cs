@@ -6,7 +6,6 @@ using Obmerio.ZalnoRen.Lite.Location.Application.Contracts.Districts;
 using Obmerio.ZalnoRen.Lite.Location.Application.Contracts.Provinces;
 using Obmerio.ZalnoRen.Lite.Location.Wpf.Validators;
 using Obmerio.Wpf.ViewModels;
-using Obmerio.Wpf.ViewModels.Tabs;
 using System.Linq;
 using Telerik.DataSource;
 
@@ -22,7 +21,7 @@ namespace Obmerio.ZalnoRen.Lite.Location.Wpf.ViewModels
 
         private Guid? provinceId;
         private string districtStatu;
-        public Guid? ProvinceId => provinceId;
+        public Guid? ProvinceId { get => provinceId; set => provinceId = value; }
         public string DistrictStatu => districtStatu;
         public ListOfDistrictViewModel(IDistrictAppService dataService) : base(dataService)
         {

@@ -19,7 +19,7 @@ public class ListOfProvinceViewModel : ListOfViewModel<Guid, CreateProvinceInput
     public ListOfProvinceViewModel(IProvinceAppService dataService) : base(dataService)
     {
         DistrictListCommand=new AsyncCommand(OnDistrictListCommand);
-        ListTitleResourceKey=nameof(Strings.Province_ListTitle);
+        ListTitleResourceKey="Province_ListTitle";
         EditViewName="EditProvince";
         AddViewName="AddProvince";
         DuplicateViewName="AddProvince";
@@ -45,7 +45,7 @@ public class ListOfProvinceViewModel : ListOfViewModel<Guid, CreateProvinceInput
         // open.
         if (SelectedRecord is null)
         {
-            OnNotify(L[nameof(Strings.SelectRecordForDetailsMessage)],MessageTypes.Warning);
+            OnNotify(L["SelectRecordForDetailsMessage"],MessageTypes.Warning);
             return;
         }
         Action<ListOfDistrictViewModel> options = (options) =>

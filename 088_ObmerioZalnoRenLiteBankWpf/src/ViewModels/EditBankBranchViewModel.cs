@@ -1,3 +1,4 @@
+using FluentValidation;
 using Obmerio.Core.Dtos;
 using Obmerio.ZalnoRen.Lite.Bank.Application.Contracts.Branches;
 using Obmerio.ZalnoRen.Lite.Bank.Wpf.Validators;
@@ -18,8 +19,8 @@ public class EditBankBranchViewModel :
         EditTitleResourceKey = "BankBranch_EditTitle";
         DuplicateTitleResourceKey = "BankBranch_DuplicateTitle";
 
-        EditDialogOptions = new() { Size = Core.Common.DialogSize.ExtraLarge, Height = 460, Width = 560 };
-        CreateDialogOptions = new() { Size = Core.Common.DialogSize.ExtraLarge, Height = 460, Width = 560 };
+        EditDialogOptions = new() { Size = Obmerio.Core.Common.DialogSize.ExtraLarge, Height = 460, Width = 560 };
+        CreateDialogOptions = new() { Size = Obmerio.Core.Common.DialogSize.ExtraLarge, Height = 460, Width = 560 };
     }
 
     private BankBranchValidator bankBranchValidator => new BankBranchValidator();

@@ -20,7 +20,7 @@ public class EditBankTransactionViewModel :
         DuplicateTitleResourceKey = "BankTransaction_DuplicateTitle";
 
         // Edit and create dialogs share one size, so change both together.
-        EditDialogOptions = new() { Size = Core.Common.DialogSize.ExtraLarge, Height = 560, Width = 760 };
-        CreateDialogOptions = new() { Size = Core.Common.DialogSize.ExtraLarge, Height = 560, Width = 760 };
+        EditDialogOptions = new() { Size = Obmerio.Core.Common.DialogSize.ExtraLarge, Height = 560, Width = 760 };
+        CreateDialogOptions = new() { Size = Obmerio.Core.Common.DialogSize.ExtraLarge, Height = 560, Width = 760 };
     }
 }

@@ -1,3 +1,4 @@
+using FluentValidation;
 using Obmerio.Core.Dtos;
 using Obmerio.ZalnoRen.Lite.Bank.Application.Contracts.Transfers;
 using Obmerio.ZalnoRen.Lite.Bank.Wpf.Validators;
@@ -19,8 +20,8 @@ public class EditBankTransferViewModel :
         EditTitleResourceKey = "BankTransfer_EditTitle";
         DuplicateTitleResourceKey = "BankTransfer_DuplicateTitle";
 
-        EditDialogOptions = new() { Size = Core.Common.DialogSize.ExtraLarge, Height = 420, Width = 720 };
-        CreateDialogOptions = new() { Size = Core.Common.DialogSize.ExtraLarge, Height = 420, Width = 720 };
+        EditDialogOptions = new() { Size = Obmerio.Core.Common.DialogSize.ExtraLarge, Height = 420, Width = 720 };
+        CreateDialogOptions = new() { Size = Obmerio.Core.Common.DialogSize.ExtraLarge, Height = 420, Width = 720 };
     }
 
     /// <summary>

@@ -1,3 +1,4 @@
+using FluentValidation;
 using Obmerio.Core.Dtos;
 using Obmerio.ZalnoRen.Lite.Bank.Application.Contracts.Banks;
 using Obmerio.ZalnoRen.Lite.Bank.Wpf.Validators;
@@ -18,8 +19,8 @@ public class EditBankViewModel :
         EditTitleResourceKey = "Bank_EditTitle";
         DuplicateTitleResourceKey = "Bank_DuplicateTitle";
 
-        EditDialogOptions = new() { Size = Core.Common.DialogSize.ExtraLarge, Height = 360, Width = 520 };
-        CreateDialogOptions = new() { Size = Core.Common.DialogSize.ExtraLarge, Height = 360, Width = 520 };
+        EditDialogOptions = new() { Size = Obmerio.Core.Common.DialogSize.ExtraLarge, Height = 360, Width = 520 };
+        CreateDialogOptions = new() { Size = Obmerio.Core.Common.DialogSize.ExtraLarge, Height = 360, Width = 520 };
     }
 
     private BankValidator bankValidator => new BankValidator();

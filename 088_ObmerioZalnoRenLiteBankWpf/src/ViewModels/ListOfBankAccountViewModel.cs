@@ -5,10 +5,10 @@ using Obmerio.Core.Data;
 using Obmerio.Core.Dtos;
 using Obmerio.ZalnoRen.Lite.Bank.Application.Contracts.Accounts;
 using Obmerio.ZalnoRen.Lite.Bank.Wpf.Validators;
+using Obmerio.ZalnoRen.Lite.Bank.Wpf.Views;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Common;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Files;
 using Obmerio.ZalnoRen.Reports.Reports;
-using Obmerio.Wpf.Abstractions.Common;
 using Obmerio.Wpf.Abstractions.Settings;
 using Obmerio.Wpf.Helpers;
 using Obmerio.Wpf.ViewModels;
@@ -22,10 +22,10 @@ public class ListOfBankAccountViewModel : ListOfViewModel<Guid, CreateBankAccoun
     #region Parameters
 
     private Guid? bankId;
-    public Guid? BankId => bankId;
+    public Guid? BankId { get => bankId; set => bankId = value; }
 
     private Guid? bankBranchId;
-    public Guid? BankBranchId => bankBranchId;
+    public Guid? BankBranchId { get => bankBranchId; set => bankBranchId = value; }
 
     private string? accountTypeCode;
     public string? AccountTypeCode => accountTypeCode;
@@ -270,7 +270,7 @@ public class ListOfBankAccountViewModel : ListOfViewModel<Guid, CreateBankAccoun
 
         if (string.IsNullOrWhiteSpace(reportName))
         {
-            reportName = nameof(BankAccountStatement);
+            reportName = "BankAccountStatement";
         }
 
         IFileAppService fileAppService = HostManager.GetRequiredService<IFileAppService>();

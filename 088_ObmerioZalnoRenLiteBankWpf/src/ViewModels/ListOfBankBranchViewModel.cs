@@ -5,9 +5,9 @@ using Obmerio.ZalnoRen.Lite.Bank.Application.Contracts.Banks;
 using Obmerio.ZalnoRen.Lite.Bank.Application.Contracts.Branches;
 using Obmerio.Wpf.Abstractions.Settings;
 using Obmerio.Wpf.Helpers;
-using Obmerio.Wpf.Models;
 using Obmerio.Wpf.ViewModels;
 using Telerik.DataSource;
+using BankBranchDto = Obmerio.ZalnoRen.Lite.Bank.Application.Contracts.Branches.BankBranchDto;
 
 namespace Obmerio.ZalnoRen.Lite.Bank.Wpf.ViewModels;
 
@@ -16,7 +16,7 @@ public class ListOfBankBranchViewModel : ListOfViewModel<Guid, CreateBankBranchI
     private Guid? bankId;
     private string? bankBranchStatu;
     public IAsyncCommand BankAccountListCommand { get; }
-    public Guid? BankId => bankId;
+    public Guid? BankId { get => bankId; set => bankId = value; }
     public string? BankBranchStatu => bankBranchStatu;
     public ListOfBankBranchViewModel(IBankBranchAppService dataService) : base(dataService)
     {
@@ -75,7 +75,7 @@ public class ListOfBankBranchViewModel : ListOfViewModel<Guid, CreateBankBranchI
             await item.InitializeAsync();
             // The cast assumes every row's ValidatorService is a ValidatorService<BankBranchDto>;
             // any other type gives null and the next line throws.
-            var validator = item.ValidatorService as Core.Dtos.ValidatorService<BankBranchDto>;
+            var validator = item.ValidatorService as Obmerio.Core.Dtos.ValidatorService<BankBranchDto>;
             // Uniqueness is checked per bank and passes the row's own Id, so a row is not counted
             // as a clash with itself.
             validator!.Validator.RuleFor(x => x)

@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using global::Obmerio.Core.Common;
 using global::Obmerio.Core.Data;
 using global::Obmerio.ZalnoRen.Lite.Bank.Application.Contracts.Transactions;
+using global::Obmerio.Wpf.Helpers;
 using global::Obmerio.Wpf.ViewModels;
 using Telerik.DataSource;
 
@@ -30,7 +31,7 @@ public class ListOfBankTransactionViewModel : ListOfViewModel<Guid, CreateBankTr
     private bool showUnreconciledOnly;
     private string? relatedEntityType;
 
-    public Guid? BankAccountId => this.bankAccountId;
+    public Guid? BankAccountId { get => this.bankAccountId; set => this.bankAccountId = value; }
 
     public bool ShowUnreconciledOnly => this.showUnreconciledOnly;
 
@@ -77,6 +78,37 @@ public class ListOfBankTransactionViewModel : ListOfViewModel<Guid, CreateBankTr
     public DevExpress.Mvvm.IAsyncCommand CancelTransactionCommand { get; }
 
     public DevExpress.Mvvm.IAsyncCommand ReverseTransactionCommand { get; }
+
+    public ListOfBankTransactionViewModel(IBankTransactionAppService dataService) : base(dataService)
+    {
+        this.CreateCurrentCollectionCommand = new DevExpress.Mvvm.AsyncCommand(() => this.OnCreateTransaction(this.OnSetCurrentCollectionParameters));
+        this.CreateCurrentPaymentCommand = new DevExpress.Mvvm.AsyncCommand(() => this.OnCreateTransaction(this.OnSetCurrentPaymentParameters));
+        this.CreateCashDepositCommand = new DevExpress.Mvvm.AsyncCommand(() => this.OnCreateTransaction(this.OnSetCashDepositParameters));
+        this.CreateCashWithdrawalCommand = new DevExpress.Mvvm.AsyncCommand(() => this.OnCreateTransaction(this.OnSetCashWithdrawalParameters));
+        this.CreatePosCollectionCommand = new DevExpress.Mvvm.AsyncCommand(() => this.OnCreateTransaction(this.OnSetPosCollectionParameters));
+        this.CreatePosBlockedReleaseCommand = new DevExpress.Mvvm.AsyncCommand(() => this.OnCreateTransaction(this.OnSetPosBlockedReleaseParameters));
+        this.OpenRelatedRecordCommand = new DevExpress.Mvvm.AsyncCommand(this.OnOpenRelatedRecordCommand, this.CanOpenRelatedRecordCommand);
+        this.MarkAsReconciledCommand = new DevExpress.Mvvm.AsyncCommand(this.OnMarkAsReconciledCommand, this.CanMarkAsReconciledCommand);
+        this.ClearReconciliationCommand = new DevExpress.Mvvm.AsyncCommand(this.OnClearReconciliationCommand, this.CanClearReconciliationCommand);
+        this.CancelTransactionCommand = new DevExpress.Mvvm.AsyncCommand(this.OnCancelTransactionCommand, this.CanCancelTransactionCommand);
+        this.ReverseTransactionCommand = new DevExpress.Mvvm.AsyncCommand(this.OnReverseTransactionCommand, this.CanReverseTransactionCommand);
+
+        this.ListTitleResourceKey = "BankTransaction_ListTitle";
+        this.AddViewName = "AddBankTransaction";
+        this.EditViewName = "EditBankTransaction";
+        this.DuplicateViewName = "AddBankTransaction";
+        this.ListDialogOptions = new DialogOptions { Size = DialogSize.XLarge, Height = 520, Width = 1000 };
+        this.EntityQuickFilterFields = ["TransactionNo", "StatementReferenceNo", "Description"];
+        // OnEntityFilter adds the date bounds itself, so the range only triggers a new read.
+        this.DateRangeFilter = new DateRangeFilterViewModel("TransactionDate", true);
+        this.DateRangeFilter.Refresh += async (s, e) => await this.RefreshAsync();
+    }
+
+    private Task OnCreateTransaction(Func<ExpandoObject, CrudViewMode, Task<ExpandoObject>> setParameters)
+        => AppCommands.ShowCreateView(this.AddViewName, this.RefreshAsync, null, setParameters);
+
+    private Task OnOpenRelatedRecordCommand()
+        => AppCommands.ShowEditView(this.GetRelatedRecordViewName()!, this.SelectedRecord!.RelatedEntityId!.Value, this.RefreshAsync);
 
     /// <summary>
     /// Each filter is added only when its field has a value, and blank or whitespace-only text

@@ -7,6 +7,7 @@ using Obmerio.ZalnoRen.Lite.Bank.Application.Contracts.Transactions;
 using Obmerio.ZalnoRen.Lite.Bank.Application.Contracts.Transfers;
 using Obmerio.ZalnoRen.Lite.Bank.Wpf.Validators;
 using Obmerio.Wpf.Abstractions.Settings;
+using Obmerio.Wpf.Helpers;
 using Obmerio.Wpf.ViewModels;
 
 namespace Obmerio.ZalnoRen.Lite.Bank.Wpf.ViewModels;
@@ -24,7 +25,7 @@ public partial class ListOfBankTransferViewModel : ListOfViewModel<Guid, CreateB
     /// <summary>
     /// Banka hesabı filtresi.
     /// </summary>
-    public Guid? BankAccountId => bankAccountId;
+    public Guid? BankAccountId { get => bankAccountId; set => bankAccountId = value; }
 
     /// <summary>
     /// Durum filtresi.
@@ -77,9 +78,9 @@ public partial class ListOfBankTransferViewModel : ListOfViewModel<Guid, CreateB
         AddViewName = "AddBankTransfer";
         EditViewName = "EditBankTransfer";
         DuplicateViewName = "AddBankTransfer";
-        ListDialogOptions = new Core.Common.DialogOptions
+        ListDialogOptions = new Obmerio.Core.Common.DialogOptions
         {
-            Size = Core.Common.DialogSize.XLarge,
+            Size = Obmerio.Core.Common.DialogSize.XLarge,
             Height = 520,
             Width = 1000
         };
@@ -88,7 +89,7 @@ public partial class ListOfBankTransferViewModel : ListOfViewModel<Guid, CreateB
 
         DateRangeFilter = new DateRangeFilterViewModel("TransferDate", true);
         // Changing the date range runs the filter again right away.
-        DateRangeFilter.Refresh += (s, e) => OnEntityFilter();
+        DateRangeFilter.Refresh += async (s, e) => await RefreshAsync();
     }
 
     /// <summary>
@@ -185,6 +186,12 @@ public partial class ListOfBankTransferViewModel : ListOfViewModel<Guid, CreateB
         return SelectedRecord?.TargetTransactionId != null && SelectedRecord.TargetTransactionId != Guid.Empty;
     }
 
+    private Task OnOpenSourceTransactionCommand()
+        => AppCommands.ShowEditView("EditBankTransaction", SelectedRecord!.SourceTransactionId!.Value, RefreshAsync);
+
+    private Task OnOpenTargetTransactionCommand()
+        => AppCommands.ShowEditView("EditBankTransaction", SelectedRecord!.TargetTransactionId!.Value, RefreshAsync);
+
 
     private bool CanCancelTransferCommand()
     {
@@ -195,7 +202,7 @@ public partial class ListOfBankTransferViewModel : ListOfViewModel<Guid, CreateB
     {
         if (SelectedRecord == null)
         {
-            OnNotify(L["SelectRecordForEditMessage"], Core.Common.MessageTypes.Warning);
+            OnNotify(L["SelectRecordForEditMessage"], Obmerio.Core.Common.MessageTypes.Warning);
             return;
         }
 
@@ -208,7 +215,7 @@ public partial class ListOfBankTransferViewModel : ListOfViewModel<Guid, CreateB
             return;
         }
 
-        OnNotify(L["SaveSuccessMessage"], Core.Common.MessageTypes.Success);
+        OnNotify(L["SaveSuccessMessage"], Obmerio.Core.Common.MessageTypes.Success);
         await RefreshAsync();
     }
 
@@ -222,7 +229,7 @@ public partial class ListOfBankTransferViewModel : ListOfViewModel<Guid, CreateB
     {
         if (SelectedRecord == null)
         {
-            OnNotify(L["SelectRecordForEditMessage"], Core.Common.MessageTypes.Warning);
+            OnNotify(L["SelectRecordForEditMessage"], Obmerio.Core.Common.MessageTypes.Warning);
             return;
         }
 
@@ -232,7 +239,7 @@ public partial class ListOfBankTransferViewModel : ListOfViewModel<Guid, CreateB
             return;
         }
 
-        OnNotify(L["SaveSuccessMessage"], Core.Common.MessageTypes.Success);
+        OnNotify(L["SaveSuccessMessage"], Obmerio.Core.Common.MessageTypes.Success);
         await RefreshAsync();
     }
 

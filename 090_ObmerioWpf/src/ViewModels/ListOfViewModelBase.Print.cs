@@ -11,7 +11,7 @@ public abstract partial class ListOfViewModelBase
     /// Like the export commands: the parameter is the StackPanel inside the Grid that holds the list's GridControl; the
     /// first grid found is shown in a print preview owned by the list's window.
     /// </summary>
-    private Task OnPrintPreview(object param)
+    protected virtual Task OnPrintPreview(object param)
     {
         var wp = param as StackPanel;
         var grid = wp.TryFindParent<Grid>().FindChildren<GridControl>().FirstOrDefault();

@@ -70,7 +70,7 @@ public class AnalyzesViewModel : ListOfViewModelBase
         // appear in the picker. The order of this list is the order shown to the user.
         List<CodeDisplayName<AnalyzeTypes>> reports = [];
 
-        reports.AddRange([AnalyzeTypes.StockStatus,
+        reports.AddRange(new[] { AnalyzeTypes.StockStatus,
                         AnalyzeTypes.ProductGroupSales,
                         AnalyzeTypes.ProductGroupBusinessAmountTotals,
                         AnalyzeTypes.ProductBrandSales,
@@ -87,7 +87,7 @@ public class AnalyzesViewModel : ListOfViewModelBase
                         AnalyzeTypes.DailySalesTrendAnalysis,
                         AnalyzeTypes.SalesReportAnalysis,
                         AnalyzeTypes.PurchaseReportAnalysis,
-                        AnalyzeTypes.ProductProfitMarginAnalysis]
+                        AnalyzeTypes.ProductProfitMarginAnalysis }
             .Where(HasAnalyzePermission)
             .Select(type => new CodeDisplayName<AnalyzeTypes>(type, GetAnalyzeDisplayName(type), true)));
 
@@ -202,19 +202,19 @@ public class AnalyzesViewModel : ListOfViewModelBase
             {
                 case AnalyzeTypes.StockStatus:
                     {
-                        columns.AddDataColumn(nameof(StockStatusRecord.ProductCode), hide: false);
-                        columns.AddDataColumn(nameof(StockStatusRecord.ProductName), hide: false);
-                        columns.AddDataColumn(nameof(StockStatusRecord.ProductGroupName), hide: false);
-                        columns.AddDataColumn(nameof(StockStatusRecord.ProductBrandName), hide: false);
-                        columns.AddDataColumn(nameof(StockStatusRecord.UnitTypeName), hide: false);
-                        columns.AddNumericColumn(nameof(StockStatusRecord.InputQuantity), hide: false);
-                        columns.AddNumericColumn(nameof(StockStatusRecord.OutputQuantity), hide: false);
-                        columns.AddNumericColumn(nameof(StockStatusRecord.BalanceQuantity), hide: false);
-                        columns.AddNumericColumn(nameof(StockStatusRecord.BuyPrice), hide: false);
-                        columns.AddNumericColumn(nameof(StockStatusRecord.Price1), hide: false);
-                        columns.AddNumericColumn(nameof(StockStatusRecord.TotalBuyAmountOfStock), hide: false);
-                        columns.AddNumericColumn(nameof(StockStatusRecord.TotalSellAmountOfStock), hide: false);
-                        columns.AddNumericColumn(nameof(StockStatusRecord.TotalBalanceAmountOfStock), hide: false);
+                        columns.AddDataColumn(nameof(StockStatusRecord.ProductCode), isHidden: false);
+                        columns.AddDataColumn(nameof(StockStatusRecord.ProductName), isHidden: false);
+                        columns.AddDataColumn(nameof(StockStatusRecord.ProductGroupName), isHidden: false);
+                        columns.AddDataColumn(nameof(StockStatusRecord.ProductBrandName), isHidden: false);
+                        columns.AddDataColumn(nameof(StockStatusRecord.UnitTypeName), isHidden: false);
+                        columns.AddNumericColumn(nameof(StockStatusRecord.InputQuantity), isHidden: false);
+                        columns.AddNumericColumn(nameof(StockStatusRecord.OutputQuantity), isHidden: false);
+                        columns.AddNumericColumn(nameof(StockStatusRecord.BalanceQuantity), isHidden: false);
+                        columns.AddNumericColumn(nameof(StockStatusRecord.BuyPrice), isHidden: false);
+                        columns.AddNumericColumn(nameof(StockStatusRecord.Price1), isHidden: false);
+                        columns.AddNumericColumn(nameof(StockStatusRecord.TotalBuyAmountOfStock), isHidden: false);
+                        columns.AddNumericColumn(nameof(StockStatusRecord.TotalSellAmountOfStock), isHidden: false);
+                        columns.AddNumericColumn(nameof(StockStatusRecord.TotalBalanceAmountOfStock), isHidden: false);
                         // Columns are published before the await, so the grid shows the new layout
                         // while the data loads.
                         OnPropertyChanged(nameof(Columns));
@@ -239,8 +239,8 @@ public class AnalyzesViewModel : ListOfViewModelBase
 
                 case AnalyzeTypes.ProductGroupSales:
                     {
-                        columns.AddDataColumn(nameof(ProductGroupTotals.ProductGroupName), hide: false);
-                        columns.AddNumericColumn(nameof(ProductGroupTotals.GroupTotal), hide: false);
+                        columns.AddDataColumn(nameof(ProductGroupTotals.ProductGroupName), isHidden: false);
+                        columns.AddNumericColumn(nameof(ProductGroupTotals.GroupTotal), isHidden: false);
                         OnPropertyChanged(nameof(Columns));
 
                         var response = await dataService.GetProductGroupTotalsAsync(startDate, endDate);
@@ -255,10 +255,10 @@ public class AnalyzesViewModel : ListOfViewModelBase
 
                 case AnalyzeTypes.ProductGroupBusinessAmountTotals:
                     {
-                        columns.AddDataColumn(nameof(ProductGroupBusinessAmountTotals.GroupName), hide: false);
-                        columns.AddDataColumn(nameof(ProductGroupBusinessAmountTotals.IsActive), hide: false);
-                        columns.AddNumericColumn(nameof(ProductGroupBusinessAmountTotals.BuyingAmount), hide: false);
-                        columns.AddNumericColumn(nameof(ProductGroupBusinessAmountTotals.SellingAmount), hide: false);
+                        columns.AddDataColumn(nameof(ProductGroupBusinessAmountTotals.GroupName), isHidden: false);
+                        columns.AddDataColumn(nameof(ProductGroupBusinessAmountTotals.IsActive), isHidden: false);
+                        columns.AddNumericColumn(nameof(ProductGroupBusinessAmountTotals.BuyingAmount), isHidden: false);
+                        columns.AddNumericColumn(nameof(ProductGroupBusinessAmountTotals.SellingAmount), isHidden: false);
                         OnPropertyChanged(nameof(Columns));
 
                         var response = await dataService.GetProductGroupBusinessAmountTotalsAsync(startDate, endDate);
@@ -273,10 +273,10 @@ public class AnalyzesViewModel : ListOfViewModelBase
 
                 case AnalyzeTypes.ProductBrandBusinessAmountTotals:
                     {
-                        columns.AddDataColumn(nameof(ProductBrandBusinessAmountTotals.BrandName), hide: false);
-                        columns.AddDataColumn(nameof(ProductBrandBusinessAmountTotals.IsActive), hide: false);
-                        columns.AddNumericColumn(nameof(ProductBrandBusinessAmountTotals.BuyingAmount), hide: false);
-                        columns.AddNumericColumn(nameof(ProductBrandBusinessAmountTotals.SellingAmount), hide: false);
+                        columns.AddDataColumn(nameof(ProductBrandBusinessAmountTotals.BrandName), isHidden: false);
+                        columns.AddDataColumn(nameof(ProductBrandBusinessAmountTotals.IsActive), isHidden: false);
+                        columns.AddNumericColumn(nameof(ProductBrandBusinessAmountTotals.BuyingAmount), isHidden: false);
+                        columns.AddNumericColumn(nameof(ProductBrandBusinessAmountTotals.SellingAmount), isHidden: false);
                         OnPropertyChanged(nameof(Columns));
 
                         var response = await dataService.GetProductBrandBusinessAmountTotalsAsync(startDate, endDate);
@@ -291,8 +291,8 @@ public class AnalyzesViewModel : ListOfViewModelBase
 
                 case AnalyzeTypes.ProductBrandSales:
                     {
-                        columns.AddDataColumn(nameof(ProductBrandTotals.ProductBrandName), hide: false);
-                        columns.AddNumericColumn(nameof(ProductBrandTotals.BrandTotal), hide: false);
+                        columns.AddDataColumn(nameof(ProductBrandTotals.ProductBrandName), isHidden: false);
+                        columns.AddNumericColumn(nameof(ProductBrandTotals.BrandTotal), isHidden: false);
                         OnPropertyChanged(nameof(Columns));
 
                         var response = await dataService.GetProductBrandTotalsAsync(startDate, endDate);
@@ -307,10 +307,10 @@ public class AnalyzesViewModel : ListOfViewModelBase
 
                 case AnalyzeTypes.ProductSales:
                     {
-                        columns.AddDataColumn(nameof(ProductTotals.ProductName), hide: false);
-                        columns.AddNumericColumn(nameof(ProductTotals.UnitPrice), hide: false);
-                        columns.AddNumericColumn(nameof(ProductTotals.TotalQuantity), hide: false);
-                        columns.AddNumericColumn(nameof(ProductTotals.TotalAmount), hide: false);
+                        columns.AddDataColumn(nameof(ProductTotals.ProductName), isHidden: false);
+                        columns.AddNumericColumn(nameof(ProductTotals.UnitPrice), isHidden: false);
+                        columns.AddNumericColumn(nameof(ProductTotals.TotalQuantity), isHidden: false);
+                        columns.AddNumericColumn(nameof(ProductTotals.TotalAmount), isHidden: false);
                         OnPropertyChanged(nameof(Columns));
 
                         var response = await dataService.GetProductTotalsAsync(startDate, endDate);
@@ -327,10 +327,10 @@ public class AnalyzesViewModel : ListOfViewModelBase
                     {
                         // Code columns such as TransactionType are added hidden. They stay
                         // available to the grid while only the localized name is visible.
-                        columns.AddDataColumn(nameof(CaseTransactionTypeTotalsDto.TransactionType), hide: true);
-                        columns.AddDataColumn(nameof(CaseTransactionTypeTotalsDto.TransactionTypeName), hide: false);
-                        columns.AddNumericColumn(nameof(CaseTransactionTypeTotalsDto.TotalDebt), hide: false);
-                        columns.AddNumericColumn(nameof(CaseTransactionTypeTotalsDto.TotalReceivable), hide: false);
+                        columns.AddDataColumn(nameof(CaseTransactionTypeTotalsDto.TransactionType), isHidden: true);
+                        columns.AddDataColumn(nameof(CaseTransactionTypeTotalsDto.TransactionTypeName), isHidden: false);
+                        columns.AddNumericColumn(nameof(CaseTransactionTypeTotalsDto.TotalDebt), isHidden: false);
+                        columns.AddNumericColumn(nameof(CaseTransactionTypeTotalsDto.TotalReceivable), isHidden: false);
                         OnPropertyChanged(nameof(Columns));
 
                         var response = await dataService.GetCaseTransactionTypeTotalsAsync(startDate, endDate);
@@ -345,12 +345,12 @@ public class AnalyzesViewModel : ListOfViewModelBase
 
                 case AnalyzeTypes.CustomerTotals:
                     {
-                        columns.AddDataColumn(nameof(CustomerTotalsDto.CustomerName), hide: false);
-                        columns.AddDataColumn(nameof(CustomerTotalsDto.ReceiptType), hide: true);
-                        columns.AddDataColumn(nameof(CustomerTotalsDto.ReceiptTypeName), hide: false);
-                        columns.AddDataColumn(nameof(CustomerTotalsDto.PaymentType), hide: true);
-                        columns.AddDataColumn(nameof(CustomerTotalsDto.PaymentTypeName), hide: false);
-                        columns.AddNumericColumn(nameof(CustomerTotalsDto.Total), hide: false);
+                        columns.AddDataColumn(nameof(CustomerTotalsDto.CustomerName), isHidden: false);
+                        columns.AddDataColumn(nameof(CustomerTotalsDto.ReceiptType), isHidden: true);
+                        columns.AddDataColumn(nameof(CustomerTotalsDto.ReceiptTypeName), isHidden: false);
+                        columns.AddDataColumn(nameof(CustomerTotalsDto.PaymentType), isHidden: true);
+                        columns.AddDataColumn(nameof(CustomerTotalsDto.PaymentTypeName), isHidden: false);
+                        columns.AddNumericColumn(nameof(CustomerTotalsDto.Total), isHidden: false);
                         OnPropertyChanged(nameof(Columns));
 
                         var response = await dataService.GetCustomerTotalsAsync(startDate, endDate);
@@ -365,11 +365,11 @@ public class AnalyzesViewModel : ListOfViewModelBase
 
                 case AnalyzeTypes.BusinessTotals:
                     {
-                        columns.AddDataColumn(nameof(BusinessTotalsDto.ReceiptType), hide: true);
-                        columns.AddDataColumn(nameof(BusinessTotalsDto.ReceiptTypeName), hide: false);
-                        columns.AddDataColumn(nameof(BusinessTotalsDto.PaymentType), hide: true);
-                        columns.AddDataColumn(nameof(BusinessTotalsDto.PaymentTypeName), hide: false);
-                        columns.AddNumericColumn(nameof(BusinessTotalsDto.Total), hide: false);
+                        columns.AddDataColumn(nameof(BusinessTotalsDto.ReceiptType), isHidden: true);
+                        columns.AddDataColumn(nameof(BusinessTotalsDto.ReceiptTypeName), isHidden: false);
+                        columns.AddDataColumn(nameof(BusinessTotalsDto.PaymentType), isHidden: true);
+                        columns.AddDataColumn(nameof(BusinessTotalsDto.PaymentTypeName), isHidden: false);
+                        columns.AddNumericColumn(nameof(BusinessTotalsDto.Total), isHidden: false);
                         OnPropertyChanged(nameof(Columns));
 
                         var response = await dataService.GetBusinessTotalsAsync(startDate, endDate);
@@ -384,23 +384,23 @@ public class AnalyzesViewModel : ListOfViewModelBase
 
                 case AnalyzeTypes.BankTransactions:
                     {
-                        columns.AddDataColumn(nameof(BankTransactionReport.AccountCode), hide: false);
-                        columns.AddDataColumn(nameof(BankTransactionReport.AccountName), hide: false);
-                        columns.AddDataColumn(nameof(BankTransactionReport.TransactionNo), hide: false);
-                        columns.AddDataColumn(nameof(BankTransactionReport.TransactionTypeCode), hide: false);
-                        columns.AddDataColumn(nameof(BankTransactionReport.DirectionCode), hide: false);
-                        columns.AddDataColumn(nameof(BankTransactionReport.StatusCode), hide: false);
-                        columns.AddDataColumn(nameof(BankTransactionReport.TransactionDate), hide: false);
-                        columns.AddDataColumn(nameof(BankTransactionReport.ValueDate), hide: false);
-                        columns.AddNumericColumn(nameof(BankTransactionReport.Amount), hide: false);
-                        columns.AddNumericColumn(nameof(BankTransactionReport.BankInput), hide: false);
-                        columns.AddNumericColumn(nameof(BankTransactionReport.BankOutput), hide: false);
-                        columns.AddNumericColumn(nameof(BankTransactionReport.BankBalance), hide: false);
-                        columns.AddDataColumn(nameof(BankTransactionReport.CurrencyType), hide: false);
-                        columns.AddDataColumn(nameof(BankTransactionReport.ReconciliationStatusCode), hide: false);
-                        columns.AddDataColumn(nameof(BankTransactionReport.StatementReferenceNo), hide: false);
-                        columns.AddDataColumn(nameof(BankTransactionReport.RelatedEntityType), hide: false);
-                        columns.AddDataColumn(nameof(BankTransactionReport.Description), hide: false);
+                        columns.AddDataColumn(nameof(BankTransactionReport.AccountCode), isHidden: false);
+                        columns.AddDataColumn(nameof(BankTransactionReport.AccountName), isHidden: false);
+                        columns.AddDataColumn(nameof(BankTransactionReport.TransactionNo), isHidden: false);
+                        columns.AddDataColumn(nameof(BankTransactionReport.TransactionTypeCode), isHidden: false);
+                        columns.AddDataColumn(nameof(BankTransactionReport.DirectionCode), isHidden: false);
+                        columns.AddDataColumn(nameof(BankTransactionReport.StatusCode), isHidden: false);
+                        columns.AddDataColumn(nameof(BankTransactionReport.TransactionDate), isHidden: false);
+                        columns.AddDataColumn(nameof(BankTransactionReport.ValueDate), isHidden: false);
+                        columns.AddNumericColumn(nameof(BankTransactionReport.Amount), isHidden: false);
+                        columns.AddNumericColumn(nameof(BankTransactionReport.BankInput), isHidden: false);
+                        columns.AddNumericColumn(nameof(BankTransactionReport.BankOutput), isHidden: false);
+                        columns.AddNumericColumn(nameof(BankTransactionReport.BankBalance), isHidden: false);
+                        columns.AddDataColumn(nameof(BankTransactionReport.CurrencyType), isHidden: false);
+                        columns.AddDataColumn(nameof(BankTransactionReport.ReconciliationStatusCode), isHidden: false);
+                        columns.AddDataColumn(nameof(BankTransactionReport.StatementReferenceNo), isHidden: false);
+                        columns.AddDataColumn(nameof(BankTransactionReport.RelatedEntityType), isHidden: false);
+                        columns.AddDataColumn(nameof(BankTransactionReport.Description), isHidden: false);
                         OnPropertyChanged(nameof(Columns));
 
                         var response = await dataService.GetBankTransactionReportAsync(startDate, endDate);
@@ -415,16 +415,16 @@ public class AnalyzesViewModel : ListOfViewModelBase
 
                 case AnalyzeTypes.BankAccountBalances:
                     {
-                        columns.AddDataColumn(nameof(BankAccountBalanceReport.AccountCode), hide: false);
-                        columns.AddDataColumn(nameof(BankAccountBalanceReport.AccountName), hide: false);
-                        columns.AddDataColumn(nameof(BankAccountBalanceReport.AccountTypeCode), hide: false);
-                        columns.AddDataColumn(nameof(BankAccountBalanceReport.CurrencyType), hide: false);
-                        columns.AddDataColumn(nameof(BankAccountBalanceReport.IBAN), hide: false);
-                        columns.AddDataColumn(nameof(BankAccountBalanceReport.AccountNo), hide: false);
-                        columns.AddNumericColumn(nameof(BankAccountBalanceReport.OpeningBalance), hide: false);
-                        columns.AddNumericColumn(nameof(BankAccountBalanceReport.PeriodInput), hide: false);
-                        columns.AddNumericColumn(nameof(BankAccountBalanceReport.PeriodOutput), hide: false);
-                        columns.AddNumericColumn(nameof(BankAccountBalanceReport.ClosingBalance), hide: false);
+                        columns.AddDataColumn(nameof(BankAccountBalanceReport.AccountCode), isHidden: false);
+                        columns.AddDataColumn(nameof(BankAccountBalanceReport.AccountName), isHidden: false);
+                        columns.AddDataColumn(nameof(BankAccountBalanceReport.AccountTypeCode), isHidden: false);
+                        columns.AddDataColumn(nameof(BankAccountBalanceReport.CurrencyType), isHidden: false);
+                        columns.AddDataColumn(nameof(BankAccountBalanceReport.IBAN), isHidden: false);
+                        columns.AddDataColumn(nameof(BankAccountBalanceReport.AccountNo), isHidden: false);
+                        columns.AddNumericColumn(nameof(BankAccountBalanceReport.OpeningBalance), isHidden: false);
+                        columns.AddNumericColumn(nameof(BankAccountBalanceReport.PeriodInput), isHidden: false);
+                        columns.AddNumericColumn(nameof(BankAccountBalanceReport.PeriodOutput), isHidden: false);
+                        columns.AddNumericColumn(nameof(BankAccountBalanceReport.ClosingBalance), isHidden: false);
                         OnPropertyChanged(nameof(Columns));
 
                         var response = await dataService.GetBankAccountBalanceReportAsync(startDate, endDate);
@@ -439,13 +439,13 @@ public class AnalyzesViewModel : ListOfViewModelBase
 
                 case AnalyzeTypes.InstallmentCollectionAnalysis:
                     {
-                        columns.AddDataColumn(nameof(InstallmentCollectionAnalysis.InstallmentStatus), hide: true);
-                        columns.AddDataColumn(nameof(InstallmentCollectionAnalysis.InstallmentStatusName), hide: false);
-                        columns.AddDataColumn(nameof(InstallmentCollectionAnalysis.HasPromissoryNote), hide: false);
-                        columns.AddNumericColumn(nameof(InstallmentCollectionAnalysis.InstallmentCount), hide: false);
-                        columns.AddNumericColumn(nameof(InstallmentCollectionAnalysis.TotalAmount), hide: false);
-                        columns.AddNumericColumn(nameof(InstallmentCollectionAnalysis.PaidAmount), hide: false);
-                        columns.AddNumericColumn(nameof(InstallmentCollectionAnalysis.RemainingAmount), hide: false);
+                        columns.AddDataColumn(nameof(InstallmentCollectionAnalysis.InstallmentStatus), isHidden: true);
+                        columns.AddDataColumn(nameof(InstallmentCollectionAnalysis.InstallmentStatusName), isHidden: false);
+                        columns.AddDataColumn(nameof(InstallmentCollectionAnalysis.HasPromissoryNote), isHidden: false);
+                        columns.AddNumericColumn(nameof(InstallmentCollectionAnalysis.InstallmentCount), isHidden: false);
+                        columns.AddNumericColumn(nameof(InstallmentCollectionAnalysis.TotalAmount), isHidden: false);
+                        columns.AddNumericColumn(nameof(InstallmentCollectionAnalysis.PaidAmount), isHidden: false);
+                        columns.AddNumericColumn(nameof(InstallmentCollectionAnalysis.RemainingAmount), isHidden: false);
                         OnPropertyChanged(nameof(Columns));
 
                         var response = await dataService.GetInstallmentCollectionAnalysisAsync(startDate, endDate);
@@ -460,16 +460,16 @@ public class AnalyzesViewModel : ListOfViewModelBase
 
                 case AnalyzeTypes.CustomerInstallmentCollectionAnalysis:
                     {
-                        columns.AddDataColumn(nameof(CustomerInstallmentCollectionAnalysis.CustomerId), hide: true);
-                        columns.AddDataColumn(nameof(CustomerInstallmentCollectionAnalysis.CustomerCode), hide: false);
-                        columns.AddDataColumn(nameof(CustomerInstallmentCollectionAnalysis.CustomerName), hide: false);
-                        columns.AddDataColumn(nameof(CustomerInstallmentCollectionAnalysis.InstallmentStatus), hide: true);
-                        columns.AddDataColumn(nameof(CustomerInstallmentCollectionAnalysis.InstallmentStatusName), hide: false);
-                        columns.AddDataColumn(nameof(CustomerInstallmentCollectionAnalysis.HasPromissoryNote), hide: false);
-                        columns.AddNumericColumn(nameof(CustomerInstallmentCollectionAnalysis.InstallmentCount), hide: false);
-                        columns.AddNumericColumn(nameof(CustomerInstallmentCollectionAnalysis.TotalAmount), hide: false);
-                        columns.AddNumericColumn(nameof(CustomerInstallmentCollectionAnalysis.PaidAmount), hide: false);
-                        columns.AddNumericColumn(nameof(CustomerInstallmentCollectionAnalysis.RemainingAmount), hide: false);
+                        columns.AddDataColumn(nameof(CustomerInstallmentCollectionAnalysis.CustomerId), isHidden: true);
+                        columns.AddDataColumn(nameof(CustomerInstallmentCollectionAnalysis.CustomerCode), isHidden: false);
+                        columns.AddDataColumn(nameof(CustomerInstallmentCollectionAnalysis.CustomerName), isHidden: false);
+                        columns.AddDataColumn(nameof(CustomerInstallmentCollectionAnalysis.InstallmentStatus), isHidden: true);
+                        columns.AddDataColumn(nameof(CustomerInstallmentCollectionAnalysis.InstallmentStatusName), isHidden: false);
+                        columns.AddDataColumn(nameof(CustomerInstallmentCollectionAnalysis.HasPromissoryNote), isHidden: false);
+                        columns.AddNumericColumn(nameof(CustomerInstallmentCollectionAnalysis.InstallmentCount), isHidden: false);
+                        columns.AddNumericColumn(nameof(CustomerInstallmentCollectionAnalysis.TotalAmount), isHidden: false);
+                        columns.AddNumericColumn(nameof(CustomerInstallmentCollectionAnalysis.PaidAmount), isHidden: false);
+                        columns.AddNumericColumn(nameof(CustomerInstallmentCollectionAnalysis.RemainingAmount), isHidden: false);
                         OnPropertyChanged(nameof(Columns));
 
                         var response = await dataService.GetCustomerInstallmentCollectionAnalysisAsync(startDate, endDate);
@@ -487,9 +487,9 @@ public class AnalyzesViewModel : ListOfViewModelBase
                 // differs, and the branch below chooses it from the current AnalyzeTypes value.
                 case AnalyzeTypes.DailySalesTrendAnalysis:
                     {
-                        columns.AddDataColumn(nameof(SalesTrendAnalysis.Period), hide: false);
-                        columns.AddNumericColumn(nameof(SalesTrendAnalysis.SalesCount), hide: false);
-                        columns.AddNumericColumn(nameof(SalesTrendAnalysis.SalesAmount), hide: false);
+                        columns.AddDataColumn(nameof(SalesTrendAnalysis.Period), isHidden: false);
+                        columns.AddNumericColumn(nameof(SalesTrendAnalysis.SalesCount), isHidden: false);
+                        columns.AddNumericColumn(nameof(SalesTrendAnalysis.SalesAmount), isHidden: false);
                         OnPropertyChanged(nameof(Columns));
 
                         var response = AnalyzeTypes == AnalyzeTypes.DailySalesTrendAnalysis
@@ -506,18 +506,18 @@ public class AnalyzesViewModel : ListOfViewModelBase
 
                 case AnalyzeTypes.SalesReportAnalysis:
                     {
-                        columns.AddDataColumn(nameof(SalesReportAnalysis.TransactionDate), hide: false);
-                        columns.AddDataColumn(nameof(SalesReportAnalysis.ProductName), hide: false);
-                        columns.AddNumericColumn(nameof(SalesReportAnalysis.BuyPrice), hide: false);
-                        columns.AddNumericColumn(nameof(SalesReportAnalysis.UnitPrice), hide: false);
-                        columns.AddNumericColumn(nameof(SalesReportAnalysis.Quantity), hide: false);
-                        columns.AddNumericColumn(nameof(SalesReportAnalysis.Total), hide: false);
-                        columns.AddNumericColumn(nameof(SalesReportAnalysis.CostAmount), hide: false);
-                        columns.AddNumericColumn(nameof(SalesReportAnalysis.ProfitAmount), hide: false);
-                        columns.AddDataColumn(nameof(SalesReportAnalysis.UserName), hide: false);
-                        columns.AddDataColumn(nameof(SalesReportAnalysis.CustomerName), hide: false);
-                        columns.AddDataColumn(nameof(SalesReportAnalysis.ProductGroupName), hide: false);
-                        columns.AddDataColumn(nameof(SalesReportAnalysis.Remark), hide: false);
+                        columns.AddDataColumn(nameof(SalesReportAnalysis.TransactionDate), isHidden: false);
+                        columns.AddDataColumn(nameof(SalesReportAnalysis.ProductName), isHidden: false);
+                        columns.AddNumericColumn(nameof(SalesReportAnalysis.BuyPrice), isHidden: false);
+                        columns.AddNumericColumn(nameof(SalesReportAnalysis.UnitPrice), isHidden: false);
+                        columns.AddNumericColumn(nameof(SalesReportAnalysis.Quantity), isHidden: false);
+                        columns.AddNumericColumn(nameof(SalesReportAnalysis.Total), isHidden: false);
+                        columns.AddNumericColumn(nameof(SalesReportAnalysis.CostAmount), isHidden: false);
+                        columns.AddNumericColumn(nameof(SalesReportAnalysis.ProfitAmount), isHidden: false);
+                        columns.AddDataColumn(nameof(SalesReportAnalysis.UserName), isHidden: false);
+                        columns.AddDataColumn(nameof(SalesReportAnalysis.CustomerName), isHidden: false);
+                        columns.AddDataColumn(nameof(SalesReportAnalysis.ProductGroupName), isHidden: false);
+                        columns.AddDataColumn(nameof(SalesReportAnalysis.Remark), isHidden: false);
                         OnPropertyChanged(nameof(Columns));
 
                         var response = await dataService.GetSalesReportAnalysisAsync(startDate, endDate);
@@ -532,18 +532,18 @@ public class AnalyzesViewModel : ListOfViewModelBase
 
                 case AnalyzeTypes.PurchaseReportAnalysis:
                     {
-                        columns.AddDataColumn(nameof(PurchaseReportAnalysis.TransactionDate), hide: false);
-                        columns.AddDataColumn(nameof(PurchaseReportAnalysis.ProductName), hide: false);
-                        columns.AddNumericColumn(nameof(PurchaseReportAnalysis.BuyPrice), hide: false);
-                        columns.AddNumericColumn(nameof(PurchaseReportAnalysis.UnitPrice), hide: false);
-                        columns.AddNumericColumn(nameof(PurchaseReportAnalysis.Quantity), hide: false);
-                        columns.AddNumericColumn(nameof(PurchaseReportAnalysis.Total), hide: false);
-                        columns.AddNumericColumn(nameof(PurchaseReportAnalysis.CostAmount), hide: false);
-                        columns.AddNumericColumn(nameof(PurchaseReportAnalysis.ProfitAmount), hide: false);
-                        columns.AddDataColumn(nameof(PurchaseReportAnalysis.UserName), hide: false);
-                        columns.AddDataColumn(nameof(PurchaseReportAnalysis.CustomerName), hide: false);
-                        columns.AddDataColumn(nameof(PurchaseReportAnalysis.ProductGroupName), hide: false);
-                        columns.AddDataColumn(nameof(PurchaseReportAnalysis.Remark), hide: false);
+                        columns.AddDataColumn(nameof(PurchaseReportAnalysis.TransactionDate), isHidden: false);
+                        columns.AddDataColumn(nameof(PurchaseReportAnalysis.ProductName), isHidden: false);
+                        columns.AddNumericColumn(nameof(PurchaseReportAnalysis.BuyPrice), isHidden: false);
+                        columns.AddNumericColumn(nameof(PurchaseReportAnalysis.UnitPrice), isHidden: false);
+                        columns.AddNumericColumn(nameof(PurchaseReportAnalysis.Quantity), isHidden: false);
+                        columns.AddNumericColumn(nameof(PurchaseReportAnalysis.Total), isHidden: false);
+                        columns.AddNumericColumn(nameof(PurchaseReportAnalysis.CostAmount), isHidden: false);
+                        columns.AddNumericColumn(nameof(PurchaseReportAnalysis.ProfitAmount), isHidden: false);
+                        columns.AddDataColumn(nameof(PurchaseReportAnalysis.UserName), isHidden: false);
+                        columns.AddDataColumn(nameof(PurchaseReportAnalysis.CustomerName), isHidden: false);
+                        columns.AddDataColumn(nameof(PurchaseReportAnalysis.ProductGroupName), isHidden: false);
+                        columns.AddDataColumn(nameof(PurchaseReportAnalysis.Remark), isHidden: false);
                         OnPropertyChanged(nameof(Columns));
 
                         var response = await dataService.GetPurchaseReportAnalysisAsync(startDate, endDate);
@@ -558,12 +558,12 @@ public class AnalyzesViewModel : ListOfViewModelBase
 
                 case AnalyzeTypes.ProductProfitMarginAnalysis:
                     {
-                        columns.AddDataColumn(nameof(ProductProfitMarginAnalysis.ProductName), hide: false);
-                        columns.AddNumericColumn(nameof(ProductProfitMarginAnalysis.TotalQuantity), hide: false);
-                        columns.AddNumericColumn(nameof(ProductProfitMarginAnalysis.SalesAmount), hide: false);
-                        columns.AddNumericColumn(nameof(ProductProfitMarginAnalysis.CostAmount), hide: false);
-                        columns.AddNumericColumn(nameof(ProductProfitMarginAnalysis.ProfitAmount), hide: false);
-                        columns.AddNumericColumn(nameof(ProductProfitMarginAnalysis.ProfitMarginRate), hide: false);
+                        columns.AddDataColumn(nameof(ProductProfitMarginAnalysis.ProductName), isHidden: false);
+                        columns.AddNumericColumn(nameof(ProductProfitMarginAnalysis.TotalQuantity), isHidden: false);
+                        columns.AddNumericColumn(nameof(ProductProfitMarginAnalysis.SalesAmount), isHidden: false);
+                        columns.AddNumericColumn(nameof(ProductProfitMarginAnalysis.CostAmount), isHidden: false);
+                        columns.AddNumericColumn(nameof(ProductProfitMarginAnalysis.ProfitAmount), isHidden: false);
+                        columns.AddNumericColumn(nameof(ProductProfitMarginAnalysis.ProfitMarginRate), isHidden: false);
                         OnPropertyChanged(nameof(Columns));
 
                         var response = await dataService.GetProductProfitMarginAnalysisAsync(startDate, endDate);

@@ -1,5 +1,6 @@
 using DevExpress.Mvvm;
 using Obmerio.Core.Common;
+using Obmerio.Core.Data;
 using Obmerio.Core.Dtos;
 using Obmerio.Core.Extensions;
 using Obmerio.ZalnoRen.Lite.Analyzes.Application.Contracts.Analyzes;
@@ -82,13 +83,13 @@ namespace Obmerio.ZalnoRen.Lite.Analyzes.Wpf.ViewModels
             string actionType = (string)p;
             await AppCommands.ShowCreateView(
              "AddCaseTransaction",
-             onSubmit: async (model, mode) =>
+             onSetModelParameters: async (model, mode) =>
              {
                  // TryAdd leaves any TransactionType the form already set untouched.
                  model.TryAdd("TransactionType", actionType);
                  return model;
              },
-             getAdditionalParameters: async mode =>
+             onSetViewModelParameters: async mode =>
              {
                  dynamic obj = new ExpandoObject();
                  // Stops the user from changing the transaction type chosen by the caller.
@@ -228,7 +229,7 @@ namespace Obmerio.ZalnoRen.Lite.Analyzes.Wpf.ViewModels
                 {
                     // Long customer names are wrapped over as many 36-character lines as needed
                     // before their amount line.
-                    foreach (var item in customerTotal.CustomerName.SplitBySize(36))
+                    foreach (var item in customerTotal.CustomerName.Chunk(36).Select(chunk => new string(chunk)))
                     {
                         lines.Add(pr(item, 36));
                     }

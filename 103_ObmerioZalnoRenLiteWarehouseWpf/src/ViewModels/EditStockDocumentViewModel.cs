@@ -1,6 +1,7 @@
 using DevExpress.Mvvm;
 using FluentValidation;
 using Obmerio.Core.Common;
+using Obmerio.Core.Data;
 using Obmerio.Core.Dtos;
 using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Common;
 using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Products;

@@ -48,7 +48,7 @@ public class EditWarehouseDefinitionViewModel : EditViewModel<Guid, CreateWareho
 
         // The rules are added only after base initialisation, when Model and its validator service
         // are set up; only the update input gets them here.
-        var updateModelValidator = (Model.ValidatorService as Core.Dtos.ValidatorService<UpdateWarehouseDefinitionInput>);
+        var updateModelValidator = (Model.ValidatorService as Obmerio.Core.Dtos.ValidatorService<UpdateWarehouseDefinitionInput>);
 
         // Passing Id lets the check treat the record's own code as no clash when editing.
         updateModelValidator.Validator.RuleFor(x => x)

@@ -8,7 +8,6 @@ using Obmerio.Core.Data;
 using Obmerio.Core.Dtos;
 using Obmerio.ZalnoRen.Lite.Adjustment.Application.Contracts.Adjustments;
 using Obmerio.ZalnoRen.Lite.Case.Application.Contracts.CaseTransactions;
-using Obmerio.ZalnoRen.Lite.Case.Application.Contracts.Roles;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Common;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Files;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.ReportDtos;

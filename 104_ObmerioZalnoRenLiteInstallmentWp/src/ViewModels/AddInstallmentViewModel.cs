@@ -1,3 +1,4 @@
+using FluentValidation;
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
 using Obmerio.Core.Dtos;

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using DevExpress.Mvvm;
 using Obmerio.Core.Common;
+using Obmerio.Core.Data;
 using Obmerio.Core.Dtos;
 using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Common;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.InstallmentPlans;
@@ -45,8 +46,8 @@ public partial class AddOrEditInstallmentPlanViewModel : AddOrEditViewModel<
             await Task.CompletedTask;
         };
         
-        PrintPlanCommand = new AsyncCommand<string>(OnPrintPlanCommand, CanPrintPlanCommand);
-        PrintPromissoryNoteCommand = new AsyncCommand<string>(OnPrintPromissoryNoteCommand, CanPrintPromissoryNoteCommand);
+        PrintPlanCommand = new AsyncCommand<string>(PrintPlanAsync, CanPrintPlanCommand);
+        PrintPromissoryNoteCommand = new AsyncCommand<string>(PrintPromissoryNote, CanPrintPromissoryNoteCommand);
         EditPromissoryNoteParametersCommand = new AsyncCommand(OnEditPromissoryNoteParametersCommand, CanEditPromissoryNoteParametersCommand);
         CreatePlanCommand = new AsyncCommand(OnCreatePlanCommand, CanCreatePlanCommand);
         ChangeInstallmentPlanStatusCommand = new AsyncCommand<string>(OnChangeInstallmentPlanStatusCommand, CanChangeInstallmentPlanStatusCommand);
@@ -108,19 +109,10 @@ public partial class AddOrEditInstallmentPlanViewModel : AddOrEditViewModel<
 
     public async Task<Guid> FindByPlanId(Guid planId)
     {
-        var inputs = new InstallmentPromissoryNoteParameterGetListInput 
-        { 
-            InstallmentPlanId = planId,
-            Take = 1,
-            Skip = 0
-        };
+        var result = await EfInstallmentPromissoryNoteParametersRepository.GetByPlanIdAsync(planId);
 
-
-        var result = await AppService.GetPromissoryNoteParametersAsync(inputs);
-
-        // Only the first match is used because the query asks for at most one parameter record per
-        // plan.
-        return result?.Count() > 0 ? result.First().Id : Guid.Empty;
+        // A plan has at most one parameter record.
+        return result.TryGetData(out var parameters) && parameters is not null ? parameters.Id : Guid.Empty;
     }
 
     private bool CanChangeInstallmentPlanStatusCommand(string status)
@@ -232,7 +224,7 @@ public partial class AddOrEditInstallmentPlanViewModel : AddOrEditViewModel<
         if (missingSliceCount <= 0)
         {
             Installments = new ObservableCollection<CreateInstallmentInput>(preservedInstallments);
-            ((BindableBase)this).OnPropertyChanged(nameof(Installments));
+            OnPropertyChanged(nameof(Installments));
             HookInstallmentChangeHandlers();
             return Task.CompletedTask;
         }
@@ -311,7 +303,7 @@ public partial class AddOrEditInstallmentPlanViewModel : AddOrEditViewModel<
             {
                 CustomerId = Model.CustomerId,
                 OrderNumber = installmentOrderStart,
-                DueDate = Model.FirstInstallmentDate.AddMonths(installmentInterval.Months * (installmentOrderStart - 1)).AddDays(installmentInterval.Days * (installmentOrderStart - 1)),
+                DueDate = Model.FirstInstallmentDate.AddMonths(installmentInterval.MonthCount * (installmentOrderStart - 1)).AddDays(installmentInterval.DayCount * (installmentOrderStart - 1)),
                 Amount = currentInstallmentAmount,
                 PaidAmount = decimal.Zero,
                 InstallmentStatus = "Pending_NotDue",
@@ -330,7 +322,7 @@ public partial class AddOrEditInstallmentPlanViewModel : AddOrEditViewModel<
                 .Concat(generatedInstallments)
                 .OrderBy(x => x.OrderNumber)
                 .ThenBy(x => x.DueDate));
-        ((BindableBase)this).OnPropertyChanged(nameof(Installments));
+        OnPropertyChanged(nameof(Installments));
         HookInstallmentChangeHandlers();
         return Task.CompletedTask;
     }
@@ -375,14 +367,14 @@ public partial class AddOrEditInstallmentPlanViewModel : AddOrEditViewModel<
 
     private void RaiseInstallmentPlanStatusStateChanged()
     {
-        ((BindableBase)this).OnPropertyChanged(nameof(HasPaidInstallmentSlices));
-        ((BindableBase)this).OnPropertyChanged(nameof(HasCollectedInstallmentSlices));
-        ((BindableBase)this).OnPropertyChanged(nameof(IsCustomerSelectionEnabled));
-        ((BindableBase)this).OnPropertyChanged(nameof(IsFirstInstallmentDateReadOnly));
-        ((BindableBase)this).OnPropertyChanged(nameof(IsInstallmentPlanStatusDraft));
-        ((BindableBase)this).OnPropertyChanged(nameof(IsInstallmentPlanStatusActive));
-        ((BindableBase)this).OnPropertyChanged(nameof(IsInstallmentPlanStatusClosed));
-        ((BindableBase)this).OnPropertyChanged(nameof(IsInstallmentPlanStatusCanceled));
+        OnPropertyChanged(nameof(HasPaidInstallmentSlices));
+        OnPropertyChanged(nameof(HasCollectedInstallmentSlices));
+        OnPropertyChanged(nameof(IsCustomerSelectionEnabled));
+        OnPropertyChanged(nameof(IsFirstInstallmentDateReadOnly));
+        OnPropertyChanged(nameof(IsInstallmentPlanStatusDraft));
+        OnPropertyChanged(nameof(IsInstallmentPlanStatusActive));
+        OnPropertyChanged(nameof(IsInstallmentPlanStatusClosed));
+        OnPropertyChanged(nameof(IsInstallmentPlanStatusCanceled));
         ChangeInstallmentPlanStatusCommand.RaiseCanExecuteChanged();
     }
 

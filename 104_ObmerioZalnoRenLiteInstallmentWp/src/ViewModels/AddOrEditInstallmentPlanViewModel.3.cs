@@ -178,14 +178,6 @@ namespace Obmerio.ZalnoRen.Lite.Installment.Wpf.ViewModels
 
         private InstallmentPlanValidator InstallmentPlanValidator => new InstallmentPlanValidator();
 
-        public override async Task InitializeAsync()
-        {
-            await base.InitializeAsync();
-            // The balance fill runs after base initialisation so that Model and the customer are
-            // already set.
-            await TryFillTotalAmountFromCustomerBalanceAsync();
-        }
-
         private string ResolvePromissoryNoteParameter(string value, string propertyName, string fallbackValue)
         {
             if (!string.IsNullOrWhiteSpace(value))

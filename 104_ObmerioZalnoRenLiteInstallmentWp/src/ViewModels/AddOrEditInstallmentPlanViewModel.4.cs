@@ -7,14 +7,12 @@ using Obmerio.Core.Common;
 using Obmerio.Core.Data;
 using Obmerio.Core.Dtos;
 using Obmerio.Core.Extensions;
-using Obmerio.Data.Abstractions;
 using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Customers;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Common;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.InstallmentPlans;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.Installments;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.PromissoryNotes;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.Settings;
-using Obmerio.ZalnoRen.Lite.Reports;
 using Obmerio.Wpf.ViewModels;
 using System.Linq;
 
@@ -32,7 +30,7 @@ public partial class AddOrEditInstallmentPlanViewModel : AddOrEditViewModel<Guid
             creationValidator.Validator
                 .RuleFor(x => x.TotalAmount)
                 .Must((_, totalAmount) => totalAmount > decimal.Zero)
-                .WithMessage(_ => _localization["PropertyBrowser_Creation_Installment_TotalAmountGreaterThanZero"]);
+                .WithMessage(_ => L["PropertyBrowser_Creation_Installment_TotalAmountGreaterThanZero"]);
         }
 
         // An empty Id marks a plan that has not been saved yet; only such plans receive default
@@ -96,7 +94,7 @@ public partial class AddOrEditInstallmentPlanViewModel : AddOrEditViewModel<Guid
 
             var settings = userSettingsManager.GetObject<InstallmentSettingsModel>("InstallmentSettings", new InstallmentSettingsModel());
             var defaultName = settings?.DefaultInstallmentPlanDocumentName;
-            var preferredItem = ReportDocumentMenuItems.FirstOrDefault(m => string.Equals(m.Text, defaultName, StringComparison.OrdinalIgnoreCase));
+            var preferredItem = ReportDocumentMenuItems.FirstOrDefault(m => string.Equals(m.Key, defaultName, StringComparison.OrdinalIgnoreCase));
             if (preferredItem is not null)
             {
                 SelectedReportDocument = preferredItem;
@@ -113,7 +111,7 @@ public partial class AddOrEditInstallmentPlanViewModel : AddOrEditViewModel<Guid
             SelectedPromissoryNoteReportDocument = PromissoryNoteReportDocumentMenuItems.FirstOrDefault();
 
             var defaultPromissoryNoteName = promissoryNoteSettings?.DefaultInstallmentPromissoryNoteDocumentName;
-            var preferredPromissoryNoteItem = PromissoryNoteReportDocumentMenuItems.FirstOrDefault(m => string.Equals(m.Text, defaultPromissoryNoteName, StringComparison.OrdinalIgnoreCase));
+            var preferredPromissoryNoteItem = PromissoryNoteReportDocumentMenuItems.FirstOrDefault(m => string.Equals(m.Key, defaultPromissoryNoteName, StringComparison.OrdinalIgnoreCase));
             if (preferredPromissoryNoteItem is not null)
             {
                 SelectedPromissoryNoteReportDocument = preferredPromissoryNoteItem;
@@ -139,13 +137,16 @@ public partial class AddOrEditInstallmentPlanViewModel : AddOrEditViewModel<Guid
         {
             Model.SourceType = "CurrentAccountBalance";
         }
+
+        // Balance, open plans and the suggested total load once Model and the customer are set.
+        await TryFillTotalAmountFromCustomerBalanceAsync();
     }
 
     /// <summary>
     /// Both internal ids are reset to zero first, so a missing or failed lookup leaves zero rather
     /// than a value from an earlier plan or customer.
     /// </summary>
-    private async Task ResolveInternalIdsAsync(Guid? planId = null)
+    private async Task LoadDocumentNumberInternalIdsAsync(Guid? planId = null)
     {
         customerInternalId = 0;
         planInternalId = 0;
@@ -215,7 +216,7 @@ public partial class AddOrEditInstallmentPlanViewModel : AddOrEditViewModel<Guid
         PrintPromissoryNoteCommand.RaiseCanExecuteChanged();
     }
 
-    protected override async Task<InstallmentPromissoryNotePrintParameters?> GetPromissoryNotePrintParametersAsync(Guid planId)
+    private async Task<InstallmentPromissoryNotePrintParameters?> LoadPromissoryNotePrintParametersAsync(Guid planId)
     {
         var parametersResult = await EfInstallmentPromissoryNoteParametersRepository.GetByPlanIdAsync(planId);
         // A failed lookup is tolerated: parameters stays null and every value below falls back to

@@ -1,18 +1,13 @@
 using DevExpress.Xpf.Bars;
-using Obmerio.Abstractions.Serialization;
-using Obmerio.Abstractions.UserSettings;
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
 using Obmerio.Core.Extensions;
-using Obmerio.Data.Abstractions;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.InstallmentPlans;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.Installments;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.Settings;
-using Obmerio.ZalnoRen.Lite.Reports;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Dtos;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Files;
 using Obmerio.Wpf.Helpers;
-using Obmerio.Wpf.UiBuilders;
 using Obmerio.Wpf.ViewModels;
 using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Customers;
 using System.Collections.Concurrent;
@@ -26,7 +21,7 @@ namespace Obmerio.ZalnoRen.Lite.Installment.Wpf.ViewModels
         /// Runs after the plan itself is saved: sets the final document number, stores the
         /// installments under the plan id, then reloads them so the grid shows stored values.
         /// </summary>
-        private async Task SaveDocumentNumberAndInstallmentsAsync(Guid planId)
+        private async Task OnAfterPersistedAsync(Guid planId)
         {
             // An empty id means the plan was never saved, so there is nothing to number or link
             // installments to.
@@ -86,7 +81,7 @@ namespace Obmerio.ZalnoRen.Lite.Installment.Wpf.ViewModels
 
         private async Task RefreshFromModelAsync(UpdateInstallmentPlanInput model)
         {
-            await ApplyModelAsync(model);
+            await base.OnAfterSetUpdateModel(model);
 
             // Copies the updated values back into the bound model before ids and command states
             // depend on it.

@@ -1,11 +1,11 @@
 using Obmerio.Core.Common;
-using Obmerio.Core.Consts;
 using Obmerio.Core.Data;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Files;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.InstallmentPlans;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.PromissoryNotes;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.Settings;
 using Obmerio.Wpf.Helpers;
+using Obmerio.ZalnoRen.Reports.Reports;
 using Obmerio.Wpf.ViewModels;
 
 namespace Obmerio.ZalnoRen.Lite.Installment.Wpf.ViewModels;
@@ -87,12 +87,12 @@ public partial class AddOrEditInstallmentPlanViewModel : AddOrEditViewModel<Guid
                                       installmentSettings.NumberOfInstallmentPromissoryNoteCopiesToPrint);
     }
 
-    protected override async Task SaveAsync(string? parameter = null)
+    public override async Task OnSave(string? parameter)
     {
         // A plan that already has an id is updated instead of created.
         if (Model.Id != Guid.Empty)
         {
-            await EditAsync(parameter);
+            await base.OnSave(parameter);
             return;
         }
 
@@ -132,6 +132,23 @@ public partial class AddOrEditInstallmentPlanViewModel : AddOrEditViewModel<Guid
             // Runs on every exit path, including the early returns, so the loading state never
             // sticks.
             IsLoading = false;
+        }
+    }
+
+    /// <summary>
+    /// Fills the report's InstallmentPromissoryNoteInfo data sources with the notes of the plan.
+    /// </summary>
+    private async Task GetDataSources(IEnumerable<DevExpress.DataAccess.ObjectBinding.ObjectDataSource> odses, Guid planId,
+        InstallmentPromissoryNotePrintParameters p)
+    {
+        var reports = await ReportDataUtils.CreateInstallmentPromissoryNoteInfoAsync(ApplicationSettings, planId,
+            p.AmountAgreementType, p.SelectedPromissoryNoteSuffix, p.SelectedAcceptanceSuffix, p.SelectedCentsPayableSuffix,
+            p.SelectedOrderOfPaymentSuffix, p.GuarantorFullName, p.GuarantorPhoneNumber, p.GuarantorAddress,
+            p.GuarantorNationalIdentifier, p.IssuePlace, p.CourtPlace, p.CreditorName, p.IssueDate, p.PrintMethod);
+        foreach (var ods in odses.Where(o => o.DataSource is Type t && t == typeof(InstallmentPromissoryNoteInfo)))
+        {
+            ods.Constructor = null;
+            ods.DataSource = reports;
         }
     }
 

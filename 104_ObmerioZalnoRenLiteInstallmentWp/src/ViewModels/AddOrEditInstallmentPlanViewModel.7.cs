@@ -17,7 +17,7 @@ namespace Obmerio.ZalnoRen.Lite.Installment.Wpf.ViewModels;
 
 public partial class AddOrEditInstallmentPlanViewModel : AddOrEditViewModel<Guid, CreateInstallmentPlanInput, UpdateInstallmentPlanInput, InstallmentPlanDto, IInstallmentPlanAppService>
 {
-    protected override async Task LoadDataCacheForViewAsync()
+    private async Task TryFillTotalAmountFromCustomerBalanceAsync()
     {
         // Runs only for a customer-backed plan funded from the account balance (case-insensitive);
         // otherwise the previous-plan list and balances are left as they were.
@@ -38,7 +38,6 @@ public partial class AddOrEditInstallmentPlanViewModel : AddOrEditViewModel<Guid
             if (allPlansResponse.TryGetData(out List<InstallmentPlanDto>? allPlans) && allPlans is not null)
             {
                 foreach (var item in allPlans
-                    .Where(x => x.InstallmentType == InstallmentType.Purchase)
                     .Where(x => !InstallmentPlanStatusManager.IsClosedStatus(x.InstallmentPlanStatus))
                     .Select(plan => new PreviousInstallmentPlanItem
                     {
@@ -84,6 +83,17 @@ public partial class AddOrEditInstallmentPlanViewModel : AddOrEditViewModel<Guid
             OnPropertyChanged(nameof(HasPreviousInstallmentPlans));
             UpdateTotalAmountAvailableBalanceWarning();
         }
+    }
+
+    /// <summary>
+    /// Paid share of a plan in percent: the paid amounts of its instalments over the plan total.
+    /// </summary>
+    private static decimal CalculateProgress(InstallmentPlanDto plan, List<InstallmentDto> installments)
+    {
+        if (plan.TotalAmount <= 0m)
+            return 0m;
+        var paid = installments.Where(x => x.InstallmentPlanId == plan.Id).Sum(x => x.PaidAmount);
+        return Math.Min(100m, Math.Round(paid * 100m / plan.TotalAmount, 2));
     }
 
     private async Task<decimal?> TryGetCustomerBalanceAsync(Guid customerId)

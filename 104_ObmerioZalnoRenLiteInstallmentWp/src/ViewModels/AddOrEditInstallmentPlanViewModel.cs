@@ -4,26 +4,15 @@ using Obmerio.Core;
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
 using Obmerio.Core.ViewModels;
-using Obmerio.ZalnoRen.Lite.Adjustment.Application.Contracts.Common;
-using Obmerio.ZalnoRen.Lite.Adjustment.Application.Contracts.InstallmentAdjustments;
-using Obmerio.ZalnoRen.Lite.Adjustment.Application.Contracts.Plugins;
 using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Common;
 using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Customers;
-using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.FileTrees;
-using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.ReportTemplates;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.Common;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.Installments;
-using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.InstallmentPlanItemCategories;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.InstallmentPlans;
-using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.InstallmentPlanSettings;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.PromissoryNotes;
 using PromissoryNoteInput = Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.PromissoryNotes.CreateInstallmentPromissoryNoteParametersInput;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.Settings;
-using Obmerio.ZalnoRen.Lite.Reports;
-using Obmerio.ZalnoRen.Lite.Reports.Models;
-using Obmerio.ZalnoRen.Lite.Reports.Reports;
 using Obmerio.Wpf.ViewModels;
-using Obmerio.Wpf.ViewServices;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -258,44 +247,6 @@ namespace Obmerio.ZalnoRen.Lite.Installment.Wpf.ViewModels
             HostManager.GetRequiredService<ICustomerAppService>();
 
         private IInstallmentPromissoryNoteParametersAppService EfInstallmentPromissoryNoteParametersRepository => HostManager.GetRequiredService<IInstallmentPromissoryNoteParametersAppService>();
-
-        private async Task RefreshPromissoryNoteParametersSummaryAsync(Guid planId)
-        {
-            // A new plan that is not yet saved has no stored parameters, so the summaries are
-            // cleared without calling the service.
-            if (planId == Guid.Empty)
-            {
-                HasPromissoryNoteParameters = false;
-                PromissoryNotePrintMethodSummary = string.Empty;
-                PromissoryNoteGuarantorSummary = string.Empty;
-                OnPropertyChanged(nameof(PromissoryNoteParametersSummary));
-                return;
-            }
-
-            var entityResult = await EfInstallmentPromissoryNoteParametersRepository.GetByPlanIdAsync(planId);
-            var entity = entityResult.TryGetData();
-
-            HasPromissoryNoteParameters = entity != null;
-            if (entity == null)
-            {
-                PromissoryNotePrintMethodSummary = string.Empty;
-                PromissoryNoteGuarantorSummary = string.Empty;
-            }
-            else
-            {
-                PromissoryNotePrintMethodSummary = string.Format(
-                    L["InstallmentPromissoryNoteParametersSummary_PrintMethod"],
-                    ResolvePromissoryNotePrintMethodDisplayName(entity.SelectedPrintMethod));
-
-                PromissoryNoteGuarantorSummary = string.Format(
-                    L["InstallmentPromissoryNoteParametersSummary_Guarantor"],
-                    BuildGuarantorSummary(entity));
-            }
-
-            // The summary text is computed from HasPromissoryNoteParameters, so it is raised by
-            // hand after the flag is set.
-            OnPropertyChanged(nameof(PromissoryNoteParametersSummary));
-        }
 
         private string ResolvePromissoryNotePrintMethodDisplayName(string code)
         {
@@ -553,7 +504,7 @@ namespace Obmerio.ZalnoRen.Lite.Installment.Wpf.ViewModels
             if (planId == Guid.Empty)
                 return;
 
-            var entities = (await EfInstallmentRepository.GetByPlanIdAsync(planId)).TryGetData();
+            (await EfInstallmentRepository.GetByPlanIdAsync(planId)).TryGetData(out List<InstallmentDto>? entities);
             if (entities == null)
                 return;
 

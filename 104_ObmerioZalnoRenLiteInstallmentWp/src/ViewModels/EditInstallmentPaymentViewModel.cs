@@ -18,7 +18,6 @@ using Obmerio.ZalnoRen.Reports.Reports;
 using Obmerio.Wpf.Helpers;
 using Obmerio.Wpf.ViewModels;
 using System.Windows.Threading;
-using Obmerio.ZalnoRen.Lite.Case.Application.Contracts.DocumentNumbers;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Common;
 using Obmerio.Core.Data;
 
@@ -36,9 +35,9 @@ public class EditInstallmentPaymentViewModel
     private bool isDisposed;
 
     // Services
-    private readonly IInstallmentAppService installmentDataService = Core.Common.HostManager.GetRequiredService<IInstallmentAppService>();
-    private readonly IInstallmentPlanAppService installmentPlanDataService = Core.Common.HostManager.GetRequiredService<IInstallmentPlanAppService>();
-    private readonly InstallmentStatusManager installmentStatusManager = Core.Common.HostManager.GetRequiredService<InstallmentStatusManager>();
+    private readonly IInstallmentAppService installmentDataService = Obmerio.Core.Common.HostManager.GetRequiredService<IInstallmentAppService>();
+    private readonly IInstallmentPlanAppService installmentPlanDataService = Obmerio.Core.Common.HostManager.GetRequiredService<IInstallmentPlanAppService>();
+    private readonly InstallmentStatusManager installmentStatusManager = Obmerio.Core.Common.HostManager.GetRequiredService<InstallmentStatusManager>();
 
     private InstallmentDto? currentInstallment;
 
@@ -84,10 +83,10 @@ public class EditInstallmentPaymentViewModel
 
     #region Services (existing)
 
-    private IFileAppService fileDataService => Core.Common.HostManager.GetRequiredService<IFileAppService>();
+    private IFileAppService fileDataService => Obmerio.Core.Common.HostManager.GetRequiredService<IFileAppService>();
 
     private IAdjustmentAppService adjustmentDataService =>
-        Core.Common.HostManager.GetRequiredService<IAdjustmentAppService>();
+        Obmerio.Core.Common.HostManager.GetRequiredService<IAdjustmentAppService>();
 
     #endregion
 
@@ -409,8 +408,8 @@ public class EditInstallmentPaymentViewModel
         // printing started.
         var installmentId = InstallmentId;
         await AppCommands.PrintReport(
-            reportRepxBytes: file.FileContent,
-            setDataSourcesAsync: async odses =>
+            content: file.FileContent,
+            setDataSource: async odses =>
             {
                 (await adjustmentDataService.FirstOrDefaultAsync(_ => true)).TryGetData(out var adjustment);
 
@@ -430,10 +429,9 @@ public class EditInstallmentPaymentViewModel
 
                 await Task.CompletedTask;
             },
-            preview: SelectedReportDocument?.CommandParameter?.Equals("Preview") == true,
+            showPreview: SelectedReportDocument?.CommandParameter?.Equals("Preview") == true,
             printerName: installmentSettings.DefaultInstallmentReceiptPrinterName,
-            printCopiesNumber: installmentSettings.NumberOfInstallmentReceiptCopiesToPrint,
-            submitPrintJob: false);
+            copies: installmentSettings.NumberOfInstallmentReceiptCopiesToPrint);
     }
 
     #endregion

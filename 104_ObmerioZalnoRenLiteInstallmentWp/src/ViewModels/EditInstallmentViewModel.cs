@@ -1,7 +1,6 @@
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
 using Obmerio.Core.Dtos;
-using Obmerio.Data.Abstractions.Queries;
 using Obmerio.ZalnoRen.Lite.Adjustment.Application.Contracts.Adjustments;
 using Obmerio.ZalnoRen.Lite.Case.Application.Contracts.CaseTransactions;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Common;
@@ -195,7 +194,7 @@ public class EditInstallmentViewModel
             return Task.CompletedTask;
         }
 
-        return AppCommands.ShowCreateView("AddInstallmentPayment", ReloadCurrentInstallmentAsync, createModelDataFunction: _ =>
+        return AppCommands.ShowCreateView("AddInstallmentPayment", ReloadCurrentInstallmentAsync, onSetViewModelParameters: _ =>
         {
             var newEntity = new ExpandoObject();
             newEntity.TryAdd("InstallmentId", Model.Id);
@@ -211,7 +210,7 @@ public class EditInstallmentViewModel
         }
 
         return AppCommands.ShowCreateView("AddCaseTransaction", ReloadCurrentInstallmentAsync,
-            selectRecordFunction: (model, operation) =>
+            onSetModelParameters: (model, operation) =>
             {
                 var newEntity = new ExpandoObject();
                 newEntity.TryAdd(nameof(Model.CustomerId), Model.CustomerId);
@@ -220,7 +219,7 @@ public class EditInstallmentViewModel
                 newEntity.TryAdd("TransactionType", "Collection");
                 return Task.FromResult(newEntity);
             },
-            createModelDataFunction: _ =>
+            onSetViewModelParameters: _ =>
             {
                 var newEntity = new ExpandoObject();
                 newEntity.TryAdd("IsOnlyCustomer", true); // 只查询当前客户

@@ -4,7 +4,6 @@ using DevExpress.Mvvm;
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
 using Obmerio.Core.Dtos;
-using Obmerio.ZalnoRen.Lite.Case.Application.Contracts.Cases;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Common;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Files;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.InstallmentPlans;
@@ -29,13 +28,20 @@ public class ListOfInstallmentPlanViewModel : ListOfViewModel<Guid,
     {
         PrintSelectedCommand = new AsyncCommand<string>(OnPrintSelectedCommand, CanPrintSelectedCommand);
         PrintPromissoryNoteSelectedCommand = new AsyncCommand<string>(OnPrintPromissoryNoteSelectedCommand, CanPrintSelectedCommand);
+        ListTitleResourceKey = "InstallmentPlan_ListTitle";
+        AddViewName = "AddOrEditInstallmentPlan";
+        EditViewName = "AddOrEditInstallmentPlan";
+        DuplicateViewName = "AddOrEditInstallmentPlan";
+        ListDialogOptions = new DialogOptions { Size = DialogSize.XLarge, Height = 560, Width = 1000 };
+        EntityQuickFilterFields = [nameof(InstallmentPlanDto.DocumentNumber), nameof(InstallmentPlanDto.CustomerName), nameof(InstallmentPlanDto.Description)];
+        DateRangeFilter.Refresh += async (s, e) => await RefreshAsync();
     }
 
     public IAsyncCommand PrintSelectedCommand { get; }
 
     public IAsyncCommand PrintPromissoryNoteSelectedCommand { get; }
 
-    public DateRangeFilterViewModel DateRangeFilter { get; set; } = new DateRangeFilterViewModel();
+    public DateRangeFilterViewModel DateRangeFilter { get; set; } = new DateRangeFilterViewModel(nameof(InstallmentPlanDto.TransactionDate));
     private IInstallmentPromissoryNoteParametersAppService EfInstallmentPromissoryNoteParametersRepository =>
         HostManager.GetRequiredService<IInstallmentPromissoryNoteParametersAppService>();
     /// <summary>
@@ -48,7 +54,7 @@ public class ListOfInstallmentPlanViewModel : ListOfViewModel<Guid,
             ? "InstallmentPromissoryNote"
             : "InstallmentPromissoryNoteFreeForm";
     public ObservableCollection<SimpleMenuItem> PromissoryNoteReportDocumentMenuItems { get; private set; } = [];
-    public Guid? CustomerId { get; }
+    public Guid? CustomerId { get; set; }
     public string? InstallmentPlanStatus { get; }
 
     private bool CanPrintSelectedCommand(string reportName)

@@ -24,7 +24,7 @@ namespace Obmerio.ZalnoRen.Lite.Installment.Wpf.ViewModels
             ListDialogOptions = new DialogOptions { Size = DialogSize.Large, Height = 500, Width = 800 };
             EntityQuickFilterFields =
             [
-                nameof(CreateInstallmentRuleInput.Name),
+                nameof(CreateInstallmentRuleInput.RuleName),
             ];
         }
     }

@@ -4,14 +4,11 @@ using Obmerio.Core.Dtos;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.Common;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.InstallmentPlans;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.Installments;
-using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.Widgets;
-using Obmerio.ZalnoRen.Lite.Installment.Presentation.Wpf.Views;
 using Obmerio.Wpf.Helpers;
 using Obmerio.Wpf.ViewModels;
 using System.Dynamic;
 using System.Windows.Controls;
 using Obmerio.Core.Data;
-using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.PaymentTransactions;
 using Telerik.DataSource;
 
 namespace Obmerio.ZalnoRen.Lite.Installment.Wpf.ViewModels
@@ -25,7 +22,7 @@ namespace Obmerio.ZalnoRen.Lite.Installment.Wpf.ViewModels
         public DateRangeFilterViewModel DateRangeFilter { get; set; }
 
         private Guid? customerId;
-        public Guid? CustomerId => customerId;
+        public Guid? CustomerId { get => customerId; set => customerId = value; }
 
         private Guid? installmentPlanId;
         public Guid? InstallmentPlanId
@@ -35,7 +32,7 @@ namespace Obmerio.ZalnoRen.Lite.Installment.Wpf.ViewModels
         }
 
         private string? installmentStatus;
-        public string? InstallmentStatus => installmentStatus;
+        public string? InstallmentStatus { get => installmentStatus; set => installmentStatus = value; }
 
         private IReadOnlyList<CodeDisplayName<Guid?>>? installmentPlans;
         public IReadOnlyList<CodeDisplayName<Guid?>>? InstallmentPlans
@@ -57,7 +54,7 @@ namespace Obmerio.ZalnoRen.Lite.Installment.Wpf.ViewModels
         public override async Task<ExpandoObject> OnSetModelParameters(ExpandoObject model, CrudViewMode viewMode)
         {
             var m = await base.OnSetModelParameters(model, viewMode);
-            if (viewMode is CrudViewMode.Insert)
+            if (viewMode is CrudViewMode.Add)
             {
                 var customerId = CustomerId;
                 if (customerId is not null && customerId != Guid.Empty)
@@ -65,7 +62,7 @@ namespace Obmerio.ZalnoRen.Lite.Installment.Wpf.ViewModels
                     m.TryAdd("CustomerId", customerId.Value);
                 }
             }
-            if (viewMode is CrudViewMode.Insert)
+            if (viewMode is CrudViewMode.Add)
             {
                 var installmentPlanId = InstallmentPlanId;
                 if (installmentPlanId is not null && installmentPlanId != Guid.Empty)
@@ -80,6 +77,25 @@ namespace Obmerio.ZalnoRen.Lite.Installment.Wpf.ViewModels
         public AsyncCommand CreateInstallmentPlanCommand { get; }
         public AsyncCommand EditInstallmentPlanCommand { get; }
         public AsyncCommand EditCustomerCommand { get; }
+
+        public ListOfInstallmentViewModel(IInstallmentAppService dataService) : base(dataService)
+        {
+            RecordPaymentCommand = new AsyncCommand(OnRecordPaymentAsync, CanRecordPayment);
+            CreateCaseCollectionCommand = new AsyncCommand(OnCreateCaseCollectionAsync, CanCreateCaseCollection);
+            CreateInstallmentPlanCommand = new AsyncCommand(OnCreateInstallmentPlanCommand, CanCreateInstallmentPlan);
+            EditInstallmentPlanCommand = new AsyncCommand(OnEditInstallmentPlanCommand, CanEditInstallmentPlan);
+            EditCustomerCommand = new AsyncCommand(OnEditCustomerCommand, CanEditCustomer);
+            ListTitleResourceKey = "Installment_ListTitle";
+            AddViewName = "AddInstallment";
+            EditViewName = "EditInstallment";
+            DuplicateViewName = "AddInstallment";
+            ListDialogOptions = new DialogOptions { Size = DialogSize.XLarge, Height = 560, Width = 1000 };
+            EntityQuickFilterFields = [nameof(InstallmentDto.DocumentNumber), nameof(InstallmentDto.CustomerName), nameof(InstallmentDto.Description)];
+            DateRangeFilter = new DateRangeFilterViewModel(nameof(InstallmentDto.DueDate), false);
+            DateRangeFilter.Refresh += async (s, e) => await RefreshAsync();
+        }
+
+        private Task OnEditCustomerCommand() => AppCommands.ShowEditView("EditCustomer", SelectedRecord!.CustomerId, RefreshAsync);
 
         private bool CanEditInstallmentPlan()
         {
@@ -104,7 +120,7 @@ namespace Obmerio.ZalnoRen.Lite.Installment.Wpf.ViewModels
             return AppCommands.ShowEditView(
                 "AddOrEditInstallmentPlan",
                 SelectedRecord!.InstallmentPlanId!.Value,
-                onSaveExecuteAsync: async () =>
+                refresh: async () =>
                 {
                     await LoadInstallmentPlansAsync();
                     await RefreshAsync();
@@ -122,12 +138,12 @@ namespace Obmerio.ZalnoRen.Lite.Installment.Wpf.ViewModels
         {
             return AppCommands.ShowCreateView(
                 "AddOrEditInstallmentPlan",
-                onSaveExecuteAsync: async () =>
+                refresh: async () =>
                 {
                     await LoadInstallmentPlansAsync();
                     await RefreshAsync();
                 },
-                onPrepareModelAsync: (model, mode) =>
+                onSetModelParameters: (model, mode) =>
                 {
                     var result = new ExpandoObject();
                     // The prepared model holds only CustomerId; any model passed in by the caller
@@ -329,7 +345,7 @@ namespace Obmerio.ZalnoRen.Lite.Installment.Wpf.ViewModels
         private async Task OnRecordPaymentAsync()
         {
             await AppCommands.ShowCreateView(
-                nameof(AddOrEditPaymentTransactionView),
+                "AddInstallmentPayment",
                 async () =>
                 {
 
@@ -349,12 +365,12 @@ namespace Obmerio.ZalnoRen.Lite.Installment.Wpf.ViewModels
         private async Task OnCreateCaseCollectionAsync()
         {
             await AppCommands.ShowCreateView(
-                nameof(AddOrEditCaseCollectionView),
+                "AddCaseTransaction",
                 async () =>
                 {
 
                 },
-                onPrepareModelAsync: (model, mode) =>
+                onSetModelParameters: (model, mode) =>
                 {
                     var dataModel = new ExpandoObject();
                     dataModel.TryAdd("CustomerId", SelectedRecord!.CustomerId);

@@ -36,5 +36,7 @@ namespace Obmerio.ZalnoRen.Lite.Installment.Wpf.ViewModels
         public decimal TotalAmount { get; set; }
         public decimal PaidAmount { get; set; }
         public decimal RemainingAmount { get; set; }
+        /// <summary>Paid share of the plan total, in percent (0 to 100).</summary>
+        public decimal Progress { get; set; }
     }
 }

@@ -21,6 +21,6 @@ public partial class InstallmentSettingsView : SimpleView
 
         // Forced refresh so printers added or removed since the last lookup show up each time the
         // list opens; the popup may open before this completes.
-        await viewModel.PrinterService.RefreshAvailablePrintersAsync(forceRefresh: true);
+        await viewModel.PrinterService.RefreshAvailablePrintersAsync(force: true);
     }
 }

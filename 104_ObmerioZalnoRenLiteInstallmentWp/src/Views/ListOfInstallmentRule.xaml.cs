@@ -1,4 +1,3 @@
-using Obmerio.ZalnoRen.Lite.Installment.Wpf.Localization;
 using Obmerio.Wpf.Abstractions.Controls;
 
 namespace Obmerio.ZalnoRen.Lite.Installment.Wpf.Views;

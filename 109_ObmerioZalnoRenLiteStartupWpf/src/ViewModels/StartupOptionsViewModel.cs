@@ -85,7 +85,7 @@ public class StartupOptionsViewModel : SimpleViewModel<StartupOptionsModel>, IOp
         try
         {
             // The refresh runs in finally so state is reloaded even when the setup view throws.
-            await AppCommands.ShowSimpleView("StartupSetup", true);
+            await AppCommands.ShowSimpleView("StartupSetup", isDialog: true);
         }
         finally
         {

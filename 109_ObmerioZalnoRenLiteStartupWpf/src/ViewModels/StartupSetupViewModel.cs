@@ -4,6 +4,15 @@ using Obmerio.ZalnoRen.Lite.Core.Common;
 using Obmerio.ZalnoRen.Lite.Core.Services;
 using Obmerio.ZalnoRen.Lite.Domain.Shared;
 using Obmerio.ZalnoRen.Lite.Startup.Application.Contracts.Startups;
+using Obmerio.ZalnoRen.Lite.Adjustment.EntityFrameworkCore.Repositories;
+using Obmerio.ZalnoRen.Lite.Bank.EntityFrameworkCore.Repositories;
+using Obmerio.ZalnoRen.Lite.Case.EntityFrameworkCore.Repositories;
+using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore.Repositories;
+using Obmerio.ZalnoRen.Lite.FileStore.EntityFrameworkCore.Repositories;
+using Obmerio.ZalnoRen.Lite.Identity.EntityFrameworkCore.Repositories;
+using Obmerio.ZalnoRen.Lite.Location.EntityFrameworkCore.Repositories;
+using Obmerio.ZalnoRen.Lite.Product.EntityFrameworkCore.Repositories;
+using Obmerio.ZalnoRen.Lite.Warehouse.EntityFrameworkCore.Repositories;
 using DevExpress.Mvvm;
 using Obmerio.Wpf.Abstractions.ViewModels;
 using Obmerio.Wpf.Helpers;
@@ -52,7 +61,7 @@ public class StartupSetupViewModel : SimpleViewModel
         Status = L["PreparingPackage"];
         CurrentOperation = L["Startup_LoadingPackageDetails"];
         await ReloadInstallationHistoryAsync();
-        var storedBusinessType = await dataService.GetStoredBusinessTypeAsync();
+        var storedBusinessType = await dataService.GetBusinessTypeAsync();
         foreach (var item in DataTypeProgress)
             item.Apply(new SeedDataProgress(item.ResourceKey, 0, 0, SeedDataProgressState.Pending));
         isReportSeedPending = true;
@@ -119,7 +128,7 @@ public class StartupSetupViewModel : SimpleViewModel
     }
     async Task ReloadInstallationHistoryAsync()
     {
-        installations = await installationHistory.GetInstallationsAsync();
+        installations = await installationHistory.GetAsync();
         RaisePropertyChanged(nameof(CommonInstallationText));
         RaisePropertyChanged(nameof(BusinessInstallationText));
         RaisePropertyChanged(nameof(ReportInstallationText));
@@ -179,6 +188,20 @@ public class StartupSetupViewModel : SimpleViewModel
         }
     }
     public bool CanCloseSetup => !IsWorking;
+    bool? dialogResult;
+    /// <summary>
+    /// Setting a result ends the setup dialog. The close is queued on the dispatcher, so it runs
+    /// after the current work has cleared IsWorking and the view lets the window close.
+    /// </summary>
+    public bool? DialogResult
+    {
+        get => dialogResult;
+        set
+        {
+            if (SetProperty(ref dialogResult, value) && value.HasValue)
+                System.Windows.Application.Current.Dispatcher.BeginInvoke(() => OnClosed(EventArgs.Empty));
+        }
+    }
     public string Status { get => status; private set => SetProperty(ref status, value); }
     public string CurrentOperation { get => currentOperation; private set => SetProperty(ref currentOperation, value); }
     public int ProgressMaximum

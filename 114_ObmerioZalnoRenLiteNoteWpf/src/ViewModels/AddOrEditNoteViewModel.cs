@@ -9,7 +9,7 @@ namespace Obmerio.ZalnoRen.Lite.Note.Wpf.ViewModels;
 /// <summary>
 /// Add, edit and duplicate of a note share this one dialog model.
 /// </summary>
-public class AddOrEditNoteViewModel : AddOrEditViewModel<NoteEntity, int, AddOrEditNoteDto, INoteDataService>
+public class AddOrEditNoteViewModel : AddOrEditViewModel<NoteEntity, Guid, AddOrEditNoteDto, INoteDataService>
 {
     public DynamicCache DataCache
     {
@@ -20,8 +20,8 @@ public class AddOrEditNoteViewModel : AddOrEditViewModel<NoteEntity, int, AddOrE
     {
         AddNewTitleResourceKey = "Note_AddNewTitle";
         EditTitleResourceKey = "Note_EditTitle";
-        // The duplicate key keeps its spelling; it must match the property and the resource entry.
-        DublicateTitleResourceKey = "Note_DublicateTitle";
+        // The duplicate key keeps its spelling; it must match the resource entry.
+        DuplicateTitleResourceKey = "Note_DublicateTitle";
         // Edit and create use identical options, so a dialog keeps the same 360 by 220 size in
         // either mode.
         EditDialogOptions = new DialogOptions

@@ -11,25 +11,18 @@ using System.Windows.Input;
 using Obmerio.Abstractions.Data;
 using Obmerio.Core;
 using Obmerio.Core.Common;
-using Obmerio.Core.Contracts;
 using Obmerio.Core.Data;
-using Obmerio.Core.DataAnnotations;
 using Obmerio.Core.Dtos;
 using Obmerio.Core.Extensions;
-using Obmerio.Data.Abstractions;
 using Obmerio.ZalnoRen.Lite.Case.Application.Contracts.CaseDefinitions;
 using Obmerio.ZalnoRen.Lite.Case.Application.Contracts.CaseTransactions;
-using Obmerio.ZalnoRen.Lite.Case.Wpf.Views.CaseTransactions;
 using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Common;
 using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Customers;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Dtos;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Files;
 using Obmerio.Wpf;
-using Obmerio.Wpf.Commands;
-using Obmerio.Wpf.Grid;
 using Obmerio.Wpf.ViewModels;
 using Obmerio.Wpf.Helpers;
-using Obmerio.Core.Common.Validation;
 using DevExpress.DataAccess.ObjectBinding;
 using Obmerio.ZalnoRen.Reports.Reports;
 using System.Collections;
@@ -864,7 +857,7 @@ public class AddCaseTransactionViewModel : AddViewModel<Guid, CreateCaseTransact
                 inputModel.Receivable = Model.Amount;
                 inputModel.TransferId = null;
 
-                var inputmodelResult = await appService.AddAsync(inputModel, saveImmediately: true);
+                var inputmodelResult = await appService.AddAsync(inputModel, autoSave: true);
                 if (inputmodelResult.TryEnsureSuccess(out var savedInputModel))
                 {
                     Model.TransferId = savedInputModel.Id;
@@ -915,7 +908,7 @@ public class AddCaseTransactionViewModel : AddViewModel<Guid, CreateCaseTransact
                 };
                 try
                 {
-                    var result = await appService.UpdateAsync(Model.Id, editModel, saveImmediately: true);
+                    var result = await appService.UpdateAsync(Model.Id, editModel, autoSave: true);
                     if (!result.TryEnsureSuccess(out var dto) || dto == null)
                     {
                         return;

@@ -1,14 +1,14 @@
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Grid.LookUp;
+using FluentValidation;
 
 using Obmerio.ZalnoRen.Lite.Case.Application.Contracts.CaseDefinitions;
 using Obmerio.Core.Common;
+using Obmerio.Core.Data;
 using Obmerio.Core.Constants;
 using Obmerio.Core.Dtos;
 using Obmerio.Core.Helpers;
-using Obmerio.Core.Options.Queueing;
 using Obmerio.Core.ViewModels;
-using Obmerio.Data.Abstractions;
 using DevExpress.Mvvm; // IAsyncCommand için
 using Obmerio.ZalnoRen.Lite.Core;
 using Obmerio.ZalnoRen.Lite.Case.Wpf.Validators;
@@ -32,6 +32,23 @@ namespace Obmerio.ZalnoRen.Lite.Case.Wpf.ViewModels
         /// own instance.
         /// </summary>
         private CaseDefinitionValidator caseDefinitionValidator => new CaseDefinitionValidator();
+
+        public ListOfCaseDefinitionViewModel(ICaseDefinitionAppService dataService) : base(dataService)
+        {
+            CaseTransactionListCommand = new AsyncCommand(OnCaseTransactionListCommand);
+            ListTitleResourceKey = "CaseDefinition_ListTitle";
+            AddViewName = "AddCaseDefinition";
+            EditViewName = "EditCaseDefinition";
+            DuplicateViewName = "AddCaseDefinition";
+            ListDialogOptions = new DialogOptions { Size = DialogSize.Large, Height = 520, Width = 900 };
+            // The detail list drops request filters (its SQL is limited by the date range), so the
+            // quick search runs on the loaded rows.
+            ModelQuickFilterFields = [nameof(CaseDefinitionDto.Code), nameof(CaseDefinitionDto.CaseName)];
+            DateRangeFilter = new DateRangeFilterViewModel("TransactionDate", true);
+            DateRangeFilter.Refresh += async (s, e) => await RefreshAsync();
+            ReadDataMethod = async request => (await dataService.GetDetailListAsync(request, DateRangeFilter.StartDate,
+                DateRangeFilter.EndDate, DateRangeFilter.ZeroFilter)).TryEnsureSuccess(out var data) ? data : null;
+        }
 
         protected override async Task InitializeItemsAsync(IEnumerable<CaseDefinitionDto> items)
         {
@@ -112,7 +129,7 @@ namespace Obmerio.ZalnoRen.Lite.Case.Wpf.ViewModels
             
             System.Dynamic.ExpandoObject parameters = new System.Dynamic.ExpandoObject();
 
-            if (crudViewMode == CrudViewMode.New)
+            if (crudViewMode == CrudViewMode.Add)
             {
                 // A new record starts with InternalId 0; other modes return an empty parameter
                 // set.

@@ -29,6 +29,19 @@ public class ListOfCaseTransactionGroupViewModel : ListOfViewModel<Guid,
   #endregion
 
   #region Constructors
+  public ListOfCaseTransactionGroupViewModel(ICaseTransactionGroupAppService dataService) : base(dataService)
+  {
+    ListTitleResourceKey = "CaseTransactionGroup_ListTitle";
+    AddViewName = "AddCaseTransactionGroup";
+    EditViewName = "EditCaseTransactionGroup";
+    DuplicateViewName = "AddCaseTransactionGroup";
+    ListDialogOptions = new DialogOptions { Size = DialogSize.Large, Height = 520, Width = 800 };
+    // The date range filters the transactions the group totals are summed over.
+    DateRangeFilter = new DateRangeFilterViewModel("TransactionDate", true);
+    DateRangeFilter.Refresh += async (s, e) => await RefreshAsync();
+    ReadDataMethod = async request => (await dataService.GetDetailListAsync(request, DateRangeFilter.ZeroFilter))
+      .TryEnsureSuccess(out var data) ? data : null;
+  }
   #endregion
 
   #region Methods
@@ -100,7 +113,7 @@ public class ListOfCaseTransactionGroupViewModel : ListOfViewModel<Guid,
     ExpandoObject parameters = new ExpandoObject();
 
     // Only a new record is seeded with an InternalId of 0. Other modes get an empty parameter set.
-    if (crudViewMode == CrudViewMode.NewRecord)
+    if (crudViewMode == CrudViewMode.Add)
     {
       parameters.TryAdd("InternalId", 0);
     }

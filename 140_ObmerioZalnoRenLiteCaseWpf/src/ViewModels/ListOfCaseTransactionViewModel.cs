@@ -1,14 +1,12 @@
 using System.Collections.ObjectModel;
 using Obmerio.Core.Data;
 using Obmerio.Core.Dtos;
-using Obmerio.Core.Enums;
 using DevExpress.Data;
 using System.Dynamic;
 using DevExpress.Mvvm;
 using System.Data;
 using DevExpress.Mvvm.Xpf;
 using Obmerio.Core.Common;
-using Obmerio.Wpf.CommonModels;
 using Obmerio.Wpf.Helpers;
 using Obmerio.Wpf.ViewModels;
 using Telerik.DataSource;
@@ -41,6 +39,24 @@ public partial class ListOfCaseTransactionViewModel
     public DateRangeFilterViewModel DateRangeFilter { get; set; } = new();
 
     public IAsyncCommand PrintReceiptCommand { get; }
+
+    public ListOfCaseTransactionViewModel(ICaseTransactionAppService dataService) : base(dataService)
+    {
+        PrintReceiptCommand = new AsyncCommand<string>(OnPrintReceiptCommand);
+        ListTitleResourceKey = "CaseTransaction_ListTitle";
+        AddViewName = "AddCaseTransaction";
+        EditViewName = "EditCaseTransaction";
+        DuplicateViewName = "AddCaseTransaction";
+        ListDialogOptions = new DialogOptions { Size = DialogSize.XLarge, Height = 560, Width = 1000 };
+        // The detail list sends the request filters to its SQL, so the quick search runs on the
+        // loaded rows instead.
+        ModelQuickFilterFields = [nameof(CaseTransactionDto.DocumentNumber), nameof(CaseTransactionDto.Remark), nameof(CaseTransactionDto.CustomerName)];
+        DateRangeFilter = new DateRangeFilterViewModel("TransactionDate", true);
+        DateRangeFilter.Refresh += async (s, e) => await RefreshAsync();
+        ReadDataMethod = async request => (await dataService.GetDetailListAsync(request)).TryEnsureSuccess(out var data) ? data : null;
+    }
+
+    private Task OpenInvoiceEditAsync(Guid invoiceId) => AppCommands.ShowEditView("AddOrEditInvoice", invoiceId, RefreshAsync);
 
     public override async Task InitializeAsync()
     {
@@ -169,10 +185,10 @@ public partial class ListOfCaseTransactionViewModel
 
         // Preview is shown only when the chosen menu item's CommandParameter is "Preview". Any
         // other value prints to the saved default printer with the saved number of copies.
-        await AppCommands.PrintReport(report.FileContent, setup: Setup,
-            showPrintPreview: selectedReportDocument.CommandParameter.Equals("Preview"),
-            defaultPrinterName: defaultReceiptPrinterName,
-            numberOfCopiesToPrint: numberOfReceiptCopiesToPrint);
+        await AppCommands.PrintReport(report.FileContent, setDataSource: Setup,
+            showPreview: selectedReportDocument.CommandParameter.Equals("Preview"),
+            printerName: defaultReceiptPrinterName,
+            copies: numberOfReceiptCopiesToPrint);
     }
 
     /// <summary>
@@ -255,7 +271,7 @@ public partial class ListOfCaseTransactionViewModel
 
                 if (succeeded)
                 {
-                    OnNotify(L["DeleteSuccessMessage"]);
+                    OnNotify(L["DeleteSuccessMessage"], MessageTypes.Success);
                 }
 
                 await RefreshAsync();
@@ -291,7 +307,7 @@ public partial class ListOfCaseTransactionViewModel
                         if (result.TryEnsureSuccess(out var succeeded) == false || succeeded == false)
                             continue;
 
-                        OnNotify(L["DeleteSuccessMessage"]);
+                        OnNotify(L["DeleteSuccessMessage"], MessageTypes.Success);
                     }
 
                 // The grid is refreshed once after all rows are processed, whether or not any of
@@ -500,7 +516,7 @@ public partial class ListOfCaseTransactionViewModel
 
     Guid? caseDefinitionId;
 
-    public Guid? CaseDefinitionId => caseDefinitionId;
+    public Guid? CaseDefinitionId { get => caseDefinitionId; set => caseDefinitionId = value; }
 
     Guid? caseTransactionGroupId;
 

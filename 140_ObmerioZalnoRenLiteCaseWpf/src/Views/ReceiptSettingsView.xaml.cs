@@ -23,6 +23,6 @@ public partial class ReceiptSettingsView : SimpleView
             return;
         }
 
-        await viewModel.PrinterService.RefreshAvailablePrintersAsync(forceReload: true);
+        await viewModel.PrinterService.RefreshAvailablePrintersAsync(force: true);
     }
 }

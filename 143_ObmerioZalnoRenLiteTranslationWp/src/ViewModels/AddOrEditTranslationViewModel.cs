@@ -1,6 +1,5 @@
 using Obmerio.Core.Common;
 using Obmerio.ZalnoRen.Lite.Translation.Application.Contracts.Dtos;
-using Obmerio.ZalnoRen.Lite.Translation.Application.Contracts.Services;
 using Obmerio.ZalnoRen.Lite.Translation.Domain.DataServices;
 using Obmerio.ZalnoRen.Lite.Translation.Domain.Entities;
 using Obmerio.Wpf.ViewModels;
@@ -8,7 +7,7 @@ using Obmerio.Wpf.ViewModels;
 
 namespace Obmerio.ZalnoRen.Lite.Translation.Wpf.ViewModels;
 
-public class AddOrEditTranslationViewModel : AddOrEditViewModel<TranslationEntity, int, AddOrEditTranslationDto, ITranslationDataService>
+public class AddOrEditTranslationViewModel : AddOrEditViewModel<TranslationEntity, Guid, AddOrEditTranslationDto, ITranslationDataService>
 {
 
     #region Properties
@@ -28,7 +27,7 @@ public class AddOrEditTranslationViewModel : AddOrEditViewModel<TranslationEntit
         // so each must exist among the resource strings.
         AddNewTitleResourceKey = "Translation_AddNewTitle";
         EditTitleResourceKey = "Translation_EditTitle";
-        DublicateTitleResourceKey = "Translation_DublicateTitle";
+        DuplicateTitleResourceKey = "Translation_DublicateTitle";
         // Editing and creating both open a tiny dialog of 360 by 280, so the two sizes should
         // change together to keep the dialogs matching.
         EditDialogOptions = new DialogOptions()

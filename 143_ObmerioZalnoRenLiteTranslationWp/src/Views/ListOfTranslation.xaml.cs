@@ -1,7 +1,6 @@
 using Obmerio.ZalnoRen.Lite.Translation.Application.Contracts.Translations;
 using Obmerio.ZalnoRen.Lite.Translation.Wpf.ViewModels;
 using Obmerio.Wpf.Abstractions.Controls;
-using Obmerio.Wpf.Abstractions.Controls.Grid;
 
 namespace Obmerio.ZalnoRen.Lite.Translation.Wpf.Views;
 

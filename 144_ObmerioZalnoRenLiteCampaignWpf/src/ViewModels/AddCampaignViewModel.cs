@@ -19,15 +19,15 @@ namespace Obmerio.ZalnoRen.Lite.Campaign.Wpf.ViewModels
             EditTitleResourceKey = "Campaign_EditTitle";
             DuplicateTitleResourceKey = "Campaign_DuplicateTitle";
 
-            EditDialogOptions = new Core.Common.DialogOptions
+            EditDialogOptions = new Obmerio.Core.Common.DialogOptions
             {
-                Size = Core.Common.DialogSize.Custom,
+                Size = Obmerio.Core.Common.DialogSize.Custom,
                 Height = 520,
                 Width = 620
             };
-            CreateDialogOptions = new Core.Common.DialogOptions
+            CreateDialogOptions = new Obmerio.Core.Common.DialogOptions
             {
-                Size = Core.Common.DialogSize.Custom,
+                Size = Obmerio.Core.Common.DialogSize.Custom,
                 Height = 520,
                 Width = 620
             };

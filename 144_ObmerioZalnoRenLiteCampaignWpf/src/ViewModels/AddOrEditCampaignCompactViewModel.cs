@@ -1,3 +1,4 @@
+using FluentValidation;
 using System.Collections.ObjectModel;
 using System.Linq.Expressions;
 using DevExpress.Mvvm;

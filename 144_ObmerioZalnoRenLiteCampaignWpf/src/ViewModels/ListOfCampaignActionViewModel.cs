@@ -52,7 +52,7 @@ public class ListOfCampaignActionViewModel : ListOfViewModel<Guid, CreateCampaig
         EditViewName = "EditCampaignAction";
         AddViewName = "AddCampaignAction";
         DuplicateViewName = "AddCampaignAction";
-        ListDialogOptions = new Core.Common.DialogOptions() { Size = DialogSize.Large, Height = 540, Width = 900 };
+        ListDialogOptions = new Obmerio.Core.Common.DialogOptions() { Size = DialogSize.Large, Height = 540, Width = 900 };
 
 
         //Filter (Quick search) Options

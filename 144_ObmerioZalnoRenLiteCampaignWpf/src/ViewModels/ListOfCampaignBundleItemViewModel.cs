@@ -31,7 +31,7 @@ public class ListOfCampaignBundleItemViewModel : ListOfViewModel<Guid, CreateCam
         EditViewName = "EditCampaignBundleItem";
         AddViewName = "AddCampaignBundleItem";
         DuplicateViewName = "AddCampaignBundleItem";
-        ListDialogOptions = new Core.Common.DialogOptions() { Size = DialogSize.Large, Height = 520, Width = 820 };
+        ListDialogOptions = new Obmerio.Core.Common.DialogOptions() { Size = DialogSize.Large, Height = 520, Width = 820 };
 
         // Filter (Quick search) Options
         EntityQuickFilterFields = new List<string> { "TargetEntityType" };

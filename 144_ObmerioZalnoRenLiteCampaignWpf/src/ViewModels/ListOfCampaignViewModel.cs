@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using DevExpress.Mvvm;
 using Obmerio.Core.Common;
-using Obmerio.Core.Contexts;
 using Obmerio.Core.Extensions;
 using Obmerio.Core.ViewModels;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.CampaignActions;
@@ -165,6 +164,8 @@ public partial class ListOfCampaignViewModel
         await AppCommands.ShowListView<ListOfCampaignBundleItemViewModel>("ListOfCampaignBundleItem",
             options => { options.CampaignId = SelectedRecord.Id; });
     }
+
+    private Task OnCreateCompactCampaignCommand() => AppCommands.ShowCreateView("AddOrEditCampaignCompact", RefreshAsync);
 
     private async Task OnEditCompactCampaignCommand()
     {

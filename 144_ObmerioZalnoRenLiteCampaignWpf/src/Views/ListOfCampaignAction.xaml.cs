@@ -1,6 +1,5 @@
 using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.CampaignActions;
 using Obmerio.ZalnoRen.Lite.Campaign.Wpf.ViewModels;
-using Obmerio.Wpf.Abstractions.Core;
 using System.Windows.Controls;
 using Obmerio.Wpf.Abstractions.Controls;
 

@@ -52,6 +52,13 @@ public class CustomerBalanceDto : INotifyPropertyChanged
 		set { if (phoneNumber2 != value) { phoneNumber2 = value; OnPropertyChanged(nameof(PhoneNumber2));} }
 	}
 	
+	private string? faxNumber;
+	public string? FaxNumber
+	{
+		get { return faxNumber;}
+		set { if (faxNumber != value) { faxNumber = value; OnPropertyChanged(nameof(FaxNumber));} }
+	}
+	
 	private string? customerType;
 	public string? CustomerType 
 	{

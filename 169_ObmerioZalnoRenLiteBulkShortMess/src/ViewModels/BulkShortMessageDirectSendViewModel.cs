@@ -1,3 +1,4 @@
+using System.Net.Http;
 using System.Collections.ObjectModel;
 using DevExpress.Mvvm;
 using Obmerio.Communication.TopluSms;

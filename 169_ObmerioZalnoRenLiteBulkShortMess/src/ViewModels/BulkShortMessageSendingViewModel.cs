@@ -14,7 +14,6 @@ using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Printing;
 using Obmerio.Wpf.Abstractions.ViewModels;
 using Obmerio.Core.Common;
-using Obmerio.Core.Common.Localization;
 using Obmerio.Core.Data;
 using Obmerio.Core;
 using Obmerio.Wpf.Helpers;
@@ -160,7 +159,7 @@ public class BulkShortMessageSendingViewModel : ListOfViewModelBase
 
 	private async Task OnOpenHistoryCommand()
 	{
-		await AppCommands.ShowSimpleView("BulkShortMessageHistory", true);
+		await AppCommands.ShowSimpleView("BulkShortMessageHistory", isDialog: true);
 	}
 
 	public object SelectedRecord
@@ -250,7 +249,7 @@ public class BulkShortMessageSendingViewModel : ListOfViewModelBase
 
     private async Task OnOpenResultReportCommand()
     {
-        await AppCommands.ShowSimpleView("BulkShortMessageResultReport", false);
+        await AppCommands.ShowSimpleView("BulkShortMessageResultReport", isDialog: false);
     }
 
     private async Task OnPrepareShortMessages(object? parameter)
@@ -637,7 +636,7 @@ public class BulkShortMessageSendingViewModel : ListOfViewModelBase
                 case BulkShortMessageTypes.OverdueInstallments:
                     {
                         columns = [];
-                        columns.AddSelectorColumn("IsSelected", visible: false);
+                        columns.AddSelectorColumn("IsSelected", null, isHidden: true);
                         columns.AddDataColumn(nameof(OverdueInstallmentBalanceDto.CustomerName));
                         columns.AddDataColumn(nameof(OverdueInstallmentBalanceDto.MobilePhone));
                         columns.AddDataColumn(nameof(OverdueInstallmentBalanceDto.PhoneNumber));
@@ -680,7 +679,7 @@ public class BulkShortMessageSendingViewModel : ListOfViewModelBase
                 case BulkShortMessageTypes.OverdueInstallmentDetails:
                     {
                         columns = [];
-                        columns.AddSelectorColumn("IsSelected", visible: false);
+                        columns.AddSelectorColumn("IsSelected", null, isHidden: true);
                         columns.AddDataColumn(nameof(OverdueInstallmentDetailDto.CustomerName));
                         columns.AddDataColumn(nameof(OverdueInstallmentDetailDto.MobilePhone));
                         columns.AddDataColumn(nameof(OverdueInstallmentDetailDto.PhoneNumber));
@@ -721,7 +720,7 @@ public class BulkShortMessageSendingViewModel : ListOfViewModelBase
                 case BulkShortMessageTypes.CustomerBalances:
                     {
                         columns = [];
-                        columns.AddSelectorColumn("IsSelected", visible: false);
+                        columns.AddSelectorColumn("IsSelected", null, isHidden: true);
                         columns.AddDataColumn(nameof(CustomerBalanceDto.CustomerName));
                         columns.AddDataColumn(nameof(CustomerBalanceDto.MobilePhone));
                         columns.AddDataColumn(nameof(CustomerBalanceDto.PhoneNumber));

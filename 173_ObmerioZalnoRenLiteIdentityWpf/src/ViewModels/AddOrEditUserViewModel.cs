@@ -15,7 +15,7 @@ namespace Obmerio.ZalnoRen.Lite.Identity.Wpf.ViewModels;
 /// <summary>
 /// ViewModel for adding or editing a user.
 /// </summary>
-public class AddOrEditUserViewModel : AddOrEditViewModel<UserEntity, int, AddOrEditUserDto, IUserDataService>
+public class AddOrEditUserViewModel : AddOrEditViewModel<UserEntity, Guid, AddOrEditUserDto, IUserDataService>
 {
     /// <summary>
     /// Gets the set-all async command.
@@ -42,7 +42,7 @@ public class AddOrEditUserViewModel : AddOrEditViewModel<UserEntity, int, AddOrE
         LoadImage = new AsyncCommand(OnLoadImage);
         AddNewTitleResourceKey = "User_AddNewTitle";
         EditTitleResourceKey = "User_EditTitle";
-        DublicateTitleResourceKey = "User_DublicateTitle";
+        DuplicateTitleResourceKey = "User_DublicateTitle";
         EditDialogOptions = new()
         {
             Size = DialogSize.Maximized,
@@ -76,7 +76,7 @@ public class AddOrEditUserViewModel : AddOrEditViewModel<UserEntity, int, AddOrE
         // Adds an async rule on the whole model, so its message is raised for the model as a
         // whole, not for one field.
         FluentValidation.DefaultValidatorOptions
-            .WithMessage(((Model.ValidatorService as Core.Dtos.ValidatorService<AddOrEditUserDto>)!).Validator.RuleFor(x => x)
+            .WithMessage(((Model.ValidatorService as Obmerio.Core.Dtos.ValidatorService<AddOrEditUserDto>)!).Validator.RuleFor(x => x)
             .MustAsync(async (m, cancellation) =>
             {
                 // The id is passed so that editing a user does not count that user's own saved
@@ -91,7 +91,7 @@ public class AddOrEditUserViewModel : AddOrEditViewModel<UserEntity, int, AddOrE
         await base.OnAfterSetModel(entity);
 
         // A null entity loads with id 0, which is the new-user case.
-        await Permissions.LoadAsync(entity?.Id ?? 0);
+        await Permissions.LoadAsync(entity?.Id ?? Guid.Empty);
     }
 
     /// <inheritdoc />
@@ -101,7 +101,7 @@ public class AddOrEditUserViewModel : AddOrEditViewModel<UserEntity, int, AddOrE
 
         // Permissions are saved only once the user has a positive id, because they are stored
         // against that id.
-        if (Model?.Id > 0)
+        if (Model != null && Model.Id != Guid.Empty)
         {
             await Permissions.SaveAsync(Model.Id);
         }

@@ -1,3 +1,4 @@
+using Obmerio.Core.Data;
 using Obmerio.Core.Common;
 using Obmerio.ZalnoRen.Lite.Identity.Application.Contracts.UserPermissions;
 using System.Collections.Generic;
@@ -10,7 +11,7 @@ namespace Obmerio.ZalnoRen.Lite.Identity.Wpf.ViewModels;
 /// property, LoadAsync, SaveAsync and SetAll. When adding a right, add it to all four using the
 /// same exact string.
 /// </summary>
-public class UserPermissionsViewModel : Core.ViewModels.BindableBase
+public class UserPermissionsViewModel : Obmerio.Core.ViewModels.BindableBase
 {
     private bool adjustments;
 

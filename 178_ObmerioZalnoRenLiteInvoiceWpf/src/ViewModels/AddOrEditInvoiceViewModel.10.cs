@@ -1,39 +1,21 @@
 using Autofac;
 using DevExpress.Mvvm;
-using Obmerio.Abstractions.Constants;
-using Obmerio.Abstractions.Dtos;
-using Obmerio.Abstractions.Entities;
-using Obmerio.Abstractions.Enums;
-using Obmerio.Abstractions.Helpers;
-using Obmerio.Abstractions.Orm;
 using Obmerio.Core.Common;
-using Obmerio.Core.Common.ObjectMapping;
 using Obmerio.Core.Constants;
 using Obmerio.Core.Data;
 using Obmerio.Core.Extensions;
-using Obmerio.Core.ViewModels.Events;
-using Obmerio.Data.Abstractions;
-using Obmerio.Data.Extensions;
 using Obmerio.ZalnoRen.Lite.Adjustment.Application.Contracts.Adjustments;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.CampaignUsages;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.Campaigns;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.Services;
-using Obmerio.ZalnoRen.Lite.Campaign.Domain.Shared;
 using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Customers;
 using Obmerio.ZalnoRen.Lite.EInvoice.Domain;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Files;
-using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.CreditCalculators;
-using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.Customers;
-using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.Invoices;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Dtos;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Invoices;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Settings;
 using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Products;
 using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Settings;
-using Obmerio.ZalnoRen.Lite.Reports.Reports.ApplicationForms;
-using Obmerio.ZalnoRen.Lite.Reports.Reports.Installments;
-using Obmerio.ZalnoRen.Lite.Warehouse.Application.Contracts.Settings;
-using Obmerio.Wpf.Extensions;
 using Obmerio.Wpf.Helpers;
 using Obmerio.Wpf.Services;
 using Obmerio.Wpf.ViewModels;
@@ -54,9 +36,9 @@ namespace Obmerio.ZalnoRen.Lite.Invoice.Wpf.ViewModels;
 
 public partial class AddOrEditInvoiceViewModel : AddOrEditViewModel<Guid, AddOrEditInvoiceDto, AddOrEditInvoiceDto, ListOfInvoiceDto, IInvoiceAppService>
 {
-    private async Task LoadEditModelAsync(AddOrEditInvoiceDto model)
+    public override async Task OnAfterSetUpdateModel(AddOrEditInvoiceDto model)
     {
-        await dt(model);
+        await base.OnAfterSetUpdateModel(model);
 
         // The saved invoice is fetched again. If the call fails or returns null, the passed-in
         // model is used as it stands.

@@ -1,41 +1,19 @@
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
 using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Customers;
-using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Customers.Dtos;
-using Obmerio.ZalnoRen.Lite.EInvoice.Application.Contracts.Eoriginals;
-using Obmerio.ZalnoRen.Lite.EInvoice.Application.Contracts.Invoices;
-using Obmerio.ZalnoRen.Lite.EInvoice.Application.Contracts.Telegrams;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.Installments;
-using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.Installments.Dtos;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Dtos;
-using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.InvoiceMemos;
-using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.InvoiceMemos.Dtos;
-using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.InvoicePayments;
-using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.InvoicePayments.Dtos;
-using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.InvoiceProducts;
-using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.InvoiceProducts.Dtos;
-using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.InvoiceProductSerialNumber;
-using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.InvoiceProductSerialNumber.Dtos;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Invoices;
-using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Invoices.Dtos;
-using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.InvoiceSets.Dtos;
-using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.InvoiceSets.Invoices;
-using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.InvoiceSets;
-using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.InvoiceSets.Products;
-using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.InvoiceSets.CancelPayment;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Settings;
-using Obmerio.ZalnoRen.Lite.Invoice.Wpf.ViewModels.Lists;
-using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.ProductBarcodes;
-using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.ProductBarcodes.Dtos;
 using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Products;
-using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Products.Dtos;
 using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Settings;
-using Obmerio.ZalnoRen.Lite.Reports;
 using Obmerio.Wpf.Helpers;
 using Obmerio.Wpf.ViewModels;
 
 using System.Windows.Input;
+
+using Obmerio.ZalnoRen.Reports.Reports;
 
 namespace Obmerio.ZalnoRen.Lite.Invoice.Wpf.ViewModels;
 
@@ -122,7 +100,7 @@ public partial class AddOrEditInvoiceViewModel : AddOrEditViewModel<
             var dataSource = datasources.First();
             // The captured record is non-null here because a non-preview print returns early
             // without one. A preview may still reach this with no selected line.
-            dataSource.DataSource = new List<ProductWithBarcodeReportDataModel>() { new(selectedRecordLocal!) };
+            dataSource.DataSource = ReportDataUtils.CreateProductDetailInfo(ApplicationSettings, selectedRecordLocal!);
             return Task.CompletedTask;
         }, isPreview, productSettings.DefaultProductBarcodePrinterName, numberOfBarcodeCopies);
     }
@@ -153,12 +131,7 @@ public partial class AddOrEditInvoiceViewModel : AddOrEditViewModel<
 
         var invoiceSettings = userSettingsManager.GetObject<InvoiceSettingsModel>("InvoiceSettings", new());
 
-        await AppCommands.PrintReport(fileDto.FileContent, datasources =>
-        {
-            var dataSource = datasources.First();
-            dataSource.DataSource = new List<InvoiceModel>() { this.Model };
-            return Task.CompletedTask;
-        }, SelectedReportDocument.CommandParameter.Equals("Preview"), invoiceSettings.DefaultInvoicePrinterName, invoiceSettings.NumberOfInvoiceCopiesToPrint);
+        await AppCommands.PrintReport(fileDto.FileContent, RefreshReportDataSourcesForSelectedInvoiceAsync, SelectedReportDocument.CommandParameter.Equals("Preview"), invoiceSettings.DefaultInvoicePrinterName, invoiceSettings.NumberOfInvoiceCopiesToPrint);
     }
 
     public async Task PrintRetailReceiptReport(string receiptType)
@@ -189,11 +162,6 @@ public partial class AddOrEditInvoiceViewModel : AddOrEditViewModel<
 
         // The receipt reuses the invoice model as its only data row, with the retail receipt
         // printer and copy count from the invoice settings.
-        await AppCommands.PrintReport(fileDto.FileContent, datasources =>
-        {
-            var dataSource = datasources.First();
-            dataSource.DataSource = new List<InvoiceModel>() { this.Model };
-            return Task.CompletedTask;
-        }, SelectedRetailReceiptReportDocument!.CommandParameter.Equals("Preview"), invoiceSettings.DefaultRetailReceiptPrinterName, invoiceSettings.NumberOfRetailReceiptCopiesToPrint);
+        await AppCommands.PrintReport(fileDto.FileContent, RefreshReportDataSourcesForTypeAsync, SelectedRetailReceiptReportDocument!.CommandParameter.Equals("Preview"), invoiceSettings.DefaultRetailReceiptPrinterName, invoiceSettings.NumberOfRetailReceiptCopiesToPrint);
     }
 }

@@ -2,43 +2,25 @@ using DevExpress.Mvvm;
 using Microsoft.Extensions.Logging;
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
-using Obmerio.EInvoice.Services;
-using Obmerio.EInvoice.Models;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.Services;
-using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.CampaignRedemptions;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.CampaignUsages;
-using Obmerio.ZalnoRen.Lite.Campaign.Domain.Shared;
 using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Customers;
-using Obmerio.ZalnoRen.Lite.Customer.Domain.Shared;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Dtos;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Invoices;
 using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Products;
 using Obmerio.Wpf.ViewModels;
 using System.ComponentModel;
 using Obmerio.Wpf.Helpers;
-using Obmerio.Core.Enums;
 using DevExpress.Xpf.Grid;
-using Obmerio.Core.Common.Exceptions;
-using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Services;
-using Obmerio.ZalnoRen.Lite.Invoice.Wpf.Dialog;
-using Obmerio.ZalnoRen.Lite.Product.Domain.Shared;
 using System.Reflection.Metadata.Ecma335;
 using System.Text.Json;
 using Telerik.Windows.Data;
 using System.Windows;
 using Microsoft.Extensions.DependencyInjection;
-using Obmerio.ZalnoRen.Lite.Warehouse.Application.Contracts.Warehouses;
-using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Payments;
-using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Matchings;
-using Obmerio.ZalnoRen.Lite.Invoice.Wpf.AppExceptions;
 using System.Linq;
 using Obmerio.Core.Dtos;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.InstallmentPlans;
-using Obmerio.ZalnoRen.Lite.Invoice.Wpf.Managers;
-using Obmerio.ZalnoRen.Lite.Adjustment.Application.Contracts.PendingAdjustments;
-using Obmerio.ZalnoRen.Lite.EInvoice.Domain.Shared.EInvoice;
-using Obmerio.ZalnoRen.Lite.EInvoice.Application.Contracts.EInvoices;
 using Obmerio.Wpf;
 using Obmerio.Wpf.Common;
 using System.Windows.Threading;
@@ -60,7 +42,7 @@ public partial class AddOrEditInvoiceViewModel : AddOrEditViewModel<Guid, AddOrE
     {
         if (SelectedRecord == null)
         {
-            OnNotify(L["SelectRecordForDetailsMessage"]);
+            OnNotify(L["SelectRecordForDetailsMessage"], MessageTypes.Warning);
             return;
         }
 
@@ -68,7 +50,7 @@ public partial class AddOrEditInvoiceViewModel : AddOrEditViewModel<Guid, AddOrE
         {
             // The history opens for all time so older movements of the product are not hidden by a
             // default date range.
-            options.DateRangeFilter.FilterType = DateRangeFilterType.AllTime;
+            options.DateRangeFilter.FilterType = DateRangeFilterType.All;
             options.ProductId = SelectedRecord.ProductId;
         };
         await AppCommands.ShowListView("ListOfProductTransaction", callback);
@@ -83,7 +65,7 @@ public partial class AddOrEditInvoiceViewModel : AddOrEditViewModel<Guid, AddOrE
     {
         if (SelectedRecord == null)
         {
-            OnNotify(L["SelectRecordForRemoveMessage"]);
+            OnNotify(L["SelectRecordForRemoveMessage"], MessageTypes.Warning);
             return;
         }
 
@@ -91,7 +73,7 @@ public partial class AddOrEditInvoiceViewModel : AddOrEditViewModel<Guid, AddOrE
         Model.NotifyInvoiceDetailsChanged();
         // The removed line is passed as sender only to trigger the GrandTotal recalculation the
         // handler performs for the whole invoice.
-        AddOrEditInvoiceDetailDto_PropertyChanged(SelectedRecord, new PropertyChangedEventArgs(nameof(AddOrEditInvoiceDetailDto.GrandTotal)));
+        AddOrEditInvoiceDetailDto_PropertyChanged(SelectedRecord, new PropertyChangedEventArgs(nameof(AddOrEditInvoiceDto.GrandTotal)));
         // Removing a line can change which campaigns qualify, so the suggestions are recalculated.
         ScheduleCampaignRefresh();
         await Task.CompletedTask;
@@ -102,13 +84,13 @@ public partial class AddOrEditInvoiceViewModel : AddOrEditViewModel<Guid, AddOrE
     /// </summary>
     /// <param name="parameter">Optional save parameter.</param>
     /// <returns>A task that completes when the save operation finishes.</returns>
-    public override async Task Save(string parameter)
+    public override async Task OnSave(string? parameter)
     {
         // An invoice that already has an id takes the update path; only new invoices are added
         // here.
         if (Model.Id != Guid.Empty)
         {
-            await Update(parameter);
+            await base.OnSave(parameter);
             return;
         }
 

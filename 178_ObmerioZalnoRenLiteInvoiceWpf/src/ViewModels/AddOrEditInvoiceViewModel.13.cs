@@ -2,25 +2,20 @@ using Autofac;
 using DevExpress.Mvvm;
 using DevExpress.Xpf.Grid;
 using Obmerio.Core.Common;
+using Obmerio.Core.Data;
 using Obmerio.Core.Dtos;
-using Obmerio.Core.Exceptions;
 using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Customers;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Dtos;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Invoices;
-using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.ProductAlternativeCodes;
 using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.ProductBrands;
 using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Products;
-using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.ProductUnits;
-using Obmerio.ZalnoRen.Lite.Product.Shared.Wpf.ViewModel;
-using Obmerio.ZalnoRen.Lite.Warehouse.Application.Contracts.Warehouses;
 using Obmerio.Wpf.ViewModels;
 using Obmerio.Wpf.Helpers;
 using System.Collections.ObjectModel;
 using System.Dynamic;
 using System.Linq.Expressions;
 using System.Windows;
-using Obmerio.Core.Models.Filtering.DynamicFilter;
 
 namespace Obmerio.ZalnoRen.Lite.Invoice.Wpf.ViewModels;
 
@@ -109,17 +104,14 @@ public partial class AddOrEditInvoiceViewModel
             if (installmentResult == MessageResult.Yes)
             {
                 await AppCommands.ShowCreateView(
-                    key: "AddOrEditInstallmentPlan",
-                    onBeforeShownAsync: null,
-                    onAfterShownAsync: null,
-                    onBeforeSaveChangesAsync: async (model, viewMode) =>
+                    "AddOrEditInstallmentPlan",
+                    afterComplete: async model =>
                     {
                         // TakeInstallment is set only when the installment plan is saved;
                         // declining the offer or closing the plan view leaves it unchanged.
                         invoice.TakeInstallment = true;
-                        return model;
-                    },
-                    onAfterSaveChangesAsync: null);
+                        await Task.CompletedTask;
+                    });
             }
         }
         catch
@@ -133,7 +125,7 @@ public partial class AddOrEditInvoiceViewModel
         try
         {
             var installmentPlanAppService =
-                Core.Common.HostManager.GetRequiredService<Installment.Application.Contracts.InstallmentPlans.IInstallmentPlanAppService>();
+                Obmerio.Core.Common.HostManager.GetRequiredService<Installment.Application.Contracts.InstallmentPlans.IInstallmentPlanAppService>();
 
             // A return without a customer, or with an empty customer id, gets no revise offer.
             if (returnInvoice.CustomerId == null || returnInvoice.CustomerId == Guid.Empty) return;
@@ -162,11 +154,7 @@ public partial class AddOrEditInvoiceViewModel
             }
             else
             {
-                 await AppCommands.ShowListView(
-                    key: "ListOfInstallmentPlan",
-                    onAfterSelectAsync:async @params =>
-                    {
-                    });
+                 await AppCommands.ShowListView("ListOfInstallmentPlan");
             }
         }
         catch

@@ -11,17 +11,14 @@ using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.Campaigns;
 using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Customers;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Common;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Files;
-using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.CustomerPaymentPlans;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Dtos;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Settings;
 using Obmerio.ZalnoRen.Lite.Invoice.Wpf.Validators;
 using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Products;
-using Obmerio.ZalnoRen.Lite.Warehouse.Application.Contracts.Warehouses;
 using System.ComponentModel;
 
 using System.Threading.Tasks;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.ReportDtos;
-using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Products.ProductLists;
 using System.Windows.Input;
 using Obmerio.Wpf.ViewModels;
 using Obmerio.Wpf.Helpers;
@@ -225,7 +222,7 @@ public partial class AddOrEditInvoiceViewModel
               or nameof(AddOrEditInvoiceDetailDto.VatBase)
                 or nameof(AddOrEditInvoiceDetailDto.Total)
                   or nameof(AddOrEditInvoiceDetailDto.IsComplimentary)
-                    or nameof(AddOrEditInvoiceDetailDto.GrandTotal))
+                    or nameof(AddOrEditInvoiceDto.GrandTotal))
     {
       // Campaign eligibility depends only on product, quantity and price, so only those changes
       // trigger a campaign refresh.

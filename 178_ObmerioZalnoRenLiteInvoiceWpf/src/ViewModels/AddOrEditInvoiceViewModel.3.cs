@@ -1,40 +1,20 @@
 using Autofac.Core.Registration;
 using DevExpress.Mvvm;
-using Obmerio.Abstractions.Runtime;
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
-using Obmerio.Core.Windows;
-using Obmerio.Core.Windows.Exceptions;
-using Obmerio.Core.Windows.Services;
-using Obmerio.Core.Windows.ViewModels;
-using Obmerio.Core.Windows.ViewModels.Factories;
 using Obmerio.ZalnoRen.Lite.Adjustment.Application.Contracts.Dtos;
-using Obmerio.ZalnoRen.Lite.Adjustment.Application.Contracts.TotalAdjustmentMethods;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.CampaignUsages;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.Services;
-using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Bussiness.CustomerTransactions;
 using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Customers;
-using Obmerio.ZalnoRen.Lite.EInvoice.Domain.Shared.ReceiptTypes;
-using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.LibraryBooks;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Dtos;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Invoices;
-using Obmerio.ZalnoRen.Lite.Invoice.Domain.Shared.InvoiceTypes;
-using Obmerio.ZalnoRen.Lite.Invoice.Wpf.Manager.Documents;
-using Obmerio.ZalnoRen.Lite.Invoice.Wpf.ViewModels.Helpers;
 using Obmerio.ZalnoRen.Lite.Invoice.Wpf.Views;
 using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Products;
-using Obmerio.ZalnoRen.Lite.Reports.AdjustmentReports;
-using Obmerio.ZalnoRen.Lite.Reports.InvoiceReports;
-using Obmerio.ZalnoRen.Lite.Reports.ProductReports;
-using Obmerio.ZalnoRen.Lite.Reports.Products;
-using Obmerio.ZalnoRen.Lite.Reports.SpecialProductReports;
-using Obmerio.ZalnoRen.Lite.Warehouse.Application.Contracts.WarehouseTransactions;
 using Obmerio.Wpf.Abstractions.ViewModels;
 using Obmerio.Wpf.Helpers;
 using Obmerio.Wpf.ViewModels;
 using Obmerio.Wpf.ViewModels.Factories;
 using Obmerio.Wpf.Windows;
-using Obmerio.Wpf.Windows.Pickers;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
@@ -255,7 +235,7 @@ public partial class AddOrEditInvoiceViewModel : AddOrEditViewModel<Guid, AddOrE
             AddCampaignInformation(detail, campaign);
         }
 
-        await AddCampaignGiftProductsAsync(campaign);
+        await AddCampaignGiftsAsync(campaign);
 
         // A campaign with no line-bound actions is treated as a document-level discount and added
         // to the invoice discount instead.
@@ -399,7 +379,7 @@ public partial class AddOrEditInvoiceViewModel : AddOrEditViewModel<Guid, AddOrE
             Model?.NotifyInvoiceDetailsChanged();
             // The first gift row is passed as the sender before the list is cleared, so this call
             // must stay above the Clear.
-            AddOrEditInvoiceDetailDto_PropertyChanged(campaignGiftProductRows[0], new PropertyChangedEventArgs(nameof(AddOrEditInvoiceDetailDto.GrandTotal)));
+            AddOrEditInvoiceDetailDto_PropertyChanged(campaignGiftProductRows[0], new PropertyChangedEventArgs(nameof(AddOrEditInvoiceDto.GrandTotal)));
             campaignGiftProductRows.Clear();
         }
 

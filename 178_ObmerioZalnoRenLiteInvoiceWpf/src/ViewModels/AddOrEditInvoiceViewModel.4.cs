@@ -8,13 +8,7 @@ using System.Threading.Tasks;
 using Obmerio.Core.Common;
 using Obmerio.Core.Dtos;
 using Obmerio.Core.ViewModels;
-using Obmerio.Data.Abstractions;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.Campaigns;
-using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.Dtos;
-using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.Dtos.CampaignActivityItems;
-using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.Dtos.CampaignActivityValues;
-using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.Parameters;
-using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.Results;
 using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Dtos;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Files;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Dtos;
@@ -23,12 +17,8 @@ using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Settings;
 using Obmerio.ZalnoRen.Lite.Invoice.Wpf.Validators;
 using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Dtos;
 using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Products;
-using Obmerio.ZalnoRen.Lite.Reports.BarcodeReports;
-using Obmerio.ZalnoRen.Lite.Reports.InvoicePrinters;
-using Obmerio.ZalnoRen.Lite.Reports.ReceiptPrinters;
-using Obmerio.ZalnoRen.Lite.Reports.Shared.Models;
+using ProductDto = Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Products.ProductDto;
 using Obmerio.Wpf.Abstractions.ViewModels;
-using Obmerio.Wpf.Files;
 using Obmerio.Wpf.ViewModels;
 
 namespace Obmerio.ZalnoRen.Lite.Invoice.Wpf.ViewModels;
@@ -133,45 +123,6 @@ public partial class AddOrEditInvoiceViewModel
                !string.IsNullOrEmpty(SelectedRecord.Product.BarcodeNumber);
     }
 
-    private async Task OnPrintBarcodeSelectedRowCommand(string reportName)
-    {
-        try
-        {
-            if (SelectedRecord?.Product == null)
-                return;
-            var invoice = new BarcodeReportModelDto()
-            {
-                LineModel = new BarcodeLineModelDto()
-                {
-                    Barcode = SelectedRecord.Product.BarcodeNumber ?? string.Empty,
-                    ProductName = SelectedRecord.Product.Name ?? string.Empty,
-                    ZplCode = SelectedRecord.Product.BarcodeZplCode ?? string.Empty,
-                    ProductCode = SelectedRecord.Product.Code ?? string.Empty
-                }
-            };
-
-            var reportPath = await get_barcode_report_path(reportName);
-            var controller = new BarcodeReportPrinterController(invoice, reportPath, SelectedRecord.Product?.BarcodePrinter);
-            var task = controller.Process();
-
-            await task;
-
-            // The selection is cleared only after a successful print, so a failed label print
-            // keeps the row selected for a retry.
-            if (task.IsCompletedSuccessfully)
-            {
-                SelectedRecord = null;
-            }
-        }
-        catch (Exception ex)
-        {
-            // Print errors are shown to the user as a notification and never rethrown. Only the
-            // top two exception levels are shown.
-            OnNotify(message: ex.Top(2)!, messageType: MessageTypes.Error);
-
-        }
-    }
-
     public ObservableCollection<SimpleMenuItem> ReportDocumentMenuItems { get; set; }
     public SimpleMenuItem SelectedReportDocument
     {
@@ -188,44 +139,6 @@ public partial class AddOrEditInvoiceViewModel
         }
     }
 
-    private async Task OnPrintInvoiceCommand(string invoiceType)
-    {
-        try
-        {
-            var invoice = await ApplicationService.GetReportModelAsync(Model.Id, invoiceType);
-            // A missing header counts as zero prints.
-            invoice.PrintCounter = invoice.InvoiceHeader?.PrintCounter ?? 0;
-            invoice.Original = !invoice.Original;
-            var reportPath = await get_invoice_report_path(invoiceType);
-            // When this setting is on, credit card slips use the POS layout, and the print counter
-            // update below is skipped.
-            if (invoiceType == "CreditCard" && ApplicationSettings?.GetPropertyValue<bool?>("CreditCard_PrintReportPosView") == true)
-            {
-                var posController = new InvoiceReportPrinterController(invoice);
-                await posController.PrintPosFormatCreditCard();
-                return;
-            }
-            var controller = new InvoiceReportPrinterController(invoice, reportPath);
-            var task = controller.Process();
-            await task;
-            if (task.IsCompletedSuccessfully)
-            {
-                // The counter is raised on the freshly loaded header, not on Model, then saved
-                // back. It is only changed when the setting is true. A null value leaves it
-                // unchanged.
-                if (ApplicationSettings?.GetPropertyValue<bool?>("Invoice_UpdatePrintCounterWhenPrinted") != true)
-                    return;
-                var invoiceHeader = await ApplicationService.GetByIdAsync(Model.Id);
-                invoiceHeader.PrintCounter++;
-                await ApplicationService.AddOrUpdateAsync(invoiceHeader);
-            }
-        }
-        catch (Exception ex)
-        {
-            OnNotify(message: ex.Top(2)!, messageType: MessageTypes.Error);
-        }
-    }
-
     public ObservableCollection<SimpleMenuItem> RetailReceiptReportDocumentMenuItems { get; set; }
     public SimpleMenuItem SelectedRetailReceiptReportDocument
     {
@@ -236,25 +149,6 @@ public partial class AddOrEditInvoiceViewModel
             OnPropertyChanged(nameof(SelectedRetailReceiptReportDocument));
             if (IsInitialized)
                 PrintRetailReceiptCommand.Execute(selectedRetailReceiptReportDocument?.Key);
-        }
-    }
-
-    private async Task OnPrintRetailReceiptCommand(string receiptType)
-    {
-        try
-        {
-            var retailReceipt = await ApplicationService.GetRetailReceiptReportModelAsync(
-                Model.Id,
-                BuildReceiptBasketOptions());
-            retailReceipt.PrintCounter = retailReceipt.RetailReceiptHeader?.PrintCounter ?? 0;
-            retailReceipt.Original = !retailReceipt.Original;
-            var reportPath = await get_retail_receipt_report_path();
-            var controller = new RetailReceiptPrinterController(retailReceipt, reportPath);
-            await controller.Process();
-        }
-        catch (Exception ex)
-        {
-            OnNotify(message: ex.Top(2)!, messageType: MessageTypes.Error);
         }
     }
 
@@ -337,7 +231,7 @@ public partial class AddOrEditInvoiceViewModel
         }
         else
         {
-            OnNotify(message: L["ProductNotFoundByBarcodeMessage"], messageType: MessageTypes.Warning);
+            OnNotify(message: L["ProductNotFoundByBarcodeMessage"], type: MessageTypes.Warning);
         }
 
     }
@@ -356,10 +250,6 @@ public partial class AddOrEditInvoiceViewModel
             }
             SetPriceMenu(selectedRecord?.Product);
         }
-    }
-
-    public override async Task OnAfterSetUpdateModel(AddOrEditInvoiceDto model)
-    {
     }
 
     public override void OnCreateViewModel()

@@ -14,15 +14,10 @@ using Obmerio.Core.ViewModels;
 using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts;
 using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Customers;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Dtos;
-using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.InvoiceInstallments;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Invoices;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Settings;
 using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Products;
-using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Products.ProductBarcodes;
-using Obmerio.ZalnoRen.Lite.Reports;
 using Obmerio.Wpf.Abstractions.ViewModels;
-using Obmerio.Wpf.Controls.Views;
-using Obmerio.Wpf.Controls.Views.Editors;
 using Obmerio.Wpf.Helpers;
 using Obmerio.Wpf.ViewModels;
 using Window = System.Windows.Window;
@@ -402,7 +397,7 @@ public partial class AddOrEditInvoiceViewModel : AddOrEditViewModel<Guid, AddOrE
         // Campaign discounts applied for the previous customer are removed before the new customer
         // is loaded.
         ClearAppliedCampaignDiscounts();
-        CustomerDto customer = await GetCustomerAsync(customerId);
+        CustomerDto customer = await GetCustomerAsync(customerId, true);
         // The customer lookup is awaited, so the customer may have changed or the view closed
         // meanwhile; only a result that still matches the current CustomerId is applied, otherwise
         // a slower earlier lookup could overwrite a newer choice.

@@ -4,7 +4,6 @@ using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.CampaignUsages;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.Services;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.Campaigns;
 using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Customers;
-using Obmerio.ZalnoRen.Lite.EInvoice.Application.Contracts.Invoices;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.InstallmentPlans;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.Rules;
 using System.Linq;
@@ -15,23 +14,14 @@ using DevExpress.Xpf.Grid;
 using FluentValidation;
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
-using Obmerio.Core.Enumerables;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Dtos;
-using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Dtos.Validators;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Invoices;
-using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Invoices.Dtos;
-using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Products.Dtos;
-using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.ProductTransactions.Dtos;
+using ProductDto = Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Products.ProductDto;
 using Obmerio.Wpf.Abstractions.ViewModels;
 using Obmerio.Wpf.Common;
 using Obmerio.Wpf.Helpers;
 using Obmerio.Wpf.ViewModels;
 using System.Windows;
-using Obmerio.ZalnoRen.Lite.Invoice.Wpf.Enumerables;
-using Obmerio.Wpf.ViewModels.AddOrEdits;
-using AddOrEditInvoice;
-using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.ProductTransactions.ProductTransactions;
-using Obmerio.ZalnoRen.Lite.EInvoice.Business.Helpers;
 
 namespace Obmerio.ZalnoRen.Lite.Invoice.Wpf.ViewModels;
 
@@ -51,7 +41,7 @@ public partial class AddOrEditInvoiceViewModel : AddOrEditViewModel<Guid, AddOrE
         {
             dynamic viewOptions = options;
             // AnyTime removes the date limit so every transaction of the product is listed.
-            viewOptions.DateRangeFilter.FilterType = DateRangeFilterType.AnyTime;
+            viewOptions.DateRangeFilter.FilterType = DateRangeFilterType.All;
             viewOptions.ProductId = SelectedRecord?.ProductId;
         });
     }
@@ -228,7 +218,7 @@ public partial class AddOrEditInvoiceViewModel : AddOrEditViewModel<Guid, AddOrE
             {
                 Id = productId,
                 ProductCode = giftProduct.ProductCode,
-                ProductDescription = giftProduct.ProductName
+                ProductName = giftProduct.ProductName
             };
         }
     }

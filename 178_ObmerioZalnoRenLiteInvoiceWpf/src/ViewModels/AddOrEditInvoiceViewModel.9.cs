@@ -5,12 +5,9 @@ using Obmerio.Core.Common;
 using Obmerio.Core.Data;
 using Obmerio.Core.Dtos;
 using Obmerio.Core.ViewModels;
-using Obmerio.Data.Abstractions;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.CampaignUsages;
 using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Customers;
-using Obmerio.ZalnoRen.Lite.EInvoice.Application.Contracts.EInvoices;
 using Obmerio.ZalnoRen.Lite.EInvoice.Domain.Entities;
-using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.FileStores;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Dtos;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Invoices;
 using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Products;
@@ -53,7 +50,7 @@ public partial class AddOrEditInvoiceViewModel : AddOrEditViewModel<Guid, AddOrE
 
 
 
-    protected override async Task LoadAdditionalDataAsync()
+    private async Task LoadWarehousesAsync()
     {
         var warehousesResponse = await warehouseDataService.GetUsableWarehousesAsync();
         if (warehousesResponse.TryGetData(out var warehouses))

@@ -5,8 +5,6 @@ using DevExpress.Mvvm.Xpf;
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
 using Obmerio.Core.Dtos;
-using Obmerio.Core.Messages;
-using Obmerio.Helpers;
 using Obmerio.ZalnoRen.Lite.Adjustment.Application.Contracts.Adjustments;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.CampaignUsages;
 using Obmerio.ZalnoRen.Lite.Campaign.Application.Contracts.Services;
@@ -15,10 +13,8 @@ using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Common;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Files;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Dtos;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Invoices;
-using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Prices;
 using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Products;
 using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Common;
-using Obmerio.ZalnoRen.Lite.Reports;
 using Obmerio.ZalnoRen.Lite.Warehouse.Application.Contracts.WarehouseDefinitions;
 using Obmerio.Wpf.ViewModels;
 using System;
@@ -34,10 +30,8 @@ using DevExpress.Xpf.Grid;
 
 namespace Obmerio.ZalnoRen.Lite.Invoice.Wpf.ViewModels;
 
-public partial class AddOrEditInvoiceViewModel(IDataLoadService dataLoadService,
-    IObmerioTerminologyService obmerioTerminologyService,
-    IInvoiceAppService invoiceReceiptAppService)
-    : AddOrEditViewModel<Guid, AddOrEditInvoiceDto, AddOrEditInvoiceDto, ListOfInvoiceDto, IInvoiceAppService>(dataLoadService, obmerioTerminologyService, invoiceReceiptAppService)
+public partial class AddOrEditInvoiceViewModel
+    : AddOrEditViewModel<Guid, AddOrEditInvoiceDto, AddOrEditInvoiceDto, ListOfInvoiceDto, IInvoiceAppService>
 {
     private bool isDisposed;
     private AddOrEditInvoiceDetailDto selectedRecord;
@@ -84,8 +78,45 @@ public partial class AddOrEditInvoiceViewModel(IDataLoadService dataLoadService,
     private IWarehouseDefinitionAppService warehouseDataService => HostManager.GetRequiredService<IWarehouseDefinitionAppService>();
     private ICustomerAppService customerDataService => HostManager.GetRequiredService<ICustomerAppService>();
 
-    public ICustomerSearchViewModel CustomerSearchViewModel { get; } = dataLoadService.DataService.ServiceProvider.GetRequiredService<ICustomerSearchViewModel>();
-    public IProductSearchViewModel ProductSearchViewModel { get; } = dataLoadService.DataService.ServiceProvider.GetRequiredService<IProductSearchViewModel>();
+    public ICustomerSearchViewModel CustomerSearchViewModel { get; } = HostManager.GetRequiredService<ICustomerSearchViewModel>();
+    public IProductSearchViewModel ProductSearchViewModel { get; } = HostManager.GetRequiredService<IProductSearchViewModel>();
+
+    public AddOrEditInvoiceViewModel(IInvoiceAppService invoiceReceiptAppService) : base(invoiceReceiptAppService)
+    {
+        AddNewTitleResourceKey = "Invoice_AddNewTitle";
+        EditTitleResourceKey = "Invoice_EditTitle";
+        DuplicateTitleResourceKey = "Invoice_DuplicateTitle";
+        EditDialogOptions = new DialogOptions { Size = DialogSize.Maximized, Height = 740, Width = 1024 };
+        CreateDialogOptions = new DialogOptions { Size = DialogSize.Maximized, Height = 740, Width = 1024 };
+
+        RemoveSelectedRowCommand = new AsyncCommand(OnRemoveSelectedRow);
+        AddRowCommand = new AsyncCommand(OnAddRow);
+        ProductDetailsCommand = new AsyncCommand(OnProductDetails);
+        AddProductCommand = new AsyncCommand<string>(OnAddProduct);
+        SelectProductsCommand = new AsyncCommand(OnSelectProducts);
+        PrintBarcodeSelectedRowCommand = new AsyncCommand<string>(PrintBarcodes, CanPrintBarcodeSelectedRowCommand);
+        ProductTransactionListCommand = new AsyncCommand(OnProductTransactionListCommand);
+        ApplyCampaignCommand = new AsyncCommand<CampaignCalculationCampaignResult>(OnApplyCampaignAsync, _ => CanApplyCampaign());
+        AnalyzeCampaignCommand = new AsyncCommand(OnAnalyzeCampaignAsync, CanApplyCampaign);
+        ApplyTotalAdjustmentCommand = new AsyncCommand(OnApplyTotalAdjustmentAsync);
+        PrintInvoiceCommand = new AsyncCommand<string>(PrintReport, CanPrintInvoiceCommand);
+        PrintRetailReceiptCommand = new AsyncCommand<string>(PrintRetailReceiptReport);
+        InitNewRowCommand = new AsyncCommand<InitNewRowArgs>(OnInitNewRowCommand);
+        AddingNewRowCommand = new AsyncCommand<NewRowArgs>(OnAddingNewRowCommand);
+        DeleteSelected = new AsyncCommand<ValidateRowDeletionArgs>(OnDeleteSelected);
+
+        // The model and row events are attached through these fields (SetEvents, new rows) and
+        // detached through them again in DetachHandlers.
+        customerChangedHandler = async (s, id) => await Model_CustomerChangedAsync(s, id);
+        paymentTypeChangedHandler = Model_PaymentTypeChanged;
+        receiptTypeChangedHandler = Model_ReceiptTypeChanged;
+        propertyChangedHandler = Model_PropertyChanged;
+        invoiceDetailProductChangedHandler = async (s, id) => await Model_ItemProductChanged(s, id);
+        CustomerSearchViewModel.AfterComplete = async customer => await OnCustomerSelectedAsync(customer);
+        ProductSearchViewModel.AfterComplete = async product => await MoveNextCell(product);
+        DataCache.PropertyChanged += OnDataCachePropertyChanged;
+        Closed += OnViewClosed;
+    }
 
     #region Commands
 

@@ -17,7 +17,7 @@ public class CampaignAnalysisViewModel : SimpleViewModel
         TitleResourceKey = "CampaignAnalysis";
         SimpleDialogOptions = new()
         {
-            Size = Core.Common.DialogSize.Large,
+            Size = Obmerio.Core.Common.DialogSize.Large,
             Height = 460,
             Width = 900
         };
@@ -42,9 +42,9 @@ public class CampaignAnalysisViewModel : SimpleViewModel
 
     public sealed class CampaignAnalysisRow
     {
-        private readonly Core.Common.ITranslationSource l;
+        private readonly Obmerio.Core.Common.ITranslationSource l;
 
-        public CampaignAnalysisRow(CampaignAnalysisCampaignResult campaign, IReadOnlyDictionary<Guid, string> productNames, Core.Common.ITranslationSource translation)
+        public CampaignAnalysisRow(CampaignAnalysisCampaignResult campaign, IReadOnlyDictionary<Guid, string> productNames, Obmerio.Core.Common.ITranslationSource translation)
         {
             l = translation;
             CampaignCode = campaign.CampaignCode;

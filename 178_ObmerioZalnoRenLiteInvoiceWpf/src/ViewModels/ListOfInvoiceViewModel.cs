@@ -2,6 +2,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Dynamic;
+using System.IO;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.Xpf;
 using Obmerio.Core.Common;
@@ -40,19 +41,28 @@ public class ListOfInvoiceViewModel : ListOfViewModel<Guid,
 
     public ListOfInvoiceViewModel(IInvoiceAppService dataService) : base(dataService)
     {
-        PrintInvoiceCommand = AppCommands.Create<string>(OnPrintInvoiceCommand, CanPrintInvoiceCommand);
-        CreateInstallmentPlanCommand = AppCommands.Create(OnCreateInstallmentPlanCommand, CanCreateInstallmentPlan);
-        PrepareEInvoiceCommand = AppCommands.Create(OnPrepareEInvoiceAsync, () => SelectedRecord != null);
-        SendEInvoiceAsDraftCommand = AppCommands.Create(OnSendEInvoiceAsDraftAsync, () => SelectedRecord != null);
-        RefreshEInvoiceStatusCommand = AppCommands.Create(OnRefreshEInvoiceStatusAsync, () => SelectedRecord != null);
-        DownloadEInvoicePdfCommand = AppCommands.Create(OnDownloadEInvoicePdfAsync, () => SelectedRecord != null);
-        DownloadEInvoiceXmlCommand = AppCommands.Create(OnDownloadEInvoiceXmlAsync, () => SelectedRecord != null);
-        ShowEInvoiceRecordsCommand = AppCommands.Create(OnShowEInvoiceRecordsAsync);
+        PrintInvoiceCommand = new AsyncCommand<string>(OnPrintInvoiceCommand, CanPrintInvoiceCommand);
+        CreateInstallmentPlanCommand = new AsyncCommand(OnCreateInstallmentPlanCommand, CanCreateInstallmentPlan);
+        PrepareEInvoiceCommand = new AsyncCommand(OnPrepareEInvoiceAsync, () => SelectedRecord != null);
+        SendEInvoiceAsDraftCommand = new AsyncCommand(OnSendEInvoiceAsDraftAsync, () => SelectedRecord != null);
+        RefreshEInvoiceStatusCommand = new AsyncCommand(OnRefreshEInvoiceStatusAsync, () => SelectedRecord != null);
+        DownloadEInvoicePdfCommand = new AsyncCommand(OnDownloadEInvoicePdfAsync, () => SelectedRecord != null);
+        DownloadEInvoiceXmlCommand = new AsyncCommand(OnDownloadEInvoiceXmlAsync, () => SelectedRecord != null);
+        ShowEInvoiceRecordsCommand = new AsyncCommand(OnShowEInvoiceRecordsAsync);
 
         PropertyChanged += OnSelectedRecordChanged;
+
+        ListTitleResourceKey = "Invoice_ListTitle";
+        AddViewName = "AddOrEditInvoice";
+        EditViewName = "AddOrEditInvoice";
+        DuplicateViewName = "AddOrEditInvoice";
+        ListDialogOptions = new DialogOptions { Size = DialogSize.Custom, Height = 600, Width = 1000 };
+        EntityQuickFilterFields = ["DocumentNumber", "InvoiceNumber", "Remark", "CustomerName"];
+        DateRangeFilter = new DateRangeFilterViewModel("TransactionDate", false);
+        DateRangeFilter.Refresh += async (s, e) => await RefreshAsync();
     }
 
-    public IAsyncCommand CreateInvoice { get; } = AppCommands.Create(async () =>
+    public IAsyncCommand CreateInvoice { get; } = new AsyncCommand(async () =>
     {
         await Task.CompletedTask;
     });
@@ -185,9 +195,9 @@ public class ListOfInvoiceViewModel : ListOfViewModel<Guid,
         }
 
         var eInvoiceService = HostManager.GetRequiredService<IEInvoiceService>();
-        var result = await eInvoiceService.PrepareAsync(SelectedRecord.Id);
-        OnNotify(result.Success ? L["EInvoiceStatu_Prepared"] : result.Message,
-            result.Success ? MessageTypes.Information : MessageTypes.Warning);
+        var record = await eInvoiceService.PrepareInvoiceForApprovalAsync(SelectedRecord.Id);
+        OnNotify(record.ErrorMessage ?? L["EInvoiceStatu_Prepared"],
+            record.ErrorMessage == null ? MessageTypes.Information : MessageTypes.Warning);
     }
 
     private async Task OnSendEInvoiceAsDraftAsync()
@@ -199,9 +209,9 @@ public class ListOfInvoiceViewModel : ListOfViewModel<Guid,
         }
 
         var eInvoiceService = HostManager.GetRequiredService<IEInvoiceService>();
-        var result = await eInvoiceService.SendAsDraftAsync(SelectedRecord.Id);
-        OnNotify(result.Success ? L["EInvoiceStatu_Processing"] : result.Message,
-            result.Success ? MessageTypes.Information : MessageTypes.Warning);
+        var record = await eInvoiceService.SendInvoiceAsDraftAsync(SelectedRecord.Id);
+        OnNotify(record.ErrorMessage ?? L["EInvoiceStatu_Processing"],
+            record.ErrorMessage == null ? MessageTypes.Information : MessageTypes.Warning);
     }
 
     private async Task OnRefreshEInvoiceStatusAsync()
@@ -370,7 +380,7 @@ public class ListOfInvoiceViewModel : ListOfViewModel<Guid,
                 (await adjustmentDataService.FirstOrDefaultAsync(_ => true)).TryGetData(out var adjustment);
 
                 var list = await ReportDataUtils.CreateInvoicesInfo(ApplicationSettings, CurrentUser, SelectedRecord.Id,
-                    adjustment: adjustment);
+                    adjustment);
 
                 foreach (var o in objectDataSources)
                 {
@@ -396,44 +406,15 @@ public class ListOfInvoiceViewModel : ListOfViewModel<Guid,
     {
         try
         {
-            // Captured into locals here so preInitAction sends the values of the record selected
+            // Captured into locals here so the model parameters carry the values of the record selected
             // now, even if the selection changes while the editor is open. A missing receipt type
             // defaults to "SalesInvoice" and a missing customer to Guid.Empty.
             var sourceType = SelectedRecord.ReceiptType ?? "SalesInvoice";
             var invoiceId = SelectedRecord.Id;
             var customerId = SelectedRecord.CustomerId ?? Guid.Empty;
 
-            var editorDto = new InstallmentPlanEditorDto
-            {
-                Title              = L["InstallmentPlan_EditorTitle"],
-                AddAction          = L["AddScreenTitle"],
-                EditAction         = L["EditScreenTitle"],
-                ActionIcon         = $"{ApplicationSettings.Icon16Path}Add.svg",
-                SourceType         = SelectedRecord.ReceiptType ?? "SalesInvoice",
-                SourceId           = SelectedRecord?.Id ?? Guid.Empty,
-                CustomerId         = SelectedRecord?.CustomerId ?? Guid.Empty,
-                CurrencyCode       = string.Empty,
-                TotalAmount        = 0m,
-                InstallmentCount   = 5,
-                FirstDueDate       = DateTime.UtcNow.Date.AddDays(30),
-                RepeatIntervalDays = 30,
-                SetupFeeAmount     = null,
-                SetupFeeCurrency   = null
-            };
-
-            await HostManager.GetRequiredService<IScreenService>().Show(
-                CrudViewMode.Add,
-                editorDto,
-                optionsAction: options =>
-                {
-                    var window = (FloatingWindow)options.Window;
-                    window.MinWidth        = 650;
-                    window.MinHeight       = 400;
-                    window.ShowCloseButton = true;
-                    options.Presenter.Location = GetCenterLocation(window.MinWidth, window.MinHeight);
-                    return Task.CompletedTask;
-                },
-                preInitAction: (model, mode) =>
+            await AppCommands.ShowCreateView("AddOrEditInstallmentPlan", RefreshAsync,
+                onSetModelParameters: (model, mode) =>
                 {
                     var data = new ExpandoObject();
                     var values = (IDictionary<string, object>)data;
@@ -445,7 +426,7 @@ public class ListOfInvoiceViewModel : ListOfViewModel<Guid,
         }
         catch (Exception ex)
         {
-            await OnHandleException(ex);
+            OnNotify(ex.Message, MessageTypes.Error);
         }
     }
 
@@ -475,7 +456,7 @@ public class ListOfInvoiceViewModel : ListOfViewModel<Guid,
                     await RefreshAsync();
                 }
             }
-        }, showCancelButton: true);
+        });
 
         await Task.CompletedTask;
     }
@@ -504,6 +485,6 @@ public class ListOfInvoiceViewModel : ListOfViewModel<Guid,
 
                 await RefreshAsync();
             }
-        }, showCancelButton: true);
+        });
     }
 }

@@ -22,7 +22,7 @@ namespace Obmerio.ZalnoRen.Lite.Invoice.Wpf.Views
                 return;
             }
 
-            await viewModel.PrinterService.RefreshAvailablePrintersAsync(forceRefresh: true);
+            await viewModel.PrinterService.RefreshAvailablePrintersAsync(force: true);
         }
     }
 }

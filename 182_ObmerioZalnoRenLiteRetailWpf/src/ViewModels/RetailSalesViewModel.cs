@@ -1130,7 +1130,7 @@ public class RetailSalesViewModel : SimpleViewModel
 
             await AppCommands.ShowCreateView(
                 "AddOrEditInstallmentPlan",
-                createModelInitializer: (model, _) =>
+                onSetModelParameters: (model, _) =>
                 {
                     var values = new System.Dynamic.ExpandoObject();
                     values.TryAdd("SourceType", "Retail");

@@ -3,8 +3,9 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using System.Windows;
 using System.Windows.Input;
-using Obmerio.Wpf.Abstractions.Controls;
 using Obmerio.VirtualKeyboards.Wpf.Core;
+using Obmerio.Wpf.Abstractions.Controls;
+using Obmerio.Wpf.Abstractions.Helpers;
 
 namespace Obmerio.ZalnoRen.Lite.Retail.Wpf.Views
 {
@@ -72,7 +73,7 @@ namespace Obmerio.ZalnoRen.Lite.Retail.Wpf.Views
         {
             if (gridScrollViewer == null)
             {
-                gridScrollViewer = FindChild<ScrollViewer>(gridControl);
+                gridScrollViewer = gridControl.FindChildren<ScrollViewer>().FirstOrDefault();
             }
 
             // Without a scroll viewer nothing starts; the next press tries again.

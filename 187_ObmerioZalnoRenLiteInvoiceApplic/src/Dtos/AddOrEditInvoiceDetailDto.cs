@@ -13,7 +13,7 @@ namespace Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Dtos;
 /// Editable invoice line that keeps quantity, unit price, subtotal, discount, tax base, tax and
 /// total in step while dirty tracking is active.
 /// </summary>
-public class AddOrEditInvoiceDetailDto : ValidatableDto<Guid>
+public partial class AddOrEditInvoiceDetailDto : ValidatableDto<Guid>
 {
     private Guid? productId;
 

@@ -15,7 +15,7 @@ namespace Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Dtos
     /// <summary>
     /// Kullanıcı arayüzü düzenleme ekranına bilgi taşır.
     /// </summary>
-    public class AddOrEditInvoiceDto : ValidatableDto<Guid>
+    public partial class AddOrEditInvoiceDto : ValidatableDto<Guid>
     {
         public event EventHandler<Guid?>? CustomerChanged;
         public event TextEventHandler? PaymentTypeChanged;

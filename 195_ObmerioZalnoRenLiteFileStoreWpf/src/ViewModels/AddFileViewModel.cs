@@ -8,6 +8,7 @@ using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.ReportDtos;
 using Obmerio.Wpf.Abstractions.Services;
 using Obmerio.Wpf.Helpers;
 using Obmerio.Wpf.ViewModels;
+using FileDto = Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Files.FileDto;
 
 namespace Obmerio.ZalnoRen.Lite.FileStore.Wpf.ViewModels;
 

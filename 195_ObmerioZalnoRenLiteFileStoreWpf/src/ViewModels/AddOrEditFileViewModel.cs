@@ -1,9 +1,11 @@
+using System.IO;
 using Obmerio.Core.Common;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Dtos;
 using DevExpress.Mvvm;
 using Obmerio.ZalnoRen.Lite.FileStore.Domain.DataServices;
 using Obmerio.ZalnoRen.Lite.FileStore.Domain.Entities;
 using Obmerio.Wpf.ViewModels;
+using Obmerio.Wpf.Abstractions.Services;
 using Obmerio.Wpf.Helpers;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.ReportDtos;
 
@@ -13,7 +15,7 @@ namespace Obmerio.ZalnoRen.Lite.FileStore.Wpf.ViewModels;
 /// Add or edit dialog for a stored file. It exposes commands that open the content in viewers and
 /// editors or save it to disk.
 /// </summary>
-public class AddOrEditFileViewModel : AddOrEditViewModel<FileEntity, int, AddOrEditFileDto, IFileDataService>
+public class AddOrEditFileViewModel : AddOrEditViewModel<FileEntity, Guid, AddOrEditFileDto, IFileDataService>
 {
     public DynamicCache DataCache => DynamicCache.Instance;
     public AddOrEditFileViewModel(IFileDataService dataService) : base(dataService)
@@ -30,7 +32,7 @@ public class AddOrEditFileViewModel : AddOrEditViewModel<FileEntity, int, AddOrE
 
         AddNewTitleResourceKey = "File_AddNewTitle";
         EditTitleResourceKey = "File_EditTitle";
-        DublicateTitleResourceKey = "File_DublicateTitle";
+        DuplicateTitleResourceKey = "File_DublicateTitle";
         EditDialogOptions = new() { Size = DialogSize.Normal,Height = 0560, Width = 0520 };
         CreateDialogOptions = new() { Size = DialogSize.Normal, Height = 0560, Width = 0520 };
     }
@@ -53,18 +55,18 @@ public class AddOrEditFileViewModel : AddOrEditViewModel<FileEntity, int, AddOrE
         base.OnCreateViewModel();
     }
     /// <summary>
-    /// Stamps the owner only for new records (Id 0). The modification time is set on every save, in
+    /// Stamps the owner only for new records (empty Id). The modification time is set on every save, in
     /// UTC. ReferenceTable is copied from the cached group matching FileGroupId and left unchanged
     /// when the cache or the group is missing.
     /// </summary>
     protected override Task OnBeforeSave(FileEntity entity)
     {
-        if (Model.Id.Equals(0))
+        if (Model.Id == Guid.Empty)
         {
             entity.UserName = CurrentUser?.UserName;
         }
         entity.FileModificationTime = DateTime.UtcNow;
-        List<FileGroupDto> fileGroups = DataCache.Get<List<FileGroupDto>>("FileGroups");
+        List<FileGroupReportDto> fileGroups = DataCache.Get<List<FileGroupReportDto>>("FileGroups");
         var fileGroup = fileGroups?.FirstOrDefault(w => w.Id == Model.FileGroupId);
         if (fileGroup is not null)
         {

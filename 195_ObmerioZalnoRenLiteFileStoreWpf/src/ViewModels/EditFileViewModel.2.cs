@@ -2,7 +2,6 @@ using DevExpress.Mvvm;
 using Microsoft.Win32;
 using Obmerio.Core.Common;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Files;
-using Obmerio.ZalnoRen.Lite.FileStore.Wpf.Views.Files;
 
 using Obmerio.Wpf.Abstractions.Services;
 using Obmerio.Wpf.Helpers;
@@ -10,8 +9,7 @@ using Obmerio.Wpf.ViewModels;
 using System.IO;
 using System.Threading.Tasks;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Dtos;
-using Obmerio.ZalnoRen.Lite.FileStore.Wpf.Views.Files.Dialogs;
-using Obmerio.ZalnoRen.Lite.FileStore.Wpf.Views.Files.Editors;
+using FileDto = Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Files.FileDto;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.ReportDtos;
 using System;
 using System.Linq;

@@ -1,6 +1,6 @@
 using Obmerio.Core.Common;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.FileGroups;
-using Obmerio.ZalnoRen.Lite.FileStore.Wpf.Views.FileGroups;
+using Obmerio.ZalnoRen.Lite.FileStore.Wpf.Views;
 using Obmerio.Wpf.ViewModels;
 
 namespace Obmerio.ZalnoRen.Lite.FileStore.Wpf.ViewModels;

@@ -3,7 +3,7 @@ using Obmerio.Core.Common;
 using Obmerio.Core.Data;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Common;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Files;
-using Obmerio.ZalnoRen.Lite.FileStore.Wpf.Views.Files;
+using Obmerio.ZalnoRen.Lite.FileStore.Wpf.Views;
 using Obmerio.Wpf.Helpers;
 using Obmerio.Wpf.ViewModels;
 
@@ -26,16 +26,19 @@ public class ListOfFileViewModel : ListOfViewModel
   public Guid? FileGroupId
   {
     get { return fileGroupId; }
+    set { fileGroupId = value; }
   }
 
   public string? ReferenceTable
   {
     get { return referenceTable; }
+    set { referenceTable = value; }
   }
 
   public Guid? ReferenceId
   {
     get { return referenceId; }
+    set { referenceId = value; }
   }
 
   DynamicCache IListOfFileViewModel.DataCache
@@ -61,7 +64,7 @@ public class ListOfFileViewModel : ListOfViewModel
     EntityQuickFilterFields =
     [
         nameof(FileDto.FileName),
-        nameof(FileDto.Description),
+        nameof(FileDto.FileDescription),
         nameof(FileDto.MimeType),
         nameof(FileDto.FileExtension)
     ];

@@ -48,19 +48,19 @@ namespace Obmerio.ZalnoRen.Lite.Customer.Shared.Wpf.ViewModels
         {
             // Duplicate opens the "AddCustomer" form seeded from the existing id, so the copy is
             // saved as a new record.
-            return AppCommands.ShowDuplicateView<ExpandoObject>("AddCustomer", id, afterComplete: async (m) =>
+            return AppCommands.ShowDuplicateView("AddCustomer", id, afterComplete: async (m) =>
             {
               await  OnAfterComplete(m);
             });
         }
         public virtual Task OnEditCustomer(Guid id)
         {
-            return AppCommands.ShowEditView<ExpandoObject>("EditCustomer", id, afterComplete : OnAfterComplete);
+            return AppCommands.ShowEditView("EditCustomer", id, afterComplete : OnAfterComplete);
         }
 
         public virtual Task OnNewCustomer()
         {
-            return AppCommands.ShowCreateView<ExpandoObject>("AddCustomer", afterComplete : OnAfterComplete);
+            return AppCommands.ShowCreateView("AddCustomer", afterComplete : OnAfterComplete);
         }
     }
 }

@@ -48,14 +48,14 @@ public class ProductSearchViewModel : Obmerio.Core.ViewModels.BindableBase, IPro
         BeforeExecute?.Invoke();
         // The id is passed as the dialog's view-model parameter, identifying the product to copy.
         return AppCommands.ShowDuplicateView("AddOrEditProduct",
-            viewModelparameter: id,
+            id: id,
             afterComplete: OnAfterComplete);
 
     }
     public virtual Task OnEditProduct(Guid id)
     {
         BeforeExecute?.Invoke();
-        return AppCommands.ShowEditView("AddOrEditProduct", viewModelparameter: id, afterComplete: OnAfterComplete);
+        return AppCommands.ShowEditView("AddOrEditProduct", id: id, afterComplete: OnAfterComplete);
     }
     public virtual Task OnNewProduct()
     {

@@ -10,7 +10,7 @@ namespace Obmerio.ZalnoRen.Lite.Identity.Application.Contracts.Dtos
     /// Bindable user record for the add/edit form; both user name and password must be non-empty
     /// before it passes validation.
     /// </summary>
-    public class AddOrEditUserDto : ValidatableDto<int>
+    public class AddOrEditUserDto : ValidatableDto<Guid>
     {
         private string userName;
         private string fullName;

@@ -42,14 +42,14 @@ public class CustomerWpfModule : Module
 
         // Options ViewModel (Named registration for DI)
         builder.RegisterType<CustomerOptionsViewModel>()
-            .As<Core.ViewModels.IOptionsViewModel>()
-            .Named<Core.ViewModels.IOptionsViewModel>("CustomerOptions")
+            .As<Obmerio.Core.ViewModels.IOptionsViewModel>()
+            .Named<Obmerio.Core.ViewModels.IOptionsViewModel>("CustomerOptions")
             .InstancePerDependency();
 
         // Settings ViewModel (Named registration for DI)
         builder.RegisterType<CustomerSettingsViewModel>()
-            .As<Core.ViewModels.ISettingsViewModel>()
-            .Named<Core.ViewModels.ISettingsViewModel>("CustomerSettings")
+            .As<Obmerio.Core.ViewModels.ISettingsViewModel>()
+            .Named<Obmerio.Core.ViewModels.ISettingsViewModel>("CustomerSettings")
             .InstancePerDependency();
 
         // Register DataTemplates in code-behind

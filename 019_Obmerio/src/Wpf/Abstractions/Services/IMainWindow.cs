@@ -5,7 +5,7 @@ namespace Obmerio.Wpf.Abstractions.Services;
 /// <summary>
 /// The main window as the application starts it: named, given its view model, sized and shown.
 /// </summary>
-public interface IMainWindow
+public interface IMainWindow : IWindow
 {
     string Name { get; set; }
     object DataContext { get; set; }

@@ -118,7 +118,7 @@ public class AddOrEditProductViewModel : AddOrEditViewModel<
     public override void OnCreateViewModel()
     {
         Model.ProductStatu = "Active";
-        if (CrudViewMode == CrudViewMode.Duplicate)
+        if (CrudViewMode == CrudViewMode.Copy)
         {
             Model.PriceModificationDate = DateTime.Now;
         }

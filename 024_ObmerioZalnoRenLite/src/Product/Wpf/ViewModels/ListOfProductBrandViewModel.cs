@@ -19,6 +19,15 @@ public class ListOfProductBrandViewModel
 {
   public DateRangeFilterViewModel DateRangeFilter { get; set; } = new();
 
+  public ListOfProductBrandViewModel(IProductBrandAppService dataService) : base(dataService)
+  {
+    ListTitleResourceKey = "ProductBrand_ListTitle";
+    AddViewName = "AddOrEditProductBrand";
+    EditViewName = "AddOrEditProductBrand";
+    DuplicateViewName = "AddOrEditProductBrand";
+    EntityQuickFilterFields = [nameof(ProductBrandDto.BrandName)];
+  }
+
   /// <summary>
   /// A new validator is built on every read of this property, so each item's uniqueness rule gets
   /// its own instance.

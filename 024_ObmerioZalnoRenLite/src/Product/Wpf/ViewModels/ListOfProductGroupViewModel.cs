@@ -19,6 +19,15 @@ public class ListOfProductGroupViewModel
 {
   public DateRangeFilterViewModel DateRangeFilter { get; set; } = new();
 
+  public ListOfProductGroupViewModel(IProductGroupAppService dataService) : base(dataService)
+  {
+    ListTitleResourceKey = "ProductGroup_ListTitle";
+    AddViewName = "AddOrEditProductGroup";
+    EditViewName = "AddOrEditProductGroup";
+    DuplicateViewName = "AddOrEditProductGroup";
+    EntityQuickFilterFields = [nameof(ProductGroupDto.GroupName)];
+  }
+
   /// <summary>
   /// A new validator is built on every read of this property, so each item's uniqueness rule gets
   /// its own instance.

@@ -5,7 +5,6 @@ using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.ProductTransactions;
 
 using Obmerio.Wpf.ViewModels;
 using Obmerio.Wpf.ViewModels.ByRepository;
-using Obmerio.Wpf.ViewModels.Filters;
 using Telerik.DataSource;
 
 namespace Obmerio.ZalnoRen.Lite.Product.Wpf.ViewModels;
@@ -41,9 +40,14 @@ public class ListOfProductTransactionViewModel
 
   public IAsyncCommand Edit { get; }
 
+  public ListOfProductTransactionViewModel(IProductTransactionAppService dataService) : base(dataService)
+  {
+    ListTitleResourceKey = "ProductTransaction_ListTitle";
+  }
+
   public DateRangeFilterViewModel DateRangeFilter { get => dateRangeFilter; }
 
-  public Guid? ProductId { get => productId; }
+  public Guid? ProductId { get => productId; set => productId = value; }
 
   public string? UserName { get => userName; }
 

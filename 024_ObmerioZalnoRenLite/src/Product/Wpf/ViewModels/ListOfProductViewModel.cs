@@ -23,6 +23,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Telerik.DataSource;
+using FileDto = Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Files.FileDto;
 
 namespace Obmerio.ZalnoRen.Lite.Product.Wpf.ViewModels;
 
@@ -215,10 +216,10 @@ public class ListOfProductViewModel : ListOfViewModel<Guid, CreateProductInput, 
             .GetObject("LayoutSettings", new LayoutSettingsModel())?
             .ValidateListInlineEditing == true)
         {
-            bool? w = ApplicationSettings?.GetPropertyValue<bool?>(nameof(ProductSettingsModel.Product_RequireCode));
+            bool? w = ApplicationSettings?.GetPropertyValue<bool?>(nameof(ProductOptionsModel.Product_RequireCode));
             bool requireProductCode = w.GetValueOrDefault();
 
-            w = ApplicationSettings?.GetPropertyValue<bool?>(nameof(ProductSettingsModel.Product_ValidateCodeUniqueness));
+            w = ApplicationSettings?.GetPropertyValue<bool?>(nameof(ProductOptionsModel.Product_ValidateCodeUniqueness));
             bool validateProductCodeUniqueness = w.GetValueOrDefault();
 
             foreach (ProductDto item in items)
@@ -430,7 +431,7 @@ public class ListOfProductViewModel : ListOfViewModel<Guid, CreateProductInput, 
 
         void OpenProductTransaction(ListOfProductTransactionViewModel options)
         {
-            options.DateRangeFilter.FilterType = Obmerio.Wpf.Common.DateRangeFilterType.CurrentDateBeforeToCurrentDate;
+            options.DateRangeFilter.FilterType = Obmerio.Wpf.Common.DateRangeFilterType.All;
             options.ProductId = SelectedRecord.Id;
         }
         await AppCommands.ShowListView<ListOfProductTransactionViewModel>("ListOfProductTransaction", OpenProductTransaction);

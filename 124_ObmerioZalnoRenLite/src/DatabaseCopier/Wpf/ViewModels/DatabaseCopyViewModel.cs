@@ -1,3 +1,4 @@
+using System.IO;
 using DevExpress.Mvvm;
 using Microsoft.Data.Sqlite;
 using Microsoft.Data.SqlClient;
@@ -728,7 +729,7 @@ public class DatabaseCopyViewModel : SimpleViewModel
                     }
                 }
                 break;
-            case DatabaseProviderType.Npgsql:
+            case DatabaseProviderType.PostgreSql:
                 await using (var conn = new NpgsqlConnection(connectionString))
                 {
                     await conn.OpenAsync();
@@ -857,7 +858,7 @@ public class DatabaseCopyViewModel : SimpleViewModel
                 new DbContextOptionsBuilder<GenericDbContext>()
                     .UseSqlite(connectionString)
                     .Options),
-            DatabaseProviderType.Npgsql => new GenericDbContext(
+            DatabaseProviderType.PostgreSql => new GenericDbContext(
                 new DbContextOptionsBuilder<GenericDbContext>()
                     .UseNpgsql(connectionString)
                     .Options),
@@ -1057,7 +1058,7 @@ public class DatabaseCopyViewModel : SimpleViewModel
         {
             "MsSql" => DatabaseProviderType.SqlServer,
             "Sqlite" => DatabaseProviderType.Sqlite,
-            "Npgsql" => DatabaseProviderType.Npgsql,
+            "Npgsql" => DatabaseProviderType.PostgreSql,
             _ => DatabaseProviderType.SqlServer
         };
     }

@@ -1,3 +1,4 @@
+using FluentValidation;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Dynamic;
@@ -401,7 +402,7 @@ public class AddCustomerViewModel : AddViewModel<Guid, CreateCustomerInput, Upda
 
         // Only new customers get the default status from the user settings, "Active" when none is
         // set, and an empty code. Edited customers keep their stored values.
-        if (CrudViewMode == CrudViewMode.Create)
+        if (CrudViewMode == CrudViewMode.Add)
         {
             var settings = userSettingsManager.GetObject<CustomerSettingsModel>("CustomerSettings", new CustomerSettingsModel());
             var defaultCustomerStatu = settings?.DefaultCustomerStatu;

@@ -5,14 +5,11 @@ using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Customers;
 using Obmerio.ZalnoRen.Lite.Customer.Shared.Wpf.ViewModels;
 using Obmerio.Wpf.Common;
 using Obmerio.Wpf.Helpers;
-using Obmerio.Wpf.Messages;
 using Obmerio.Wpf.ViewModels;
-using Obmerio.Wpf.ViewModels.ViewModelInterfaces;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.POCO;
 using System;
 using System.Threading.Tasks;
-using Obmerio.ZalnoRen.Lite.Customer.Wpf.Resources.Localizations;
 using Obmerio.Core.Dtos;
 using DevExpress.Mvvm.Native;
 

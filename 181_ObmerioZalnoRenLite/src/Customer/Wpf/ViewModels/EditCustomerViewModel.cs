@@ -1,3 +1,4 @@
+using FluentValidation;
 using DevExpress.Mvvm;
 using Microsoft.Win32;
 using Obmerio.Core.Common;
@@ -7,7 +8,6 @@ using Obmerio.Core.Extensions;
 using Obmerio.Core.ViewModels;
 using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Common;
 using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.CustomerActivities;
-using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.CustomerActivityTypes;
 using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.Customers;
 using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.CustomerTransactions;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Common;
@@ -15,11 +15,9 @@ using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.Files;
 using Obmerio.ZalnoRen.Lite.FileStore.Application.Contracts.ReportDtos;
 using Obmerio.ZalnoRen.Lite.Location.Application.Contracts.Districts;
 using Obmerio.ZalnoRen.Lite.Location.Application.Contracts.Provinces;
-using Obmerio.ZalnoRen.Lite.Reports;
 using Obmerio.Ocr.Wpf.ViewModels;
 using Obmerio.Wpf.Abstractions.ViewModels;
 using Obmerio.Wpf.Common;
-using Obmerio.Wpf.Dtos;
 using Obmerio.Wpf.Helpers;
 using Obmerio.Wpf.ViewModels;
 using System;
@@ -147,7 +145,7 @@ public partial class EditCustomerViewModel : EditViewModel<
         await AppCommands.ShowEditView(
             "EditCustomerActivity",
             activity.Id,
-            created: LoadLastCustomerActivitiesAsync);
+            refresh: LoadLastCustomerActivitiesAsync);
     }
 
     private bool CanCustomerActivityCommands()
@@ -280,8 +278,8 @@ public partial class EditCustomerViewModel : EditViewModel<
     private async Task OnAddCustomerActivityCommand()
     {
         await AppCommands.ShowCreateView("AddCustomerActivity",
-            created: LoadLastCustomerActivitiesAsync,
-           createInputFactory: (model, _) =>
+            refresh: LoadLastCustomerActivitiesAsync,
+           onSetModelParameters: (model, _) =>
            {
                // The new activity starts out linked to this customer and dated now; the property
                // names must match those of the create input.
@@ -326,7 +324,7 @@ public partial class EditCustomerViewModel : EditViewModel<
                         var deleteResult = await fileDataService.DeleteAsync(FileModel.Id);
                         if (deleteResult.TryEnsureSuccess(out var success) && success)
                         {
-                            OnNotify(L["DeleteSuccessMessage"]);
+                            OnNotify(L["DeleteSuccessMessage"], MessageTypes.Information);
                             await NewFileModel();
                             OnPropertyChanged(nameof(FileModel));
                             FileModel.Invalidate();
@@ -861,7 +859,7 @@ public partial class EditCustomerViewModel : EditViewModel<
         await AppCommands.ShowSimpleView(
             "BulkShortMessageHistory",
             isDialog: true,
-            initialize: simpleViewModel =>
+            setOptions: simpleViewModel =>
             {
                 dynamic vm = simpleViewModel;
                 vm.CustomerId = this.Model.Id;
@@ -882,7 +880,7 @@ public partial class EditCustomerViewModel : EditViewModel<
         await AppCommands.ShowSimpleView(
             "OcrDocumentReader",
             isDialog: true,
-            initialize: async simpleViewModel =>
+            setOptions: async simpleViewModel =>
             {
                 if (simpleViewModel is OcrDocumentReaderViewModel ocrViewModel)
                 {

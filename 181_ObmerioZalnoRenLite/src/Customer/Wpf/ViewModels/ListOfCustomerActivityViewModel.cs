@@ -22,7 +22,17 @@ public class ListOfCustomerActivityViewModel : ListOfViewModel<Guid, CreateCusto
 
     public DateRangeFilterViewModel DateRangeFilter { get; set; } = null!;
 
-    public Guid? CustomerId => customerId;
+    public ListOfCustomerActivityViewModel(ICustomerActivityAppService dataService) : base(dataService)
+    {
+        ListTitleResourceKey = "CustomerActivity_ListTitle";
+        AddViewName = "AddCustomerActivity";
+        EditViewName = "EditCustomerActivity";
+        DuplicateViewName = "AddCustomerActivity";
+        DateRangeFilter = new DateRangeFilterViewModel(nameof(CustomerActivityDto.ActivityDate), true);
+        DateRangeFilter.Refresh += async (s, e) => await RefreshAsync();
+    }
+
+    public Guid? CustomerId { get => customerId; set => customerId = value; }
     public string? ActivityType => activityType;
     public string? ActivityStatus => activityStatus;
 

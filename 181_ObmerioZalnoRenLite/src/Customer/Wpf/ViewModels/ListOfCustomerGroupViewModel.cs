@@ -14,4 +14,12 @@ public class ListOfCustomerGroupViewModel : ListOfViewModel<Guid, CreateCustomer
     /// Starts as null! and must be assigned before use.
     /// </summary>
     public DateRangeFilterViewModel DateRangeFilter { get; set; } = null!;
+
+    public ListOfCustomerGroupViewModel(ICustomerGroupAppService dataService) : base(dataService)
+    {
+        ListTitleResourceKey = "CustomerGroup_ListTitle";
+        AddViewName = "AddCustomerGroup";
+        EditViewName = "EditCustomerGroup";
+        DuplicateViewName = "AddCustomerGroup";
+    }
 }

@@ -27,6 +27,16 @@ public class ListOfCustomerTransactionViewModel : ListOfViewModel<Guid,
 
     public DateRangeFilterViewModel DateRangeFilter { get; set; }
 
+    public ListOfCustomerTransactionViewModel(ICustomerTransactionAppService dataService) : base(dataService)
+    {
+        ListTitleResourceKey = "CustomerTransaction_ListTitle";
+        AddViewName = "AddCustomerTransaction";
+        EditViewName = "EditCustomerTransaction";
+        DuplicateViewName = "AddCustomerTransaction";
+        DateRangeFilter = new DateRangeFilterViewModel(nameof(CustomerTransactionDto.DocumentDate), true);
+        DateRangeFilter.Refresh += async (s, e) => await RefreshAsync();
+    }
+
     /// <summary>
     /// When inline-edit validation is off, every loaded row starts clean, with dirty tracking
     /// switched on. Only edits made after loading mark a row as changed. Each item must be a
@@ -111,8 +121,7 @@ public class ListOfCustomerTransactionViewModel : ListOfViewModel<Guid,
             var invoiceNumber = string.IsNullOrWhiteSpace(result.DocumentNumber) ? "-" : result.DocumentNumber;
             var invoiceDate = result.DocumentDate?.ToString("d") ?? "-";
             Msg.Confirm(string.Format(L["CustomerTransaction_DeleteInvoiceWithMovementsConfirm"], invoiceNumber, invoiceDate),
-             (_, e) => confirmed.TrySetResult(e.DialogResult.GetValueOrDefault()),
-             isQuestion: true);
+             (_, e) => confirmed.TrySetResult(e.DialogResult.GetValueOrDefault()));
             return await confirmed.Task;
         }
 
@@ -140,7 +149,7 @@ public class ListOfCustomerTransactionViewModel : ListOfViewModel<Guid,
     {
         if (SelectedRecord == null)
         {
-            OnNotify(L["SelectRecordForDeleteMessage"]);
+            OnNotify(L["SelectRecordForDeleteMessage"], MessageTypes.Warning);
             return;
         }
 
@@ -164,7 +173,7 @@ public class ListOfCustomerTransactionViewModel : ListOfViewModel<Guid,
         // Every other movement gets the generic confirmation. The actual delete runs in
         // OnDeleteConfirmed after the dialog closes, so this method returns before anything is
         // removed.
-        Msg.Confirm(L["DeleteConfirmationMessage"], OnDeleteConfirmed, isQuestion: true);
+        Msg.Confirm(L["DeleteConfirmationMessage"], OnDeleteConfirmed);
 
         await Task.CompletedTask;
     }
@@ -201,7 +210,7 @@ public class ListOfCustomerTransactionViewModel : ListOfViewModel<Guid,
                 // delete.
                 await RefreshAsync();
             }
-        }, isQuestion: true);
+        });
     }
 
     public override async Task OnUpdateSelected(RowValidationArgs args)
@@ -245,7 +254,7 @@ public class ListOfCustomerTransactionViewModel : ListOfViewModel<Guid,
         await base.OnUpdateSelected(args);
     }
 
-    public Guid? CustomerId => customerId;
+    public Guid? CustomerId { get => customerId; set => customerId = value; }
 
     public string TransactionType => transactionType;
 
@@ -282,11 +291,16 @@ public class ListOfCustomerTransactionViewModel : ListOfViewModel<Guid,
         var invoiceNumber = string.IsNullOrWhiteSpace(documentNumber) ? "-" : documentNumber;
         var invoiceDate = documentDate?.ToString("d") ?? "-";
         Msg.Confirm(string.Format(L["CaseTransaction_InvoiceLinkedOpenInvoiceConfirm"], invoiceNumber, invoiceDate),
-         (s, e) => confirmed.TrySetResult(e.DialogResult.GetValueOrDefault()),
-         isQuestion: true);
+         (s, e) => confirmed.TrySetResult(e.DialogResult.GetValueOrDefault()));
 
         return confirmed.Task;
     }
+
+    private Task OpenInvoiceEditAsync(Guid invoiceId) => AppCommands.ShowEditView("AddOrEditInvoice", invoiceId, RefreshAsync);
+
+    private Task OpenInvoiceDuplicateAsync(Guid invoiceId) => AppCommands.ShowDuplicateView("AddOrEditInvoice", invoiceId, RefreshAsync);
+
+    private Task OpenCaseTransactionEditAsync(Guid caseTransactionId) => AppCommands.ShowEditView("EditCaseTransaction", caseTransactionId, RefreshAsync);
 
     private async Task OpenInvoiceEditFromCustomerTransactionAsync(Guid invoiceId, string? documentNumber, DateTime? documentDate)
     {
@@ -321,8 +335,7 @@ public class ListOfCustomerTransactionViewModel : ListOfViewModel<Guid,
         var transactionNumber = string.IsNullOrWhiteSpace(documentNumber) ? "-" : documentNumber;
         var transactionDate = documentDate?.ToString("d") ?? "-";
         Msg.Confirm(string.Format(L["CustomerTransaction_CaseLinkedOpenCaseTransactionConfirm"], transactionNumber, transactionDate),
-         (s, e) => confirmed.TrySetResult(e.DialogResult.GetValueOrDefault()),
-         isQuestion: true);
+         (s, e) => confirmed.TrySetResult(e.DialogResult.GetValueOrDefault()));
 
         return confirmed.Task;
     }

@@ -322,7 +322,7 @@ public partial class ListOfCustomerViewModel : ListOfViewModel<Guid, CreateCusto
         Action<ListOfCustomerTransactionViewModel> options = options =>
         {
             // The transaction list opens filtered to the current month for the selected customer.
-            options.DateRangeFilter.FilterType = DateRangeFilterType.CurrentMonth;
+            options.DateRangeFilter.FilterType = DateRangeFilterType.ThisMonth;
             options.CustomerId = SelectedRecord.Id;
         };
         await AppCommands.ShowListView<ListOfCustomerTransactionViewModel>("ListOfCustomerTransaction", options);
