@@ -59,12 +59,6 @@ namespace ZalnoRen.Tests.Analyzes;
 /// </summary>
 internal static class AnalyzesHost
 {
-    /// <summary>Data changes go to the shell's DataActionManager (008, WPF), which is not built here.</summary>
-    private sealed class DataActions : IDataActionManager
-    {
-        public Task OnDataChanged(object sender, DataActionEventArgs e) => Task.CompletedTask;
-    }
-
     /// <summary>The shell's logged-in user (008, WPF): the cashier named on a sale.</summary>
     public class Cashier : DispatchProxy
     {
@@ -105,7 +99,7 @@ internal static class AnalyzesHost
         ];
         var host = new ZalnoRenTestHost(provider, modules, b =>
         {
-            b.RegisterType<DataActions>().As<IDataActionManager>();
+            b.RegisterType<NoDataActions>().As<IDataActionManager>();
             b.Register(_ => DispatchProxy.Create<ICurrentUser, Cashier>());
             b.Register(_ => DispatchProxy.Create<IApplicationSettings, Settings>());
             // As the shell (008) registers it for the printed unit names.

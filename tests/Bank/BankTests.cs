@@ -24,14 +24,6 @@ namespace ZalnoRen.Tests.Bank;
 [Collection("HostManager")]
 public class BankTests
 {
-    /// <summary>
-    /// Data changes go to the shell's DataActionManager (008, WPF), which is not built here.
-    /// </summary>
-    private sealed class DataActions : IDataActionManager
-    {
-        public Task OnDataChanged(object sender, DataActionEventArgs e) => Task.CompletedTask;
-    }
-
     internal static IModule[] Modules() =>
     [
         new ObmerioPrimitivesModule(), new BankApplicationModule(), new BankEntityFrameworkCoreModule(),
@@ -43,7 +35,7 @@ public class BankTests
     {
         if (provider == "Npgsql" && string.IsNullOrWhiteSpace(Environment.GetEnvironmentVariable("ZR_PG")))
             return null;
-        var host = new ZalnoRenTestHost(provider, [.. Modules(), .. more], b => b.RegisterType<DataActions>().As<IDataActionManager>());
+        var host = new ZalnoRenTestHost(provider, [.. Modules(), .. more], b => b.RegisterType<NoDataActions>().As<IDataActionManager>());
         var migrations = await host.MigrateAsync();
         Assert.Contains(migrations, m => m.ContextName.EndsWith("BanksDbContext"));
         Assert.All(migrations, m => Assert.True(m.Response.IsSuccess, m.Response.Exception?.ToString()));

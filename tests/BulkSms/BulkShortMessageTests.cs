@@ -34,14 +34,6 @@ namespace ZalnoRen.Tests.BulkSms;
 public class BulkShortMessageTests
 {
     /// <summary>
-    /// Data changes go to the shell's DataActionManager (008, WPF), which is not built here.
-    /// </summary>
-    private sealed class DataActions : IDataActionManager
-    {
-        public Task OnDataChanged(object sender, DataActionEventArgs e) => Task.CompletedTask;
-    }
-
-    /// <summary>
     /// The bulk message modules with the customer, location, cash-box and installment parts whose
     /// tables the customer lists read, on a migrated database; null for PostgreSQL without ZR_PG.
     /// </summary>
@@ -59,7 +51,7 @@ public class BulkShortMessageTests
             new CaseEntityFrameworkCoreModule(), new CaseEntityFrameworkCoreSqliteModule(), new CaseEntityFrameworkCorePostgreSqlModule(),
             new InstallmentEntityFrameworkCoreModule(), new InstallmentEntityFrameworkCoreSqliteModule(), new InstallmentEntityFrameworkCorePostgreSqlModule()
         ];
-        var host = new ZalnoRenTestHost(provider, modules, b => b.RegisterType<DataActions>().As<IDataActionManager>());
+        var host = new ZalnoRenTestHost(provider, modules, b => b.RegisterType<NoDataActions>().As<IDataActionManager>());
         var migrations = await host.MigrateAsync();
         Assert.Contains(migrations, m => m.ContextName.EndsWith("BulkShortMessagesDbContext"));
         Assert.All(migrations, m => Assert.True(m.Response.IsSuccess, m.Response.Exception?.ToString()));

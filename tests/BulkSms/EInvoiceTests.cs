@@ -55,11 +55,6 @@ namespace ZalnoRen.Tests.BulkSms;
 [Collection("HostManager")]
 public class EInvoiceTests
 {
-    private sealed class DataActions : IDataActionManager
-    {
-        public Task OnDataChanged(object sender, DataActionEventArgs e) => Task.CompletedTask;
-    }
-
     /// <summary>
     /// The logged-in user of the shell (008, WPF).
     /// </summary>
@@ -129,7 +124,7 @@ public class EInvoiceTests
         ];
         var host = new ZalnoRenTestHost(provider, modules, b =>
         {
-            b.RegisterType<DataActions>().As<IDataActionManager>();
+            b.RegisterType<NoDataActions>().As<IDataActionManager>();
             b.Register(_ => DispatchProxy.Create<ICurrentUser, Clerk>());
         });
         var migrations = await host.MigrateAsync();

@@ -34,14 +34,6 @@ public class CampaignTests
 {
     private static readonly Guid Cola = Guid.NewGuid(), Ayran = Guid.NewGuid();
 
-    /// <summary>
-    /// Data changes go to the shell's DataActionManager (008, WPF), which is not built here.
-    /// </summary>
-    private sealed class DataActions : IDataActionManager
-    {
-        public Task OnDataChanged(object sender, DataActionEventArgs e) => Task.CompletedTask;
-    }
-
     private static async Task<ZalnoRenTestHost> StartAsync(params IModule[] extra)
     {
         IModule[] modules =
@@ -49,7 +41,7 @@ public class CampaignTests
             new ObmerioPrimitivesModule(), new CampaignApplicationModule(), new CampaignEntityFrameworkCoreModule(),
             new CampaignEntityFrameworkCoreSqliteModule(), .. extra
         ];
-        var host = new ZalnoRenTestHost("Sqlite", modules, b => b.RegisterType<DataActions>().As<IDataActionManager>());
+        var host = new ZalnoRenTestHost("Sqlite", modules, b => b.RegisterType<NoDataActions>().As<IDataActionManager>());
         Assert.All(await host.MigrateAsync(), r => Assert.True(r.Response.IsSuccess, r.Response.Exception?.ToString()));
         return host;
     }

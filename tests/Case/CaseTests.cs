@@ -27,14 +27,6 @@ namespace ZalnoRen.Tests.Case;
 public class CaseTests
 {
     /// <summary>
-    /// Data changes go to the shell's DataActionManager (008, WPF), which is not built here.
-    /// </summary>
-    private sealed class DataActions : IDataActionManager
-    {
-        public Task OnDataChanged(object sender, DataActionEventArgs e) => Task.CompletedTask;
-    }
-
-    /// <summary>
     /// The instalment links a transaction delete clears belong to the Installment part (043), which
     /// has no database here yet: it holds no rows.
     /// </summary>
@@ -61,7 +53,7 @@ public class CaseTests
         ];
         var host = new ZalnoRenTestHost(provider, modules, b =>
         {
-            b.RegisterType<DataActions>().As<IDataActionManager>();
+            b.RegisterType<NoDataActions>().As<IDataActionManager>();
             b.Register(_ => DispatchProxy.Create<IInstallmentCaseTransactionRepository, NoInstallmentLinks>());
         });
         var migrations = await host.MigrateAsync();

@@ -40,11 +40,6 @@ namespace ZalnoRen.Tests.DbTools;
 [Collection("HostManager")]
 public class DbToolsTests
 {
-    private sealed class DataActions : IDataActionManager
-    {
-        public Task OnDataChanged(object sender, DataActionEventArgs e) => Task.CompletedTask;
-    }
-
     /// <summary>
     /// Stock and cash-box stores the product and customer deletes ask: they hold no rows.
     /// </summary>
@@ -72,7 +67,7 @@ public class DbToolsTests
         ];
         var host = new ZalnoRenTestHost("Sqlite", modules, b =>
         {
-            b.RegisterType<DataActions>().As<IDataActionManager>();
+            b.RegisterType<NoDataActions>().As<IDataActionManager>();
             b.Register(_ => DispatchProxy.Create<IStockTransactionRepository, NoRows>());
             b.Register(_ => DispatchProxy.Create<ICaseTransactionRepository, NoRows>());
             b.Register(_ => DispatchProxy.Create<IListBaseRepository, NoRows>()).Named<IListBaseRepository>("EfStockTransactionDetailRepository");

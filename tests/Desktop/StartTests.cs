@@ -13,6 +13,7 @@ using Obmerio.Primitives.Helpers;
 using Obmerio.ZalnoRen.Lite.Identity.Application.Contracts.Users;
 using Obmerio.ZalnoRen.Lite.Startup.Application.Contracts.Startups;
 using Xunit;
+using ZalnoRen.Tests.Shared;
 
 namespace ZalnoRen.Tests.Desktop;
 
@@ -112,11 +113,6 @@ public class StartTests
         {
             Directory.Delete(folder, true);
         }
-    }
-
-    private sealed class NoDataActions : IDataActionManager
-    {
-        public Task OnDataChanged(object sender, DataActionEventArgs e) => Task.CompletedTask;
     }
 
     /// <summary>

@@ -16,12 +16,6 @@ using Xunit;
 
 namespace ZalnoRen.Tests.FileStore;
 
-/// <summary>The desktop's data-change hub lives in the WPF part; the saves only need one to call.</summary>
-internal sealed class NoDataActions : IDataActionManager
-{
-    public Task OnDataChanged(object sender, DataActionEventArgs e) => Task.CompletedTask;
-}
-
 internal static class FeatureHost
 {
     /// <summary>The test host on the given provider with the feature's modules, migrated as at start.</summary>

@@ -132,3 +132,12 @@ public sealed class ZalnoRenTestHost : IDisposable
         public Task SetSystemInfo() => Task.CompletedTask;
     }
 }
+
+/// <summary>
+/// The program's data-change hub (DataActionManager) is in the WPF shell (008), which does not run here;
+/// the saves only need one to call.
+/// </summary>
+public sealed class NoDataActions : IDataActionManager
+{
+    public Task OnDataChanged(object sender, DataActionEventArgs e) => Task.CompletedTask;
+}

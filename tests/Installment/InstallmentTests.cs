@@ -34,14 +34,6 @@ namespace ZalnoRen.Tests.Installment;
 [Collection("HostManager")]
 public class InstallmentTests
 {
-    /// <summary>
-    /// Data changes go to the shell's DataActionManager (008, WPF), which is not built here.
-    /// </summary>
-    private sealed class DataActions : IDataActionManager
-    {
-        public Task OnDataChanged(object sender, DataActionEventArgs e) => Task.CompletedTask;
-    }
-
     private static readonly Guid Phone = Guid.NewGuid(), Phones = Guid.NewGuid(), Acme = Guid.NewGuid();
 
     /// <summary>
@@ -61,7 +53,7 @@ public class InstallmentTests
             new CaseEntityFrameworkCoreSqliteModule(), new CaseEntityFrameworkCorePostgreSqlModule(),
             new CustomerEntityFrameworkCoreModule(), new CustomerEntityFrameworkCoreSqliteModule(), new CustomerEntityFrameworkCorePostgreSqlModule()
         ];
-        var host = new ZalnoRenTestHost(provider, modules, b => b.RegisterType<DataActions>().As<IDataActionManager>());
+        var host = new ZalnoRenTestHost(provider, modules, b => b.RegisterType<NoDataActions>().As<IDataActionManager>());
         var migrations = await host.MigrateAsync();
         Assert.Contains(migrations, m => m.ContextName.EndsWith("InstallmentsDbContext"));
         Assert.All(migrations, m => Assert.True(m.Response.IsSuccess, m.Response.Exception?.ToString()));

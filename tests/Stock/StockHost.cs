@@ -45,14 +45,6 @@ namespace ZalnoRen.Tests.Stock;
 internal static class StockHost
 {
     /// <summary>
-    /// Data changes go to the shell's DataActionManager (008, WPF), which is not built here.
-    /// </summary>
-    private sealed class DataActions : IDataActionManager
-    {
-        public Task OnDataChanged(object sender, DataActionEventArgs e) => Task.CompletedTask;
-    }
-
-    /// <summary>
     /// The logged-in user of the shell (008, WPF); the retail sale names it on the invoice.
     /// </summary>
     public class Cashier : DispatchProxy
@@ -89,7 +81,7 @@ internal static class StockHost
         ];
         var host = new ZalnoRenTestHost(provider, modules, b =>
         {
-            b.RegisterType<DataActions>().As<IDataActionManager>();
+            b.RegisterType<NoDataActions>().As<IDataActionManager>();
             b.Register(_ => DispatchProxy.Create<ICurrentUser, Cashier>());
             b.Register(_ => DispatchProxy.Create<IInstallmentCaseTransactionRepository, NoInstallments>());
             b.Register(_ => DispatchProxy.Create<IInstallmentRuleAppService, NoInstallments>());

@@ -31,14 +31,6 @@ namespace ZalnoRen.Tests.Warehouse;
 [Collection("HostManager")]
 public class WarehouseTests
 {
-    /// <summary>
-    /// Data changes go to the shell's DataActionManager (008, WPF), which is not built here.
-    /// </summary>
-    private sealed class DataActions : IDataActionManager
-    {
-        public Task OnDataChanged(object sender, DataActionEventArgs e) => Task.CompletedTask;
-    }
-
     private static readonly int Year = DateTime.Now.Year;
 
     /// <summary>
@@ -56,7 +48,7 @@ public class WarehouseTests
             new StockApplicationModule(), new StockEntityFrameworkCoreModule(), new StockEntityFrameworkCoreSqliteModule(), new StockEntityFrameworkCorePostgreSqlModule(),
             new WarehouseApplicationModule(), new WarehouseEntityFrameworkCoreModule(), new WarehouseEntityFrameworkCoreSqliteModule(), new WarehouseEntityFrameworkCorePostgreSqlModule()
         ];
-        var host = new ZalnoRenTestHost(provider, modules, b => b.RegisterType<DataActions>().As<IDataActionManager>());
+        var host = new ZalnoRenTestHost(provider, modules, b => b.RegisterType<NoDataActions>().As<IDataActionManager>());
         var migrations = await host.MigrateAsync();
         Assert.All(migrations, m => Assert.True(m.Response.IsSuccess, m.Response.Exception?.ToString()));
         Assert.Contains(migrations, m => m.ContextName.EndsWith("WarehousesDbContext"));

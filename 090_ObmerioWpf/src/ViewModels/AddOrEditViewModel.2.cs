@@ -284,7 +284,7 @@ public abstract class AddOrEditViewModel<TEntity, TKey, TModel, TService>
             ServiceResponse<TEntity>? response;
 
             // Determine add or update to database
-            if (Model.Id.Equals(0))
+            if (EqualityComparer<TKey>.Default.Equals(Model.Id, default!))
             {
                 response = await dataService.AddAsync(entity);
             }

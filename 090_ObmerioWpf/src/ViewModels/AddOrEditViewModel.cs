@@ -220,10 +220,9 @@ namespace Obmerio.Wpf.ViewModels
 
 			try
 			{
-				// An Id equal to int 0 means a new record to add; any other Id is sent as an
-				// update. With a non-int TKey, Equals(0) is false, so every save goes down the
-				// update branch.
-				if (Model.Id!.Equals(0))
+				// An Id equal to the key's default (0, Guid.Empty) means a new record to add; any
+				// other Id is sent as an update.
+				if (EqualityComparer<TKey>.Default.Equals(Model.Id!, default!))
 				{
 					await OnBeforeSave(Model);
 
@@ -236,7 +235,7 @@ namespace Obmerio.Wpf.ViewModels
 						return;
 					}
 
-					// The service's returned Id replaces the 0, so the next save on this screen
+					// The service's returned Id replaces the default, so the next save on this screen
 					// becomes an update.
 					Model.Id = dtoCreate!.Id;
 					// Cleared only after a successful response, so a failed save leaves the

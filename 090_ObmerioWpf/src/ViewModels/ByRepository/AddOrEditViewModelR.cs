@@ -169,9 +169,9 @@ namespace Obmerio.Wpf.ViewModels.ByRepository
 
         ServiceResponse<TEntity> response;
 
-        // An Id of zero marks a record not yet stored, so it is added; any other Id is sent as an
+        // An Id equal to the key's default marks a record not yet stored, so it is added; any other Id is sent as an
         // update of that key.
-        if (Model.Id.Equals(0))
+        if (EqualityComparer<TKey>.Default.Equals(Model.Id, default!))
         {
           response = await dataService.AddAsync(entity);
         }
