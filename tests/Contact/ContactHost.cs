@@ -2,16 +2,17 @@ using System.ComponentModel;
 using System.Globalization;
 using Autofac;
 using Autofac.Core;
-using Microsoft.EntityFrameworkCore;
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
-using Obmerio.EntityFrameworkCore.Generic;
 using Obmerio.ZalnoRen.Lite.Contact.Application;
 using Obmerio.ZalnoRen.Lite.Contact.Domain;
 using Obmerio.ZalnoRen.Lite.Contact.EntityFrameworkCore;
 using Obmerio.ZalnoRen.Lite.Contact.EntityFrameworkCore.PostgreSql;
 using Obmerio.ZalnoRen.Lite.Contact.EntityFrameworkCore.Sqlite;
 using Obmerio.ZalnoRen.Lite.Contact.EntityFrameworkCore.SqlServer;
+using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore;
+using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore.PostgreSql;
+using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore.Sqlite;
 using Obmerio.ZalnoRen.Lite.Note.Application;
 using Obmerio.ZalnoRen.Lite.Note.Domain;
 using Obmerio.ZalnoRen.Lite.Note.EntityFrameworkCore;
@@ -24,8 +25,9 @@ using Obmerio.ZalnoRen.Lite.Reminder.EntityFrameworkCore;
 using Obmerio.ZalnoRen.Lite.Reminder.EntityFrameworkCore.PostgreSql;
 using Obmerio.ZalnoRen.Lite.Reminder.EntityFrameworkCore.Sqlite;
 using Obmerio.ZalnoRen.Lite.Reminder.EntityFrameworkCore.SqlServer;
-using Obmerio.ZalnoRen.Lite.Stock.Domain.Entities;
-using Obmerio.ZalnoRen.Lite.Stock.Domain.Repositories;
+using Obmerio.ZalnoRen.Lite.Stock.EntityFrameworkCore;
+using Obmerio.ZalnoRen.Lite.Stock.EntityFrameworkCore.PostgreSql;
+using Obmerio.ZalnoRen.Lite.Stock.EntityFrameworkCore.Sqlite;
 using ZalnoRen.Tests.Shared;
 using Xunit;
 
@@ -33,7 +35,9 @@ namespace ZalnoRen.Tests.Contact;
 
 /// <summary>
 /// The Contact, Note and Reminder modules as the program loads them (every provider's) on the
-/// shared test host, migrated as App.MigrateCurrentDb does.
+/// shared test host, with the customer and stock stores a reminder's stock transaction lives in
+/// (customers first: the transactions' foreign key names their table), migrated as
+/// App.MigrateCurrentDb does.
 /// </summary>
 internal static class ContactHost
 {
@@ -45,6 +49,8 @@ internal static class ContactHost
         new NoteEntityFrameworkCoreSqliteModule(), new NoteEntityFrameworkCorePostgreSqlModule(), new NoteEntityFrameworkCoreSqlServerModule(),
         new ReminderDomainModule(), new ReminderApplicationModule(), new ReminderEntityFrameworkCoreModule(),
         new ReminderEntityFrameworkCoreSqliteModule(), new ReminderEntityFrameworkCorePostgreSqlModule(), new ReminderEntityFrameworkCoreSqlServerModule(),
+        new CustomerEntityFrameworkCoreModule(), new CustomerEntityFrameworkCoreSqliteModule(), new CustomerEntityFrameworkCorePostgreSqlModule(),
+        new StockEntityFrameworkCoreModule(), new StockEntityFrameworkCoreSqliteModule(), new StockEntityFrameworkCorePostgreSqlModule(),
         new ServicesOfOtherParts()
     ];
 
@@ -56,14 +62,13 @@ internal static class ContactHost
     private static async Task<ZalnoRenTestHost> MigratedAsync(ZalnoRenTestHost host)
     {
         var migrations = await host.MigrateAsync();
-        Assert.Equal(3, migrations.Count);
+        Assert.Equal(5, migrations.Count);
         Assert.All(migrations, m => Assert.True(m.Response.IsSuccess, m.Response.Exception?.ToString()));
         return host;
     }
 
     /// <summary>
-    /// What other parts register and these repositories call: the desktop's texts and data-change
-    /// hook (008, WPF), and the stock transactions a reminder updates (151, another issue).
+    /// What the desktop (008, WPF) registers and these repositories call: its texts and data-change hook.
     /// </summary>
     private sealed class ServicesOfOtherParts : Module
     {
@@ -71,7 +76,6 @@ internal static class ContactHost
         {
             builder.RegisterInstance(new KeyTranslations()).As<ITranslationSource>();
             builder.RegisterInstance(new NoDataActions()).As<IDataActionManager>();
-            builder.Register(_ => new StockTransactions()).As<IStockTransactionRepository>();
         }
     }
 
@@ -82,36 +86,5 @@ internal static class ContactHost
         public CultureInfo CurrentCulture { get; set; } = CultureInfo.InvariantCulture;
         public event PropertyChangedEventHandler? PropertyChanged;
         public Task InitAsync() => Task.CompletedTask;
-    }
-
-    private sealed class NoDataActions : IDataActionManager
-    {
-        public Task OnDataChanged(object sender, DataActionEventArgs e) => Task.CompletedTask;
-    }
-}
-
-/// <summary>
-/// Stand-in for the Stock part's EfStockTransactionRepository: the generic EF repository over a
-/// StockTransactions table in the test's SQLite database (transactions without their navigations).
-/// </summary>
-internal sealed class StockTransactions : GenericContextService<StockTransactionEntity, Guid>, IStockTransactionRepository
-{
-    public StockTransactions() => SetDbContext(new Context());
-
-    public Task<ServiceResponse<StockTransactionEntity>> AddWithDetailsAsync(StockTransactionEntity entity) => throw new NotSupportedException();
-    public Task<ServiceResponse<StockTransactionEntity>> UpdateWithDetailsAsync(Guid id, StockTransactionEntity entity) => throw new NotSupportedException();
-    public Task<ServiceResponse<bool>> DeleteWithDetailsAsync(StockTransactionEntity stockTransaction) => throw new NotSupportedException();
-
-    public sealed class Context : DbContext
-    {
-        protected override void OnConfiguring(DbContextOptionsBuilder options) =>
-            options.UseSqlite(HostManager.GetDatabaseSetting(HostManager.CurrentDatabaseName).connectionString);
-
-        protected override void OnModelCreating(ModelBuilder modelBuilder) => modelBuilder.Entity<StockTransactionEntity>(b =>
-        {
-            b.ToTable("StockTransactions");
-            b.Ignore(t => t.Customer);
-            b.Ignore(t => t.StockTransactionDetails);
-        });
     }
 }

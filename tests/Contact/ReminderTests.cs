@@ -1,9 +1,9 @@
-using Microsoft.EntityFrameworkCore;
-using Microsoft.EntityFrameworkCore.Infrastructure;
-using Microsoft.EntityFrameworkCore.Storage;
+using Obmerio.ZalnoRen.Lite.Customer.Domain.Entities;
+using Obmerio.ZalnoRen.Lite.Customer.Domain.Repositories;
 using Obmerio.ZalnoRen.Lite.Reminder.Application.Contracts.Reminders;
 using Obmerio.ZalnoRen.Lite.Reminder.Domain.Repositories;
 using Obmerio.ZalnoRen.Lite.Stock.Domain.Entities;
+using Obmerio.ZalnoRen.Lite.Stock.Domain.Repositories;
 using Xunit;
 
 namespace ZalnoRen.Tests.Contact;
@@ -26,33 +26,34 @@ public class ReminderTests
     }
 
     [Fact]
-    public async Task A_reminder_linked_to_a_stock_transaction_writes_its_date_and_remark_onto_the_transaction()
+    public Task A_reminder_linked_to_a_stock_transaction_writes_its_date_and_remark_onto_the_transaction_on_sqlite() => LinkedAsync("Sqlite");
+
+    [Fact]
+    public Task A_reminder_linked_to_a_stock_transaction_writes_its_date_and_remark_onto_the_transaction_on_postgresql() => LinkedAsync("Npgsql");
+
+    private static async Task LinkedAsync(string provider)
     {
-        using var host = await ContactHost.SqliteAsync();
-        var transaction = new StockTransactionEntity { Id = Guid.NewGuid(), InternalId = 1, DocumentNumber = "F-1", ShipmentStatus = "Waiting" };
-        using (var stock = new StockTransactions.Context())
-        {
-            stock.GetService<IRelationalDatabaseCreator>().CreateTables();
-            stock.Add(transaction);
-            await stock.SaveChangesAsync();
-        }
+        using var host = provider == "Sqlite" ? await ContactHost.SqliteAsync() : await ContactHost.PostgreSqlAsync();
+        if (host is null) return;
+        var customer = (await host.Resolve<ICustomerRepository>().AddAsync(new CustomerEntity { CustomerCode = "C1", CustomerName = "Ayşe Yılmaz" })).Data!;
+        var stock = host.Resolve<IStockTransactionRepository>();
+        var transaction = (await stock.AddAsync(new StockTransactionEntity { CustomerId = customer.Id, DocumentNumber = "F-1", ShipmentStatus = "Waiting" })).Data!;
         var reminders = host.Resolve<IReminderAppService>();
 
         var added = await reminders.AddAsync(new CreateReminderInput { TransactionId = transaction.Id, RemindingDate = DateTime.Today.AddDays(3), Remark = "Ship F-1" });
         Assert.True(added.IsSuccess, added.Exception?.ToString());
-        Assert.Equal((DateTime.Today.AddDays(3), "Ship F-1"), await ShipmentAsync(transaction.Id));
+        Assert.Equal((DateTime.Today.AddDays(3), "Ship F-1"), await ShipmentAsync(stock, transaction.Id));
 
         var id = added.Data!.Id;
         var edited = await reminders.UpdateAsync(id, new UpdateReminderInput { Id = id, TransactionId = transaction.Id, RemindingDate = DateTime.Today.AddDays(5), Remark = "Ship F-1 late" });
         Assert.True(edited.IsSuccess, edited.Exception?.ToString());
-        Assert.Equal((DateTime.Today.AddDays(5), "Ship F-1 late"), await ShipmentAsync(transaction.Id));
+        Assert.Equal((DateTime.Today.AddDays(5), "Ship F-1 late"), await ShipmentAsync(stock, transaction.Id));
     }
 
     [Fact]
     public async Task A_reminder_linked_to_a_transaction_that_is_gone_is_still_saved()
     {
         using var host = await ContactHost.SqliteAsync();
-        using (var stock = new StockTransactions.Context()) stock.GetService<IRelationalDatabaseCreator>().CreateTables();
         var reminders = host.Resolve<IReminderAppService>();
 
         var added = await reminders.AddAsync(new CreateReminderInput { TransactionId = Guid.NewGuid(), RemindingDate = DateTime.Today, Remark = "Ship F-9" });
@@ -61,10 +62,9 @@ public class ReminderTests
         Assert.Equal(["Ship F-9"], (await reminders.GetAllAsync()).Data!.Select(r => r.Remark));
     }
 
-    private static async Task<(DateTime?, string?)> ShipmentAsync(Guid id)
+    private static async Task<(DateTime?, string?)> ShipmentAsync(IStockTransactionRepository stock, Guid id)
     {
-        using var stock = new StockTransactions.Context();
-        var transaction = await stock.Set<StockTransactionEntity>().AsNoTracking().SingleAsync(t => t.Id == id);
+        var transaction = (await stock.GetByIdAsync(id)).Data!;
         return (transaction.ShipmentDate, transaction.ShipmentRemark);
     }
 }

@@ -1,11 +1,11 @@
-using System.Reflection;
 using Autofac;
 using Autofac.Core;
-using Microsoft.Data.Sqlite;
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
 using Obmerio.Primitives;
-using Obmerio.ZalnoRen.Lite.Case.Domain.Repositories;
+using Obmerio.ZalnoRen.Lite.Case.EntityFrameworkCore;
+using Obmerio.ZalnoRen.Lite.Case.EntityFrameworkCore.PostgreSql;
+using Obmerio.ZalnoRen.Lite.Case.EntityFrameworkCore.Sqlite;
 using Obmerio.ZalnoRen.Lite.Customer.Application;
 using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.CustomerActivities;
 using Obmerio.ZalnoRen.Lite.Customer.Application.Contracts.CustomerGroups;
@@ -16,9 +16,16 @@ using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore;
 using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore.PostgreSql;
 using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore.Sqlite;
 using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore.SqlServer;
+using Obmerio.ZalnoRen.Lite.Installment.EntityFrameworkCore;
+using Obmerio.ZalnoRen.Lite.Installment.EntityFrameworkCore.PostgreSql;
+using Obmerio.ZalnoRen.Lite.Installment.EntityFrameworkCore.Sqlite;
 using Obmerio.ZalnoRen.Lite.Location.EntityFrameworkCore.PostgreSql;
 using Obmerio.ZalnoRen.Lite.Location.EntityFrameworkCore.Sqlite;
+using Obmerio.ZalnoRen.Lite.Stock.Domain.Entities;
 using Obmerio.ZalnoRen.Lite.Stock.Domain.Repositories;
+using Obmerio.ZalnoRen.Lite.Stock.EntityFrameworkCore;
+using Obmerio.ZalnoRen.Lite.Stock.EntityFrameworkCore.PostgreSql;
+using Obmerio.ZalnoRen.Lite.Stock.EntityFrameworkCore.Sqlite;
 using Telerik.DataSource;
 using Xunit;
 using ZalnoRen.Tests.Shared;
@@ -28,65 +35,29 @@ namespace ZalnoRen.Tests.Customer;
 [Collection("HostManager")]
 public class CustomerTests
 {
-    /// <summary>
-    /// Data changes go to the shell's DataActionManager (008, WPF), which is not built here.
-    /// </summary>
-    private sealed class DataActions : IDataActionManager
-    {
-        public Task OnDataChanged(object sender, DataActionEventArgs e) => Task.CompletedTask;
-    }
-
-    /// <summary>
-    /// The stock and cash-box stores the customer delete asks are of parts without a SQLite
-    /// database yet: they hold no rows.
-    /// </summary>
-    public class NoRows : DispatchProxy
-    {
-        protected override object? Invoke(MethodInfo? method, object?[]? args) => method!.Name == "AnyAsync"
-            ? Task.FromResult(ServiceResponseBuilder.Success(false))
-            : throw new NotSupportedException(method.Name);
-    }
-
-    /// <summary>
-    /// Tables of those parts (and of installments) that the customer list queries join.
-    /// </summary>
-    private const string ForeignTables = """
-        CREATE TABLE IF NOT EXISTS CaseTransactions (Id TEXT PRIMARY KEY, CustomerId TEXT, CaseDefinitionId TEXT, TransactionDate TEXT, ReceiptId TEXT);
-        CREATE TABLE IF NOT EXISTS CaseDefinitions (Id TEXT PRIMARY KEY, CaseName TEXT);
-        CREATE TABLE IF NOT EXISTS StockTransactions (Id TEXT PRIMARY KEY, InvoiceNumber TEXT);
-        CREATE TABLE IF NOT EXISTS InstallmentPlans (Id TEXT PRIMARY KEY, InstallmentPlanStatus TEXT);
-        CREATE TABLE IF NOT EXISTS Installments (Id TEXT PRIMARY KEY, CustomerId TEXT, InstallmentPlanId TEXT, Amount TEXT, PaidAmount TEXT);
-        """;
-
     private static IModule[] Modules() =>
     [
         new ObmerioPrimitivesModule(), new CustomerApplicationModule(), new CustomerEntityFrameworkCoreModule(),
         new CustomerEntityFrameworkCoreSqliteModule(), new CustomerEntityFrameworkCorePostgreSqlModule(), new CustomerEntityFrameworkCoreSqlServerModule(),
-        new LocationEntityFrameworkCoreSqliteModule(), new LocationEntityFrameworkCorePostgreSqlModule()
+        new LocationEntityFrameworkCoreSqliteModule(), new LocationEntityFrameworkCorePostgreSqlModule(),
+        new CaseEntityFrameworkCoreModule(), new CaseEntityFrameworkCoreSqliteModule(), new CaseEntityFrameworkCorePostgreSqlModule(),
+        new StockEntityFrameworkCoreModule(), new StockEntityFrameworkCoreSqliteModule(), new StockEntityFrameworkCorePostgreSqlModule(),
+        new InstallmentEntityFrameworkCoreModule(), new InstallmentEntityFrameworkCoreSqliteModule(), new InstallmentEntityFrameworkCorePostgreSqlModule()
     ];
 
-    /// <summary>The customer modules on a migrated database; null when PostgreSQL is asked for without ZR_PG.</summary>
+    /// <summary>
+    /// The customer modules, with the cash-box, stock and installment stores the customer delete and
+    /// lists read (customers before stock: its transactions' foreign key names their table), on a
+    /// migrated database; null when PostgreSQL is asked for without ZR_PG.
+    /// </summary>
     private static async Task<ZalnoRenTestHost?> StartAsync(string provider)
     {
         if (provider == "Npgsql" && string.IsNullOrWhiteSpace(Environment.GetEnvironmentVariable("ZR_PG")))
             return null;
-        var host = new ZalnoRenTestHost(provider, Modules(), b =>
-        {
-            b.RegisterType<DataActions>().As<IDataActionManager>();
-            b.Register(_ => DispatchProxy.Create<IStockTransactionRepository, NoRows>());
-            b.Register(_ => DispatchProxy.Create<ICaseTransactionRepository, NoRows>());
-        });
+        var host = new ZalnoRenTestHost(provider, Modules(), b => b.RegisterType<NoDataActions>().As<IDataActionManager>());
         var migrations = await host.MigrateAsync();
         Assert.Contains(migrations, m => m.ContextName.EndsWith("CustomersDbContext"));
         Assert.All(migrations, m => Assert.True(m.Response.IsSuccess, m.Response.Exception?.ToString()));
-        if (provider == "Sqlite")
-        {
-            using var connection = new SqliteConnection(host.ConnectionString);
-            connection.Open();
-            using var command = connection.CreateCommand();
-            command.CommandText = ForeignTables;
-            command.ExecuteNonQuery();
-        }
         return host;
     }
 
@@ -212,18 +183,21 @@ public class CustomerTests
     }
 
     [Fact]
-    public async Task A_customer_with_account_transactions_and_a_group_with_customers_are_not_deleted()
+    public async Task Customers_with_account_or_stock_transactions_and_a_group_with_customers_are_not_deleted()
     {
         using var host = (await StartAsync("Sqlite"))!;
         var ids = await TwoCustomersAsync(host);
         Ok(await host.Resolve<ICustomerTransactionAppService>().AddAsync(Movement(ids.First, 10m, null)));
+        Ok(await host.Resolve<IStockTransactionRepository>().AddAsync(new StockTransactionEntity { CustomerId = ids.Second, DocumentNumber = "F-1" }));
         var L = host.Resolve<ITranslationSource>();
 
         var customer = await host.Resolve<ICustomerAppService>().DeleteAsync(ids.First);
+        var stockCustomer = await host.Resolve<ICustomerAppService>().DeleteAsync(ids.Second);
         var group = await host.Resolve<ICustomerGroupAppService>().DeleteAsync(ids.Group);
 
         Assert.False(customer.IsSuccess);
         Assert.Equal(L["RecordCantBeDeletedBecauseAssociatedRecordsExistMessage"], customer.Message);
+        Assert.Equal(L["RecordCantBeDeletedBecauseAssociatedRecordsExistMessage"], stockCustomer.Message);
         Assert.False(group.IsSuccess);
         Assert.Equal(L["RecordCantBeDeletedBecauseAssociatedRecordsExistMessage"], group.Message);
         Assert.Equal(2, Ok(await host.Resolve<ICustomerAppService>().GetAllAsync()).Count);

@@ -18,6 +18,12 @@ using Obmerio.ZalnoRen.Lite.Identity.EntityFrameworkCore.SqlServer;
 using Obmerio.ZalnoRen.Lite.Startup.Application;
 using Obmerio.ZalnoRen.Lite.Startup.Application.Contracts.Startups;
 using Obmerio.ZalnoRen.Lite.Startup.EntityFrameworkCore;
+using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore;
+using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore.PostgreSql;
+using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore.Sqlite;
+using Obmerio.ZalnoRen.Lite.Stock.EntityFrameworkCore;
+using Obmerio.ZalnoRen.Lite.Stock.EntityFrameworkCore.PostgreSql;
+using Obmerio.ZalnoRen.Lite.Stock.EntityFrameworkCore.Sqlite;
 using Obmerio.ZalnoRen.Lite.Bank.EntityFrameworkCore.Repositories;
 using Obmerio.ZalnoRen.Lite.FileStore.EntityFrameworkCore.Repositories;
 using Obmerio.ZalnoRen.Lite.Location.EntityFrameworkCore.Repositories;
@@ -48,6 +54,14 @@ internal static class IdentityHost
     public static ZalnoRenTestHost Sqlite() => ZalnoRenTestHost.Sqlite(Modules());
 
     /// <summary>
+    /// With the stock modules whose documents name users (customers first: the documents' foreign
+    /// key names their table).
+    /// </summary>
+    public static ZalnoRenTestHost SqliteWithStock() => ZalnoRenTestHost.Sqlite(Modules(
+        new CustomerEntityFrameworkCoreModule(), new CustomerEntityFrameworkCoreSqliteModule(), new CustomerEntityFrameworkCorePostgreSqlModule(),
+        new StockEntityFrameworkCoreModule(), new StockEntityFrameworkCoreSqliteModule(), new StockEntityFrameworkCorePostgreSqlModule()));
+
+    /// <summary>
     /// With the seed services of the other features that compile, which the startup seeding also
     /// lists and runs.
     /// </summary>
@@ -58,7 +72,7 @@ internal static class IdentityHost
     public static async Task<ZalnoRenTestHost> StartAsync(ZalnoRenTestHost host)
     {
         var migrations = await host.MigrateAsync();
-        Assert.Equal(2, migrations.Count);
+        Assert.Superset(new HashSet<string> { "SqliteIdentityDbContext", "SqliteAdjustmentsDbContext" }, migrations.Select(m => m.ContextName).ToHashSet());
         Assert.All(migrations, m => Assert.True(m.Response.IsSuccess, m.Response.Exception?.ToString()));
         await host.Resolve<IStartupAppService>().InitializeAsync();
         return host;
@@ -74,19 +88,7 @@ internal static class IdentityHost
         {
             builder.RegisterInstance(new KeyTranslations()).As<ITranslationSource>();
             builder.RegisterInstance(new NoDataActions()).As<IDataActionManager>();
-            // The Stock part (151) does not compile yet; EfUserRepository asks its two repositories
-            // by name whether a user name has stock documents. Here only "admin" has.
-            builder.RegisterInstance(new StockDocumentsOf("admin")).Named<IListBaseRepository>("EfStockTransactionRepository");
-            builder.RegisterInstance(new StockDocumentsOf()).Named<IListBaseRepository>("EfStockTransactionDetailRepository");
         }
-    }
-
-    private sealed class StockDocumentsOf(params string[] userNames) : IListBaseRepository
-    {
-        public Task<ServiceResponse<bool>> AnyAsync(string filter)
-            => Task.FromResult(ServiceResponseBuilder.Success(userNames.Any(n => filter == $"UserName == \"{n}\"")));
-
-        public Task<ServiceResponse<bool>> AnyAsync(IEnumerable<Telerik.DataSource.IFilterDescriptor> filterDescriptors) => throw new NotSupportedException();
     }
 
     private sealed class OtherSeedServices : Module
@@ -109,8 +111,4 @@ internal static class IdentityHost
         public Task InitAsync() => Task.CompletedTask;
     }
 
-    private sealed class NoDataActions : IDataActionManager
-    {
-        public Task OnDataChanged(object sender, DataActionEventArgs e) => Task.CompletedTask;
-    }
 }

@@ -4,11 +4,15 @@ using Obmerio.Core.Data;
 using Obmerio.Core.Extensions;
 using Obmerio.ZalnoRen.Lite.Adjustment.Application.Contracts.Adjustments;
 using Obmerio.ZalnoRen.Lite.Adjustment.Domain.Repositories;
+using Obmerio.ZalnoRen.Lite.Customer.Domain.Entities;
+using Obmerio.ZalnoRen.Lite.Customer.Domain.Repositories;
 using Obmerio.ZalnoRen.Lite.Identity.Application.Contracts.Common;
 using Obmerio.ZalnoRen.Lite.Identity.Application.Contracts.UserPermissions;
 using Obmerio.ZalnoRen.Lite.Identity.Application.Contracts.Users;
 using Obmerio.ZalnoRen.Lite.Identity.Domain.Repositories;
 using Obmerio.ZalnoRen.Lite.Startup.Application.Contracts.Startups;
+using Obmerio.ZalnoRen.Lite.Stock.Domain.Entities;
+using Obmerio.ZalnoRen.Lite.Stock.Domain.Repositories;
 using ZalnoRen.Tests.Shared;
 using Xunit;
 
@@ -97,7 +101,7 @@ public class IdentityTests
     [Fact]
     public async Task Users_are_created_edited_listed_and_deleted_a_blank_password_a_taken_name_or_a_user_on_stock_documents_is_refused_and_a_granted_permission_reads_back()
     {
-        using var host = await IdentityHost.StartAsync(IdentityHost.Sqlite());
+        using var host = await IdentityHost.StartAsync(IdentityHost.SqliteWithStock());
         var users = host.Resolve<IUserAppService>();
 
         var created = await users.AddAsync(new CreateUserInput { UserName = "kasa", Password = "7", FullName = "Kasa 1" });
@@ -121,7 +125,10 @@ public class IdentityTests
         var granted = Assert.Single((await permissions.GetListAsync(p => p.UserId == id)).Data!);
         Assert.Equal(("Products", true), (granted.Name, granted.IsAllowed));
 
-        // A user named on stock documents stays; the others go with their permissions.
+        // A user named on a stock document stays; the others go with their permissions.
+        var customer = (await host.Resolve<ICustomerRepository>().AddAsync(new CustomerEntity { CustomerCode = "C1", CustomerName = "Ayşe" })).Data!;
+        var document = await host.Resolve<IStockTransactionRepository>().AddAsync(new StockTransactionEntity { ReceiptType = "SalesInvoice", CustomerId = customer.Id, UserName = "admin" });
+        Assert.True(document.IsSuccess, document.Exception?.ToString());
         var admin = (await users.GetByUserNameAsync("admin")).Data!;
         var refused = await users.DeleteAsync(admin.Id);
         Assert.Equal((false, "RecordCantBeDeletedBecauseAssociatedRecordsExistMessage"), (refused.IsSuccess, refused.Message));

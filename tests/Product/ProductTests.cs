@@ -3,6 +3,9 @@ using Autofac.Core;
 using Obmerio.Core.Data;
 using Obmerio.Core.Extensions;
 using Obmerio.Primitives;
+using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore;
+using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore.PostgreSql;
+using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore.Sqlite;
 using Obmerio.ZalnoRen.Lite.Product.Application;
 using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.ProductBrands;
 using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.ProductGroups;
@@ -10,6 +13,9 @@ using Obmerio.ZalnoRen.Lite.Product.Application.Contracts.Products;
 using Obmerio.ZalnoRen.Lite.Product.EntityFrameworkCore;
 using Obmerio.ZalnoRen.Lite.Product.EntityFrameworkCore.PostgreSql;
 using Obmerio.ZalnoRen.Lite.Product.EntityFrameworkCore.Sqlite;
+using Obmerio.ZalnoRen.Lite.Stock.EntityFrameworkCore;
+using Obmerio.ZalnoRen.Lite.Stock.EntityFrameworkCore.PostgreSql;
+using Obmerio.ZalnoRen.Lite.Stock.EntityFrameworkCore.Sqlite;
 using Telerik.DataSource;
 using Xunit;
 using ZalnoRen.Tests.Shared;
@@ -19,38 +25,20 @@ namespace ZalnoRen.Tests.Product;
 [Collection("HostManager")]
 public class ProductTests
 {
-    /// <summary>
-    /// Data changes go to the shell's DataActionManager (008, WPF), which is not built here.
-    /// </summary>
-    private sealed class DataActions : IDataActionManager
-    {
-        public Task OnDataChanged(object sender, DataActionEventArgs e) => Task.CompletedTask;
-    }
-
-    /// <summary>
-    /// Stands in for the Stock part's line repository (151, not built yet): no product has movements.
-    /// </summary>
-    private sealed class NoStockLines : IListBaseRepository
-    {
-        public Task<ServiceResponse<bool>> AnyAsync(string filter) => Task.FromResult(ServiceResponseBuilder.Success(false));
-        public Task<ServiceResponse<bool>> AnyAsync(IEnumerable<IFilterDescriptor> filterDescriptors) => AnyAsync("");
-    }
-
     private static ZalnoRenTestHost? Start(string provider)
     {
         if (provider == "Npgsql" && string.IsNullOrWhiteSpace(Environment.GetEnvironmentVariable("ZR_PG")))
             return null;
 
+        // The stock lines a product delete asks about; customers first, as their documents name them.
         IModule[] modules =
         [
+            new CustomerEntityFrameworkCoreModule(), new CustomerEntityFrameworkCoreSqliteModule(), new CustomerEntityFrameworkCorePostgreSqlModule(),
+            new StockEntityFrameworkCoreModule(), new StockEntityFrameworkCoreSqliteModule(), new StockEntityFrameworkCorePostgreSqlModule(),
             new ObmerioPrimitivesModule(), new ProductApplicationModule(), new ProductEntityFrameworkCoreModule(),
             new ProductEntityFrameworkCoreSqliteModule(), new ProductEntityFrameworkCorePostgreSqlModule()
         ];
-        return new ZalnoRenTestHost(provider, modules, b =>
-        {
-            b.RegisterType<DataActions>().As<IDataActionManager>();
-            b.RegisterType<NoStockLines>().Named<IListBaseRepository>("EfStockTransactionDetailRepository");
-        });
+        return new ZalnoRenTestHost(provider, modules, b => b.RegisterType<NoDataActions>().As<IDataActionManager>());
     }
 
     private static CreateProductInput NewProduct(string name, string barcode, Guid groupId, Guid brandId) => new()
@@ -69,8 +57,7 @@ public class ProductTests
     {
         using var host = Start(provider);
         if (host == null) return;
-        var migration = Assert.Single(await host.MigrateAsync()).Response;
-        Assert.True(migration.IsSuccess, migration.Exception?.ToString());
+        Assert.All(await host.MigrateAsync(), m => Assert.True(m.Response.IsSuccess, m.ContextName + ": " + m.Response.Exception));
 
         var groups = host.Resolve<IProductGroupAppService>();
         var brands = host.Resolve<IProductBrandAppService>();
