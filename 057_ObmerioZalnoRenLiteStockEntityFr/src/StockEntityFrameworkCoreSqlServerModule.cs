@@ -53,7 +53,7 @@ public class SqlServerStocksDbContextFactory(Action<DbContextOptionsBuilder>? co
     }
 }
 
-public class SqlServerStocksMigrationService : StocksMigrationService
+public class SqlServerStocksMigrationService : DbContextMigrationService
 {
     public override string ProviderName => "MsSql";
 

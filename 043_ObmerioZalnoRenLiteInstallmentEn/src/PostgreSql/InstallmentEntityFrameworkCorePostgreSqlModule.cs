@@ -39,7 +39,7 @@ public class PostgreSqlInstallmentsDbContextFactory : IDesignTimeDbContextFactor
         .UseNpgsql(Environment.GetEnvironmentVariable("ZALNOREN_CONNECTIONSTRING") is { Length: > 0 } cs ? cs : "Host=localhost;Port=5432;Database=mirposlite_dev;Username=postgres;Password=postgres").Options);
 }
 
-public class PostgreSqlInstallmentsMigrationService : InstallmentsMigrationService
+public class PostgreSqlInstallmentsMigrationService : DbContextMigrationService
 {
     public override string ProviderName => "Npgsql";
 

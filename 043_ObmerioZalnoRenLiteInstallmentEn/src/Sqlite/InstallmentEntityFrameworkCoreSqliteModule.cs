@@ -42,7 +42,7 @@ public class SqliteInstallmentsDbContextFactory : IDesignTimeDbContextFactory<Sq
         .UseSqlite(Environment.GetEnvironmentVariable("ZALNOREN_CONNECTIONSTRING") is { Length: > 0 } cs ? cs : "Data Source=MIRPOSLITE_DEV.db").Options);
 }
 
-public class SqliteInstallmentsMigrationService : InstallmentsMigrationService
+public class SqliteInstallmentsMigrationService : DbContextMigrationService
 {
     public override string ProviderName => "Sqlite";
 

@@ -45,7 +45,7 @@ public class SqliteBanksDbContextFactory : IDesignTimeDbContextFactory<SqliteBan
         .UseSqlite(Environment.GetEnvironmentVariable("ZALNOREN_CONNECTIONSTRING") is { Length: > 0 } cs ? cs : "Data Source=MIRPOSLITE_DEV.db").Options);
 }
 
-public class SqliteBanksMigrationService : BanksMigrationService
+public class SqliteBanksMigrationService : DbContextMigrationService
 {
     public override string ProviderName => "Sqlite";
 

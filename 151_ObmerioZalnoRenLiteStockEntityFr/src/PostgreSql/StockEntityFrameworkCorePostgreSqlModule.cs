@@ -39,7 +39,7 @@ public class PostgreSqlStocksDbContextFactory : IDesignTimeDbContextFactory<Post
         .UseNpgsql(Environment.GetEnvironmentVariable("ZALNOREN_CONNECTIONSTRING") is { Length: > 0 } cs ? cs : "Host=localhost;Port=5432;Database=mirposlite_dev;Username=postgres;Password=postgres").Options);
 }
 
-public class PostgreSqlStocksMigrationService : StocksMigrationService
+public class PostgreSqlStocksMigrationService : DbContextMigrationService
 {
     public override string ProviderName => "Npgsql";
 

@@ -46,7 +46,7 @@ public class SqliteStocksDbContextFactory : IDesignTimeDbContextFactory<SqliteSt
         .UseSqlite(Environment.GetEnvironmentVariable("ZALNOREN_CONNECTIONSTRING") is { Length: > 0 } cs ? cs : "Data Source=MIRPOSLITE_DEV.db").Options);
 }
 
-public class SqliteStocksMigrationService : StocksMigrationService
+public class SqliteStocksMigrationService : DbContextMigrationService
 {
     public override string ProviderName => "Sqlite";
 

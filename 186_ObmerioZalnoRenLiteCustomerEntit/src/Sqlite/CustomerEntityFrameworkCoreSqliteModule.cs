@@ -46,7 +46,7 @@ public class SqliteCustomersDbContextFactory : IDesignTimeDbContextFactory<Sqlit
         .UseSqlite(Environment.GetEnvironmentVariable("ZALNOREN_CONNECTIONSTRING") is { Length: > 0 } cs ? cs : "Data Source=MIRPOSLITE_DEV.db").Options);
 }
 
-public class SqliteCustomersMigrationService : CustomersMigrationService
+public class SqliteCustomersMigrationService : DbContextMigrationService
 {
     public override string ProviderName => "Sqlite";
 

@@ -45,7 +45,7 @@ public class SqliteRemindersDbContextFactory : IDesignTimeDbContextFactory<Sqlit
         .UseSqlite(Environment.GetEnvironmentVariable("ZALNOREN_CONNECTIONSTRING") is { Length: > 0 } cs ? cs : "Data Source=MIRPOSLITE_DEV.db").Options);
 }
 
-public class SqliteRemindersMigrationService : RemindersMigrationService
+public class SqliteRemindersMigrationService : DbContextMigrationService
 {
     public override string ProviderName => "Sqlite";
 

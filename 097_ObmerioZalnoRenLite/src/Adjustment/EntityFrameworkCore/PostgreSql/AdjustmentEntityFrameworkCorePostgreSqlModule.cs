@@ -39,7 +39,7 @@ public class PostgreSqlAdjustmentsDbContextFactory : IDesignTimeDbContextFactory
         .UseNpgsql(Environment.GetEnvironmentVariable("ZALNOREN_CONNECTIONSTRING") is { Length: > 0 } cs ? cs : "Host=localhost;Port=5432;Database=mirposlite_dev;Username=postgres;Password=postgres").Options);
 }
 
-public class PostgreSqlAdjustmentsMigrationService : AdjustmentsMigrationService
+public class PostgreSqlAdjustmentsMigrationService : DbContextMigrationService
 {
     public override string ProviderName => "Npgsql";
 

@@ -39,7 +39,7 @@ public class SqlServerAdjustmentsDbContextFactory : IDesignTimeDbContextFactory<
         .UseSqlServer(Environment.GetEnvironmentVariable("ZALNOREN_CONNECTIONSTRING") is { Length: > 0 } cs ? cs : "Server=(localdb)\\MSSQLLocalDB;Database=MIRPOSLITE_DEV;Trusted_Connection=True;TrustServerCertificate=True").Options);
 }
 
-public class SqlServerAdjustmentsMigrationService : AdjustmentsMigrationService
+public class SqlServerAdjustmentsMigrationService : DbContextMigrationService
 {
     public override string ProviderName => "MsSql";
 

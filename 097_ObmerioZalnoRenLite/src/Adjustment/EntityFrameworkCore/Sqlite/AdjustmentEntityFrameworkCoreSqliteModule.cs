@@ -45,7 +45,7 @@ public class SqliteAdjustmentsDbContextFactory : IDesignTimeDbContextFactory<Sql
         .UseSqlite(Environment.GetEnvironmentVariable("ZALNOREN_CONNECTIONSTRING") is { Length: > 0 } cs ? cs : "Data Source=MIRPOSLITE_DEV.db").Options);
 }
 
-public class SqliteAdjustmentsMigrationService : AdjustmentsMigrationService
+public class SqliteAdjustmentsMigrationService : DbContextMigrationService
 {
     public override string ProviderName => "Sqlite";
 

@@ -45,7 +45,7 @@ public class SqliteContactsDbContextFactory : IDesignTimeDbContextFactory<Sqlite
         .UseSqlite(Environment.GetEnvironmentVariable("ZALNOREN_CONNECTIONSTRING") is { Length: > 0 } cs ? cs : "Data Source=MIRPOSLITE_DEV.db").Options);
 }
 
-public class SqliteContactsMigrationService : ContactsMigrationService
+public class SqliteContactsMigrationService : DbContextMigrationService
 {
     public override string ProviderName => "Sqlite";
 

@@ -39,7 +39,7 @@ public class SqlServerWarehousesDbContextFactory : IDesignTimeDbContextFactory<S
         .UseSqlServer(Environment.GetEnvironmentVariable("ZALNOREN_CONNECTIONSTRING") is { Length: > 0 } cs ? cs : "Server=(localdb)\\MSSQLLocalDB;Database=MIRPOSLITE_DEV;Trusted_Connection=True;TrustServerCertificate=True").Options);
 }
 
-public class SqlServerWarehousesMigrationService : WarehousesMigrationService
+public class SqlServerWarehousesMigrationService : DbContextMigrationService
 {
     public override string ProviderName => "MsSql";
 

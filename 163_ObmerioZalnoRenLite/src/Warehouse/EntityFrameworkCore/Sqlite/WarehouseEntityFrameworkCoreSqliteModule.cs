@@ -45,7 +45,7 @@ public class SqliteWarehousesDbContextFactory : IDesignTimeDbContextFactory<Sqli
         .UseSqlite(Environment.GetEnvironmentVariable("ZALNOREN_CONNECTIONSTRING") is { Length: > 0 } cs ? cs : "Data Source=MIRPOSLITE_DEV.db").Options);
 }
 
-public class SqliteWarehousesMigrationService : WarehousesMigrationService
+public class SqliteWarehousesMigrationService : DbContextMigrationService
 {
     public override string ProviderName => "Sqlite";
 

@@ -39,7 +39,7 @@ public class PostgreSqlNotesDbContextFactory : IDesignTimeDbContextFactory<Postg
         .UseNpgsql(Environment.GetEnvironmentVariable("ZALNOREN_CONNECTIONSTRING") is { Length: > 0 } cs ? cs : "Host=localhost;Port=5432;Database=mirposlite_dev;Username=postgres;Password=postgres").Options);
 }
 
-public class PostgreSqlNotesMigrationService : NotesMigrationService
+public class PostgreSqlNotesMigrationService : DbContextMigrationService
 {
     public override string ProviderName => "Npgsql";
 

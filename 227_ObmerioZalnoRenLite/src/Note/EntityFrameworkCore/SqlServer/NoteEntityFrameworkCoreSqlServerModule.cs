@@ -39,7 +39,7 @@ public class SqlServerNotesDbContextFactory : IDesignTimeDbContextFactory<SqlSer
         .UseSqlServer(Environment.GetEnvironmentVariable("ZALNOREN_CONNECTIONSTRING") is { Length: > 0 } cs ? cs : "Server=(localdb)\\MSSQLLocalDB;Database=MIRPOSLITE_DEV;Trusted_Connection=True;TrustServerCertificate=True").Options);
 }
 
-public class SqlServerNotesMigrationService : NotesMigrationService
+public class SqlServerNotesMigrationService : DbContextMigrationService
 {
     public override string ProviderName => "MsSql";
 

@@ -3,13 +3,13 @@ using Microsoft.Extensions.Logging;
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
 
-namespace Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore;
+namespace Obmerio.EntityFrameworkCore.Generic;
 
 /// <summary>
-/// Applies the pending migrations of the provider's CustomersDbContext, as the Identity migration
-/// services do. InitAsync must run before MigrateAsync.
+/// Applies the pending migrations of the context a provider's subclass creates, as the Identity and
+/// Notes migration services do. InitAsync must run before MigrateAsync.
 /// </summary>
-public abstract class CustomersMigrationService : IMigrationService, IDisposable
+public abstract class DbContextMigrationService : IMigrationService, IDisposable
 {
     private DbContext? context;
 
