@@ -48,22 +48,3 @@ internal sealed class MemoryUserSettings : IUserSettingsManager
     public void SetValue<T>(string key, T? value) => SetObject(key, value);
 }
 
-internal sealed class TestAppInfo(string root) : IAppInfo
-{
-    public string LocalPath => root;
-    public string RoamingPath => root;
-    public string LocalLogsPath => Path.Combine(root, "Logs");
-    public string LocalDataPath => Path.Combine(root, "Data");
-    public string LocalUpdatesPath => Path.Combine(root, "Updates");
-    public string CompanyName => "Obmerio";
-    public string CompanyNamespace => "Obmerio";
-    public string ProductName => "ZalnoRen Lite";
-    public string EditionName => "Lite";
-    public string ProductNamespace => "ZalnoRenLite";
-    public string AppNamespace => "Obmerio.ZalnoRen.Lite";
-    public string FullName => "Obmerio ZalnoRen Lite";
-    public string Version => "1.0.0";
-    public string[] SupportedCultures => ["tr-TR", "en-US"];
-    public string SystemInfo => string.Empty;
-    public Task SetSystemInfo() => Task.CompletedTask;
-}

@@ -72,16 +72,6 @@ public class CaseTests
         Amount = amount, Debt = type == "Collection" ? amount : 0m, Receivable = type == "Collection" ? 0m : amount
     };
 
-    /// <summary>The list screen's date range [from, to), in UTC on PostgreSQL as DateRangeFilterViewModel sends it.</summary>
-    private static DataSourceRequest Between(ZalnoRenTestHost host, DateTime from, DateTime to)
-    {
-        DateTime Bound(DateTime d) => host.ProviderName == "Npgsql" ? TimeZoneInfo.ConvertTimeToUtc(d) : d;
-        var range = new CompositeFilterDescriptor { LogicalOperator = FilterCompositionLogicalOperator.And, FilterDescriptors = [] };
-        range.FilterDescriptors.Add(new FilterDescriptor("TransactionDate", FilterOperator.IsGreaterThanOrEqualTo, Bound(from)) { MemberType = typeof(DateTime) });
-        range.FilterDescriptors.Add(new FilterDescriptor("TransactionDate", FilterOperator.IsLessThan, Bound(to)) { MemberType = typeof(DateTime) });
-        return new DataSourceRequest { Filters = [range] };
-    }
-
     [Fact]
     public Task Boxes_groups_income_expense_listing_totals_and_delete_on_sqlite() => CaseJobs("Sqlite");
 
@@ -115,7 +105,7 @@ public class CaseTests
         Assert.Equal(("CaseCollection", 500m, 0m), (booked.TransactionType, booked.Receivable!.Value, booked.Debt!.Value));
 
         // List the transactions of a date: only the expense, with its group's name.
-        var page = (await transactions.GetDetailListAsync(Between(host, Day2.Date, Day2.Date.AddDays(1)))).Data!;
+        var page = (await transactions.GetDetailListAsync(host.TransactionsBetween(Day2.Date, Day2.Date.AddDays(1)))).Data!;
         var row = Assert.IsType<CaseTransactionDto>(Assert.Single(page.Data.Cast<object>()));
         Assert.Equal(("Expense", 120m, "Kira"), (row.TransactionType, row.Receivable!.Value, row.CaseTransactionGroupName));
 

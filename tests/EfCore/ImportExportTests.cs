@@ -16,6 +16,7 @@ using Obmerio.Importing.Execution;
 using Obmerio.Importing.Mapping;
 using Obmerio.Importing.Runners;
 using Xunit;
+using ZalnoRen.Tests.Shared;
 
 namespace ZalnoRen.Tests.EfCore;
 
@@ -48,32 +49,12 @@ public class ImportExportTests
         public Task InitAsync() => Task.CompletedTask;
     }
 
-    private sealed class TempAppInfo(string root) : IAppInfo
-    {
-        public string LocalPath => root;
-        public string RoamingPath => root;
-        public string LocalLogsPath => Path.Combine(root, "logs");
-        public string LocalDataPath => root;
-        public string LocalUpdatesPath => root;
-        public string CompanyName => "Test";
-        public string CompanyNamespace => "Test";
-        public string ProductName => "Test";
-        public string EditionName => "Test";
-        public string ProductNamespace => "Test";
-        public string AppNamespace => "Test";
-        public string FullName => "Test";
-        public string Version => "1.0";
-        public string[] SupportedCultures => ["en-US"];
-        public string SystemInfo => string.Empty;
-        public Task SetSystemInfo() => Task.CompletedTask;
-    }
-
     private static Autofac.IContainer BuildImportContainer(DbContextOptions<ImportDbContext> options, string root)
     {
         var builder = new ContainerBuilder();
         builder.RegisterModule<ObmerioImportingModule>();
         builder.RegisterInstance<ITranslationSource>(new KeyTranslations());
-        builder.RegisterInstance<IAppInfo>(new TempAppInfo(root));
+        builder.RegisterInstance<IAppInfo>(new TestAppInfo(root));
         builder.RegisterInstance<IImportableEntityDefinitionProvider>(new Definitions());
         builder.RegisterInstance(new EntityDbContextRegistration(typeof(ImportProduct), () => new ImportDbContext(options)));
         return builder.Build();

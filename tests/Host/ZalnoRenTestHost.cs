@@ -12,6 +12,7 @@ using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Abstractions;
 using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.PostgreSql;
 using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Sqlite;
 using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.SqlServer;
+using Telerik.DataSource;
 
 namespace ZalnoRen.Tests.Shared;
 
@@ -75,6 +76,16 @@ public sealed class ZalnoRenTestHost : IDisposable
 
     public T Resolve<T>() where T : class => HostManager.GetRequiredService<T>();
 
+    /// <summary>The list screens' date range [from, to) on TransactionDate, in UTC on PostgreSQL as the date filter sends it.</summary>
+    public DataSourceRequest TransactionsBetween(DateTime from, DateTime to)
+    {
+        DateTime Bound(DateTime d) => ProviderName == "Npgsql" ? TimeZoneInfo.ConvertTimeToUtc(d) : d;
+        var range = new CompositeFilterDescriptor { LogicalOperator = FilterCompositionLogicalOperator.And, FilterDescriptors = [] };
+        range.FilterDescriptors.Add(new FilterDescriptor("TransactionDate", FilterOperator.IsGreaterThanOrEqualTo, Bound(from)) { MemberType = typeof(DateTime) });
+        range.FilterDescriptors.Add(new FilterDescriptor("TransactionDate", FilterOperator.IsLessThan, Bound(to)) { MemberType = typeof(DateTime) });
+        return new DataSourceRequest { Filters = [range] };
+    }
+
     /// <summary>
     /// Runs every IMigrationService of this provider as App.MigrateCurrentDb does (all of them, even
     /// after a failure), on the given connection string or the host's own.
@@ -111,26 +122,6 @@ public sealed class ZalnoRenTestHost : IDisposable
         }
         try { Directory.Delete(root, true); } catch (IOException) { }
     }
-
-    private sealed class TestAppInfo(string root) : IAppInfo
-    {
-        public string LocalPath => root;
-        public string RoamingPath => root;
-        public string LocalLogsPath => Path.Combine(root, "Logs");
-        public string LocalDataPath => Path.Combine(root, "Data");
-        public string LocalUpdatesPath => Path.Combine(root, "Updates");
-        public string CompanyName => "Obmerio";
-        public string CompanyNamespace => "Obmerio";
-        public string ProductName => "ZalnoRen";
-        public string EditionName => "Lite";
-        public string ProductNamespace => "ZalnoRen";
-        public string AppNamespace => "Obmerio.ZalnoRen.Lite";
-        public string FullName => "Obmerio ZalnoRen Lite";
-        public string Version => "1.0.0";
-        public string[] SupportedCultures => ["tr-TR", "en-US"];
-        public string SystemInfo => string.Empty;
-        public Task SetSystemInfo() => Task.CompletedTask;
-    }
 }
 
 /// <summary>
@@ -140,4 +131,25 @@ public sealed class ZalnoRenTestHost : IDisposable
 public sealed class NoDataActions : IDataActionManager
 {
     public Task OnDataChanged(object sender, DataActionEventArgs e) => Task.CompletedTask;
+}
+
+/// <summary>The program's folders under a temporary root, with the product's names.</summary>
+public sealed class TestAppInfo(string root) : IAppInfo
+{
+    public string LocalPath => root;
+    public string RoamingPath => root;
+    public string LocalLogsPath => Path.Combine(root, "Logs");
+    public string LocalDataPath => Path.Combine(root, "Data");
+    public string LocalUpdatesPath => Path.Combine(root, "Updates");
+    public string CompanyName => "Obmerio";
+    public string CompanyNamespace => "Obmerio";
+    public string ProductName => "ZalnoRen Lite";
+    public string EditionName => "Lite";
+    public string ProductNamespace => "ZalnoRenLite";
+    public string AppNamespace => "Obmerio.ZalnoRen.Lite";
+    public string FullName => "Obmerio ZalnoRen Lite";
+    public string Version => "1.0.0";
+    public string[] SupportedCultures => ["tr-TR", "en-US"];
+    public string SystemInfo => string.Empty;
+    public Task SetSystemInfo() => Task.CompletedTask;
 }

@@ -11,6 +11,7 @@ using Obmerio.Protector;
 using Obmerio.Protector.Enums;
 using Obmerio.Protector.Models.Utils;
 using Xunit;
+using ZalnoRen.Tests.Shared;
 
 namespace ZalnoRen.Tests.Licensing;
 
@@ -38,26 +39,6 @@ public class LicenseCheckTests
         public Task InitAsync() => Task.CompletedTask;
     }
 
-    private sealed class TempAppInfo(string root) : IAppInfo
-    {
-        public string LocalPath => root;
-        public string RoamingPath => root;
-        public string LocalLogsPath => root;
-        public string LocalDataPath => root;
-        public string LocalUpdatesPath => root;
-        public string CompanyName => "Test";
-        public string CompanyNamespace => "Test";
-        public string ProductName => "Test";
-        public string EditionName => "Test";
-        public string ProductNamespace => "Test";
-        public string AppNamespace => "Test";
-        public string FullName => "Test";
-        public string Version => "1.0";
-        public string[] SupportedCultures => ["en-US"];
-        public string SystemInfo => string.Empty;
-        public Task SetSystemInfo() => Task.CompletedTask;
-    }
-
     [Fact]
     public async Task Start_check_without_licence_file_and_refusing_server_is_not_valid()
     {
@@ -68,7 +49,7 @@ public class LicenseCheckTests
             .ConfigureContainer<ContainerBuilder>(b =>
             {
                 b.RegisterModule<ObmerioLicensingModule>();
-                b.RegisterInstance<IAppInfo>(new TempAppInfo(root));
+                b.RegisterInstance<IAppInfo>(new TestAppInfo(root));
                 b.RegisterInstance<ITranslationSource>(new KeyTranslations());
                 b.RegisterInstance(DispatchProxy.Create<IMessageService, RecordingMessages>());
             })

@@ -19,16 +19,6 @@ public class InvoiceTests
     private static readonly DateTime March = new(2026, 3, 10, 9, 30, 0);
     private static readonly DateTime April = new(2026, 4, 2, 16, 0, 0);
 
-    /// <summary>The list screen's date range [from, to), in UTC on PostgreSQL as the date filter sends it.</summary>
-    private static DataSourceRequest Between(ZalnoRenTestHost host, DateTime from, DateTime to)
-    {
-        DateTime Bound(DateTime d) => host.ProviderName == "Npgsql" ? TimeZoneInfo.ConvertTimeToUtc(d) : d;
-        var range = new CompositeFilterDescriptor { LogicalOperator = FilterCompositionLogicalOperator.And, FilterDescriptors = [] };
-        range.FilterDescriptors.Add(new FilterDescriptor("TransactionDate", FilterOperator.IsGreaterThanOrEqualTo, Bound(from)) { MemberType = typeof(DateTime) });
-        range.FilterDescriptors.Add(new FilterDescriptor("TransactionDate", FilterOperator.IsLessThan, Bound(to)) { MemberType = typeof(DateTime) });
-        return new DataSourceRequest { Filters = [range] };
-    }
-
     [Fact]
     public Task An_invoice_is_saved_with_its_totals_edited_listed_by_date_and_deleted_on_sqlite() => InvoiceJobs("Sqlite");
 
@@ -68,7 +58,7 @@ public class InvoiceTests
         var april = provider == "Npgsql" ? DateTime.SpecifyKind(April, DateTimeKind.Utc) : April;
         var second = Ok(await invoices.AddAsync(Invoice("SalesInvoice", "A-2", customer, april, Line(ayran, 1m, 5m)))).Id;
 
-        var marchList = Ok(await invoices.GetListAsync(Between(host, March.Date, March.Date.AddDays(1))));
+        var marchList = Ok(await invoices.GetListAsync(host.TransactionsBetween(March.Date, March.Date.AddDays(1))));
         var row = Assert.IsType<ListOfInvoiceDto>(Assert.Single(marchList.Data.Cast<object>()));
         Assert.Equal((id, "A-1", "Ayşe Yılmaz"), (row.Id, row.DocumentNumber, row.CustomerName));
 
