@@ -1,6 +1,6 @@
 // Stand-in for DevExpress.Utils / DevExpress.Office / DevExpress.Spreadsheet (not served here):
 // document formats, the spreadsheet workbook (kept as the bytes it was loaded from), SVG images
-// (kept as their markup) and the list of assemblies trusted for deserialization.
+// (kept as their markup) and the registration of assemblies trusted for deserialization.
 using System.Reflection;
 using System.Xml.Linq;
 
@@ -8,17 +8,8 @@ namespace DevExpress.Utils
 {
     public static class DeserializationSettings
     {
-        static readonly HashSet<Assembly> trusted = new();
-
-        public static void RegisterTrustedAssembly(Assembly assembly)
-        {
-            lock (trusted) trusted.Add(assembly);
-        }
-
-        public static bool IsTrustedAssembly(Assembly assembly)
-        {
-            lock (trusted) return trusted.Contains(assembly);
-        }
+        /// <summary>Nothing deserializes types here (a report keeps its layout as bytes), so no list is kept.</summary>
+        public static void RegisterTrustedAssembly(Assembly assembly) { }
     }
 }
 

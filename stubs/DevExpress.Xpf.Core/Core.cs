@@ -259,61 +259,21 @@ namespace DevExpress.Mvvm.UI
 
 namespace DevExpress.Mvvm.UI.Interactivity
 {
-    /// <summary>Attaches a list of behaviors to an element (dxmvvm:Interaction.Behaviors).</summary>
+    /// <summary>Keeps the list of behaviors of an element (dxmvvm:Interaction.Behaviors). No behavior here acts on its element, so none is attached to it.</summary>
     public static class Interaction
     {
         public static readonly DependencyProperty BehaviorsProperty =
-            DependencyProperty.RegisterAttached("BehaviorsInternal", typeof(BehaviorCollection), typeof(Interaction));
+            DependencyProperty.RegisterAttached("BehaviorsInternal", typeof(System.Collections.ObjectModel.Collection<Behavior>), typeof(Interaction));
 
-        public static BehaviorCollection GetBehaviors(DependencyObject element)
+        public static System.Collections.ObjectModel.Collection<Behavior> GetBehaviors(DependencyObject element)
         {
-            if (element.GetValue(BehaviorsProperty) is not BehaviorCollection behaviors)
-                element.SetValue(BehaviorsProperty, behaviors = new BehaviorCollection(element));
+            if (element.GetValue(BehaviorsProperty) is not System.Collections.ObjectModel.Collection<Behavior> behaviors)
+                element.SetValue(BehaviorsProperty, behaviors = new());
             return behaviors;
         }
     }
 
-    public class BehaviorCollection : System.Collections.ObjectModel.Collection<Behavior>
-    {
-        readonly DependencyObject owner;
+    public abstract class Behavior : DependencyObject { }
 
-        internal BehaviorCollection(DependencyObject owner) => this.owner = owner;
-
-        protected override void InsertItem(int index, Behavior item)
-        {
-            base.InsertItem(index, item);
-            item.Attach(owner);
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            this[index].Detach();
-            base.RemoveItem(index);
-        }
-    }
-
-    public abstract class Behavior : DependencyObject
-    {
-        public DependencyObject? AssociatedObject { get; private set; }
-
-        internal void Attach(DependencyObject element)
-        {
-            AssociatedObject = element;
-            OnAttached();
-        }
-
-        internal void Detach()
-        {
-            OnDetaching();
-            AssociatedObject = null;
-        }
-
-        protected virtual void OnAttached() { }
-        protected virtual void OnDetaching() { }
-    }
-
-    public abstract class Behavior<T> : Behavior where T : DependencyObject
-    {
-        public new T? AssociatedObject => (T?)base.AssociatedObject;
-    }
+    public abstract class Behavior<T> : Behavior where T : DependencyObject { }
 }

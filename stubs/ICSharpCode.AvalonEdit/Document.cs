@@ -33,17 +33,13 @@ public sealed class DocumentLine : ISegment
         Length = length;
         DelimiterLength = delimiterLength;
         PreviousLine = previousLine;
-        if (previousLine != null) previousLine.NextLine = this;
     }
 
     public int LineNumber { get; }
     public int Offset { get; }
     public int Length { get; }
-    public int EndOffset => Offset + Length;
     public int DelimiterLength { get; }
-    public int TotalLength => Length + DelimiterLength;
     public DocumentLine? PreviousLine { get; }
-    public DocumentLine? NextLine { get; private set; }
 }
 
 public sealed class DocumentChangeEventArgs(int offset, string removedText, string insertedText) : EventArgs

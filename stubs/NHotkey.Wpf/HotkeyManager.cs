@@ -1,6 +1,6 @@
 // Stand-in for NHotkey.Wpf (not served here): keeps named hotkeys and raises a hotkey's handler for
 // its key gesture. The system-wide hotkey registration of Windows is not used; key presses reach
-// the manager from the program's own windows, and Raise can be fed a gesture directly.
+// the manager from the program's own windows.
 using System.Windows;
 using System.Windows.Input;
 
@@ -35,7 +35,7 @@ namespace NHotkey.Wpf
         }
 
         /// <summary>Raises the handler of the hotkey registered for this gesture; true when the handler marked it handled.</summary>
-        public bool Raise(Key key, ModifierKeys modifiers)
+        private bool Raise(Key key, ModifierKeys modifiers)
         {
             KeyValuePair<string, (Key Key, ModifierKeys Modifiers, EventHandler<HotkeyEventArgs> Handler)> match;
             lock (hotkeys) match = hotkeys.FirstOrDefault(h => h.Value.Key == key && h.Value.Modifiers == modifiers);

@@ -13,20 +13,15 @@ public static class QueryableExtensions
     public static IQueryable<T> Where<T>(this IQueryable<T> source, IEnumerable<IFilterDescriptor> filterDescriptors)
     {
         var item = Expression.Parameter(typeof(T), "item");
-        Expression? body = null;
-        foreach (var descriptor in filterDescriptors)
-        {
-            var condition = FilterExpressions.Build(item, descriptor);
-            body = body is null ? condition : Expression.AndAlso(body, condition);
-        }
+        var body = FilterExpressions.Join(item, filterDescriptors, FilterCompositionLogicalOperator.And);
         return body is null ? source : Queryable.Where(source, Expression.Lambda<Func<T, bool>>(body, item));
     }
 
     public static DataSourceResult ToDataSourceResult<T>(this IQueryable<T> source, DataSourceRequest request)
     {
-        var (page, counted) = Prepare(source, request);
+        var (filtered, page, paged) = Prepare(source, request);
         var data = page.ToList();
-        return new DataSourceResult { Data = data, Total = counted ? CountFiltered(source, request) : data.Count };
+        return new DataSourceResult { Data = data, Total = paged ? filtered.Count() : data.Count };
     }
 
     public static DataSourceResult ToDataSourceResult<T>(this IEnumerable<T> source, DataSourceRequest request)
@@ -44,9 +39,9 @@ public static class QueryableExtensions
     /// <summary>Filters, sorts and pages in the query; the selector then maps each row of the page.</summary>
     public static async Task<DataSourceResult> ToDataSourceResultAsync<TModel, TResult>(this IQueryable<TModel> source, DataSourceRequest request, Func<TModel, TResult>? selector)
     {
-        var (page, counted) = Prepare(source, request);
+        var (filtered, page, paged) = Prepare(source, request);
         var rows = await ToListAsync(page).ConfigureAwait(false);
-        int total = counted ? CountFiltered(source, request) : rows.Count;
+        int total = paged ? filtered.Count() : rows.Count;
         return new DataSourceResult
         {
             Data = selector is null ? rows : rows.Select(selector).ToList(),
@@ -55,23 +50,20 @@ public static class QueryableExtensions
     }
 
     // The filtered query is counted apart from the page only when there is paging.
-    private static int CountFiltered<T>(IQueryable<T> source, DataSourceRequest request)
-        => source.Where(request.Filters ?? []).Count();
-
-    private static (IQueryable<T> Page, bool Paged) Prepare<T>(IQueryable<T> source, DataSourceRequest request)
+    private static (IQueryable<T> Filtered, IQueryable<T> Page, bool Paged) Prepare<T>(IQueryable<T> source, DataSourceRequest request)
     {
-        var query = source.Where(request.Filters ?? []);
-        query = Sort(query, request.Sorts ?? []);
+        var filtered = source.Where(request.Filters ?? []);
+        var query = Sort(filtered, request.Sorts ?? []);
         if (request.PageSize <= 0)
         {
-            return (query, false);
+            return (filtered, query, false);
         }
         int skip = request.Page > 0 ? (request.Page - 1) * request.PageSize : Math.Max(request.Skip, 0);
         if (skip > 0)
         {
             query = query.Skip(skip);
         }
-        return (query.Take(request.PageSize), true);
+        return (filtered, query.Take(request.PageSize), true);
     }
 
     private static IQueryable<T> Sort<T>(IQueryable<T> query, IEnumerable<SortDescriptor> sorts)
@@ -118,18 +110,22 @@ internal static class FilterExpressions
         _ => throw new NotSupportedException($"Filter descriptor {descriptor?.GetType().Name} is not supported."),
     };
 
+    // An empty group restricts nothing.
     private static Expression Composite(Expression item, CompositeFilterDescriptor composite)
+        => Join(item, composite.FilterDescriptors ?? [], composite.LogicalOperator) ?? Expression.Constant(true);
+
+    /// <summary>Joins the descriptors' conditions with And or Or; null when there are none.</summary>
+    public static Expression? Join(Expression item, IEnumerable<IFilterDescriptor> descriptors, FilterCompositionLogicalOperator logicalOperator)
     {
         Expression? body = null;
-        foreach (var child in composite.FilterDescriptors ?? [])
+        foreach (var descriptor in descriptors)
         {
-            var condition = Build(item, child);
+            var condition = Build(item, descriptor);
             body = body is null ? condition
-                : composite.LogicalOperator == FilterCompositionLogicalOperator.Or ? Expression.OrElse(body, condition)
+                : logicalOperator == FilterCompositionLogicalOperator.Or ? Expression.OrElse(body, condition)
                 : Expression.AndAlso(body, condition);
         }
-        // An empty group restricts nothing.
-        return body ?? Expression.Constant(true);
+        return body;
     }
 
     private static Expression Compare(Expression item, FilterDescriptor filter)
