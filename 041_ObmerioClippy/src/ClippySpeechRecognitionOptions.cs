@@ -22,14 +22,10 @@ public sealed class ClippySpeechRecognitionOptions
     /// </summary>
     public string CultureName { get; init; } = string.Empty;
 
-    public string? MicrophoneName { get; init; }
-
     /// <summary>
     /// -1 selects the default input device.
     /// </summary>
     public int MicrophoneDeviceNumber { get; init; } = -1;
-
-    public string? AzureSubscriptionKey { get; init; }
 
     public string? AzureRegion { get; init; }
 

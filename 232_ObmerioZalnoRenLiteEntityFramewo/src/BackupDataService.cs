@@ -18,12 +18,9 @@ public class BackupDataService : GenericDataServiceBase, IBackupService
     {
         try
         {
-            // Closing brackets in the name are doubled and single quotes in the path are doubled,
-            // so each value stays inside its bracket or string literal. INIT overwrites an
-            // existing backup file at that path.
-            var sql = $"BACKUP DATABASE [{dbName?.Replace("]", "]]")}] TO DISK = N'{path?.Replace("'", "''")}' WITH INIT, COPY_ONLY, COMPRESSION";
-
-            var result = await ExecuteSql(sql);
+            // The name and the path go in as parameters. INIT overwrites an existing backup file
+            // at that path.
+            var result = await ExecuteSql("BACKUP DATABASE {0} TO DISK = {1} WITH INIT, COPY_ONLY, COMPRESSION", dbName, path);
             // ExecuteSql reports a failure in its response; it is thrown so callers see it.
             if (!result.IsSuccess) throw result.Exception ?? new InvalidOperationException(result.Message);
         }

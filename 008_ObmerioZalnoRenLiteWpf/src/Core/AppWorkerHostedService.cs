@@ -1,20 +1,17 @@
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 using Obmerio.Core.Common;
-using Obmerio.SystemInfo;
 
 namespace Obmerio.ZalnoRen.Lite.Wpf.Core;
 
 /// <summary>
-/// Background worker of the desktop host: when the host starts it reports this machine's stable
-/// system information (read through ISystemInfoProvider) to the application log.
+/// Background worker of the desktop host. The start captures this machine's stable system information
+/// before the license check and reports it to the application log through ReportSystemInfoAsync after it,
+/// so the host start itself has nothing to do.
 /// </summary>
-public class AppWorkerHostedService(ISystemInfoProvider systemInfoProvider) : IHostedService
+public class AppWorkerHostedService : IHostedService
 {
-    public async Task StartAsync(CancellationToken cancellationToken)
-    {
-        await ReportSystemInfoAsync(cancellationToken, await systemInfoProvider.GetStableSystemInfoAsJsonAsync());
-    }
+    public Task StartAsync(CancellationToken cancellationToken) => Task.CompletedTask;
 
     public Task StopAsync(CancellationToken cancellationToken) => Task.CompletedTask;
 

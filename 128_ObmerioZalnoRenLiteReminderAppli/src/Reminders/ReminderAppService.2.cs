@@ -15,7 +15,7 @@ namespace Obmerio.ZalnoRen.Lite.Reminder.Application.Reminders
     /// Generic reminder service that maps between ReminderEntity and the three transfer types and
     /// copies every status field of each repository response onto the returned response.
     /// </summary>
-    public class ReminderAppService<TCreateDto, TUpdateDto, TListDto> : IReminderAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+    public class ReminderAppService<TCreateDto, TUpdateDto, TListDto> : IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
         where TCreateDto : Obmerio.Core.Dtos.ValidatableDto<Guid>, new()
         where TUpdateDto : Obmerio.Core.Dtos.ValidatableDto<Guid>, new()
         where TListDto : Obmerio.Core.Dtos.ValidatableDto<Guid>, new()

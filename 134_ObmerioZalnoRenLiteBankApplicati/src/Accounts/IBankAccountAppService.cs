@@ -8,7 +8,7 @@ namespace Obmerio.ZalnoRen.Lite.Bank.Application.Contracts.Accounts
     /// <summary>
     /// Banka Hesapları Uygulama Servisi Arayüzü
     /// </summary>
-    public interface IBankAccountAppService : IBankAccountAppService<CreateBankAccountInput, UpdateBankAccountInput, BankAccountDto, System.Guid>
+    public interface IBankAccountAppService : IAppService<CreateBankAccountInput, UpdateBankAccountInput, BankAccountDto, System.Guid>
     {
         /// <summary>
         /// Kullanılabilir banka hesaplarının listesini döner.

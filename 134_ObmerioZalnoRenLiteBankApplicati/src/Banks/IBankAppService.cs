@@ -7,7 +7,7 @@ namespace Obmerio.ZalnoRen.Lite.Bank.Application.Contracts.Banks
     /// <summary>
     /// Banka Uygulama Servisi Arayüzü
     /// </summary>
-    public interface IBankAppService : IBankAppService<CreateBankInput, UpdateBankInput, BankDto, System.Guid>
+    public interface IBankAppService : IAppService<CreateBankInput, UpdateBankInput, BankDto, System.Guid>
     {
         /// <summary>
         /// Kullanılabilir Banka listesini döner

@@ -7,7 +7,7 @@ namespace Obmerio.ZalnoRen.Lite.Bank.Application.Contracts.Branches
     /// <summary>
     /// Banka Şube Uygulama Servisi Arayüzü
     /// </summary>
-    public interface IBankBranchAppService : IBankBranchAppService<CreateBankBranchInput, UpdateBankBranchInput, BankBranchDto, System.Guid>
+    public interface IBankBranchAppService : IAppService<CreateBankBranchInput, UpdateBankBranchInput, BankBranchDto, System.Guid>
     {
         /// <summary>
         /// Kullanılabilir Banka Şubesi listesini döner

@@ -8,7 +8,7 @@ namespace Obmerio.ZalnoRen.Lite.Bank.Application.Contracts.Transactions
     /// <summary>
     /// Banka Hareketleri Uygulama Servisi Arayüzü
     /// </summary>
-    public interface IBankTransactionAppService : IBankTransactionAppService<CreateBankTransactionInput, UpdateBankTransactionInput, BankTransactionDto, System.Guid>
+    public interface IBankTransactionAppService : IAppService<CreateBankTransactionInput, UpdateBankTransactionInput, BankTransactionDto, System.Guid>
     {
         /// <summary>
         /// Banka hareket detay listesi

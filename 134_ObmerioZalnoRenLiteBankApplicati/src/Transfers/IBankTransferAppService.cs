@@ -7,7 +7,7 @@ namespace Obmerio.ZalnoRen.Lite.Bank.Application.Contracts.Transfers
     /// <summary>
     /// Banka Transfer Uygulama Servisi Arayüzü
     /// </summary>
-    public interface IBankTransferAppService : IBankTransferAppService<CreateBankTransferInput, UpdateBankTransferInput, BankTransferDto, System.Guid>
+    public interface IBankTransferAppService : IAppService<CreateBankTransferInput, UpdateBankTransferInput, BankTransferDto, System.Guid>
     {
         /// <summary>
         /// Banka transferini iptal eder.

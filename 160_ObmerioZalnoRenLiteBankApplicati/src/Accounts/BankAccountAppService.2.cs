@@ -18,7 +18,7 @@ namespace Obmerio.ZalnoRen.Lite.Bank.Application.Accounts
     /// shape needs a parameterless constructor because every mapping starts from a fresh instance.
     /// </summary>
     public class BankAccountAppService<TCreateDto, TUpdateDto, TListDto>
-        : IBankAccountAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+        : IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
         where TCreateDto : ValidatableDto<Guid>, new()
         where TUpdateDto : ValidatableDto<Guid>, new()
         where TListDto : ValidatableDto<Guid>, new()

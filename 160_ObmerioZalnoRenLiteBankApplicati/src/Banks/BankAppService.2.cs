@@ -19,7 +19,7 @@ namespace Obmerio.ZalnoRen.Lite.Bank.Application.Banks;
 /// AnyAsync(predicate) and FirstOrDefaultAsync(predicate) load all banks through the default read path and
 /// evaluate the predicate in memory within the service boundary.
 /// </summary>
-public class BankAppService<TCreateDto, TUpdateDto, TListDto> : IBankAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+public class BankAppService<TCreateDto, TUpdateDto, TListDto> : IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
     where TCreateDto : ValidatableDto<Guid>, new() where TUpdateDto : ValidatableDto<Guid>, new()
     where TListDto : ValidatableDto<Guid>, new()
 {

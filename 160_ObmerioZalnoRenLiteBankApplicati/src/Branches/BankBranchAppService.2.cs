@@ -13,7 +13,7 @@ namespace Obmerio.ZalnoRen.Lite.Bank.Application.Branches;
 /// success flag, messages, details and exception unchanged.
 /// </summary>
 public class BankBranchAppService<TCreateDto, TUpdateDto, TListDto>
-    : IBankBranchAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+    : IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
     where TCreateDto : Obmerio.Core.Dtos.ValidatableDto<Guid>, new()
     where TUpdateDto : Obmerio.Core.Dtos.ValidatableDto<Guid>, new()
     where TListDto : Obmerio.Core.Dtos.ValidatableDto<Guid>, new()

@@ -13,7 +13,7 @@ namespace Obmerio.ZalnoRen.Lite.Bank.Application.Transactions;
 /// Generic application service over bank transaction records; each call converts repository results
 /// into DTOs and copies IsSuccess, Message, MessageKey, Details and Exception unchanged.
 /// </summary>
-public class BankTransactionAppService<TCreateDto, TUpdateDto, TListDto> : IBankTransactionAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+public class BankTransactionAppService<TCreateDto, TUpdateDto, TListDto> : IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
     where TCreateDto : ValidatableDto<Guid>, new()
     where TUpdateDto : ValidatableDto<Guid>, new()
     where TListDto : ValidatableDto<Guid>, new()

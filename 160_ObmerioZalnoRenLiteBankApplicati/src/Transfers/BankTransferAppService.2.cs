@@ -18,7 +18,7 @@ namespace Obmerio.ZalnoRen.Lite.Bank.Application.Transfers;
 
 public class BankTransferAppService<TCreateDto, TUpdateDto, TListDto>
     :
-    IBankTransferAppService<TCreateDto, TUpdateDto, TListDto, Guid>
+    IAppService<TCreateDto, TUpdateDto, TListDto, Guid>
     where
     TCreateDto : ValidatableDto<Guid>, new()
     where

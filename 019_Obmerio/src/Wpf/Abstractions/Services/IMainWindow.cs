@@ -1,5 +1,3 @@
-using System.Windows;
-
 namespace Obmerio.Wpf.Abstractions.Services;
 
 /// <summary>
@@ -8,11 +6,4 @@ namespace Obmerio.Wpf.Abstractions.Services;
 public interface IMainWindow : IWindow
 {
     string Name { get; set; }
-    object DataContext { get; set; }
-    double Width { get; set; }
-    double Height { get; set; }
-
-    event RoutedEventHandler Loaded;
-
-    void Show();
 }
