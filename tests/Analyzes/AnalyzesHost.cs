@@ -2,7 +2,6 @@ using System.Reflection;
 using Autofac;
 using Autofac.Core;
 using Obmerio.Core.Common;
-using Obmerio.Core.Data;
 using Obmerio.Globalization;
 using Obmerio.Primitives;
 using Obmerio.ZalnoRen.Lite.Analyzes.Application;
@@ -12,14 +11,11 @@ using Obmerio.ZalnoRen.Lite.Bank.EntityFrameworkCore.PostgreSql;
 using Obmerio.ZalnoRen.Lite.Bank.EntityFrameworkCore.Sqlite;
 using Obmerio.ZalnoRen.Lite.BulkShortMessage.EntityFrameworkCore;
 using Obmerio.ZalnoRen.Lite.Case.Application;
-using Obmerio.ZalnoRen.Lite.Case.Application.Contracts.CaseDefinitions;
 using Obmerio.ZalnoRen.Lite.Case.EntityFrameworkCore;
 using Obmerio.ZalnoRen.Lite.Case.EntityFrameworkCore.PostgreSql;
 using Obmerio.ZalnoRen.Lite.Case.EntityFrameworkCore.Sqlite;
 using Obmerio.ZalnoRen.Lite.Core.Common;
 using Obmerio.ZalnoRen.Lite.Customer.Application;
-using Obmerio.ZalnoRen.Lite.Customer.Domain.Entities;
-using Obmerio.ZalnoRen.Lite.Customer.Domain.Repositories;
 using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore;
 using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore.PostgreSql;
 using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore.Sqlite;
@@ -50,6 +46,7 @@ using Obmerio.ZalnoRen.Lite.Stock.EntityFrameworkCore.PostgreSql;
 using Obmerio.ZalnoRen.Lite.Stock.EntityFrameworkCore.Sqlite;
 using Xunit;
 using ZalnoRen.Tests.Shared;
+using static ZalnoRen.Tests.Shared.Responses;
 
 namespace ZalnoRen.Tests.Analyzes;
 
@@ -59,14 +56,6 @@ namespace ZalnoRen.Tests.Analyzes;
 /// </summary>
 internal static class AnalyzesHost
 {
-    /// <summary>The shell's logged-in user (008, WPF): the cashier named on a sale.</summary>
-    public class Cashier : DispatchProxy
-    {
-        protected override object? Invoke(MethodInfo? method, object?[]? args) => method!.Name == "get_UserName"
-            ? "kasiyer"
-            : throw new NotSupportedException(method.Name);
-    }
-
     /// <summary>The shell's settings (008, WPF): a company with no name or logo set.</summary>
     public class Settings : DispatchProxy
     {
@@ -79,8 +68,6 @@ internal static class AnalyzesHost
 
     public static async Task<ZalnoRenTestHost?> StartAsync(string provider)
     {
-        if (provider == "Npgsql" && string.IsNullOrWhiteSpace(Environment.GetEnvironmentVariable("ZR_PG")))
-            return null;
         // Customers first: the other parts' tables name theirs in foreign keys.
         IModule[] modules =
         [
@@ -97,31 +84,16 @@ internal static class AnalyzesHost
             new InstallmentEntityFrameworkCoreSqliteModule(), new InstallmentEntityFrameworkCorePostgreSqlModule(),
             new BulkShortMessageEntityFrameworkCoreModule(), new AnalyzesApplicationModule(), new AnalyzesEntityFrameworkCoreModule()
         ];
-        var host = new ZalnoRenTestHost(provider, modules, b =>
+        var host = ZalnoRenTestHost.Start(provider, modules, b =>
         {
-            b.RegisterType<NoDataActions>().As<IDataActionManager>();
             b.Register(_ => DispatchProxy.Create<ICurrentUser, Cashier>());
             b.Register(_ => DispatchProxy.Create<IApplicationSettings, Settings>());
             // As the shell (008) registers it for the printed unit names.
             b.Register(_ => new UnitTypeManager()).SingleInstance();
         });
-        var migrations = await host.MigrateAsync();
-        Assert.All(migrations, m => Assert.True(m.Response.IsSuccess, m.ContextName + ": " + m.Response.Exception));
+        if (host != null) await host.AssertMigratedAsync();
         return host;
     }
-
-    /// <summary>A date of the test day as each provider stores it (UTC on PostgreSQL).</summary>
-    public static DateTime At(ZalnoRenTestHost host, DateTime date) =>
-        host.ProviderName == "Npgsql" ? DateTime.SpecifyKind(date, DateTimeKind.Utc) : date;
-
-    public static T Ok<T>(ServiceResponse<T> response)
-    {
-        Assert.True(response.IsSuccess, response.Message + " " + response.Exception + " " + response.Details);
-        return response.Data!;
-    }
-
-    public static async Task<Guid> CustomerAsync(ZalnoRenTestHost host, string name) =>
-        Ok(await host.Resolve<ICustomerRepository>().AddAsync(new CustomerEntity { CustomerCode = name[..3], CustomerName = name })).Id;
 
     private static int barcodes;
 
@@ -132,9 +104,6 @@ internal static class AnalyzesHost
             BarcodeNumber = "869" + Interlocked.Increment(ref barcodes).ToString("0000000000")
         })).Id;
 
-    public static async Task<Guid> CashBoxAsync(ZalnoRenTestHost host, string code, string name) =>
-        Ok(await host.Resolve<ICaseDefinitionAppService>().AddAsync(new CreateCaseDefinitionInput { Code = code, CaseName = name, IsActive = true })).Id;
-
     /// <summary>
     /// A retail sale as the sales screen makes it: scanned lines at 20 % VAT, paid wholly in cash
     /// (into the till) or by card (into the POS box).
@@ -144,7 +113,7 @@ internal static class AnalyzesHost
     {
         var basket = new RetailInvoiceDto
         {
-            ReceiptType = "SalesInvoice", CustomerId = customer, TransactionDate = At(host, date), PaymentType = paymentType,
+            ReceiptType = "SalesInvoice", CustomerId = customer, TransactionDate = host.At(date), PaymentType = paymentType,
             DocumentNumber = "P-" + date.Ticks, Discount = 0m, CaseDefinitionId = till, CaseDefinitionId2 = pos
         };
         foreach (var (product, quantity, price) in lines)

@@ -9,6 +9,7 @@ using ZalnoRen.Tests.Shared;
 using ZalnoRen.Tests.Stock;
 using Xunit;
 using static ZalnoRen.Tests.Analyzes.AnalyzesHost;
+using static ZalnoRen.Tests.Shared.Responses;
 
 namespace ZalnoRen.Tests.Analyzes;
 
@@ -32,18 +33,18 @@ public class AnalyzesTests
     {
         using var host = await StartAsync(provider);
         if (host == null) return;
-        var customer = await CustomerAsync(host, "Perakende Müşteri");
+        var customer = await StockHost.CustomerAsync(host, "Perakende Müşteri");
         var cola = await ProductAsync(host, "Cola", 10m);
         var ayran = await ProductAsync(host, "Ayran", 5m);
-        var till = await CashBoxAsync(host, "1", "Kasa");
-        var pos = await CashBoxAsync(host, "2", "POS");
+        var till = await StockHost.CashBoxAsync(host, "1", "Kasa");
+        var pos = await StockHost.CashBoxAsync(host, "2", "POS");
         await SaleAsync(host, customer, Day.AddDays(-1).AddHours(18), "Cash", till, pos, (ayran, 2m, 5m));
         await SaleAsync(host, customer, Day.AddHours(10), "Cash", till, pos, (cola, 2m, 10m));
         await SaleAsync(host, customer, Day.AddHours(15), "CreditCard", till, pos, (ayran, 1m, 5m));
         await SaleAsync(host, customer, Day.AddDays(1).AddHours(9), "Cash", till, pos, (ayran, 3m, 5m));
 
         var analyzes = host.Resolve<IAnalyzesAppService>();
-        var (from, to) = (At(host, Day), At(host, Day.AddDays(1)));
+        var (from, to) = (host.At(Day), host.At(Day.AddDays(1)));
         var business = Ok(await analyzes.GetBusinessTotalsAsync(from, to)).OrderBy(r => r.PaymentType).ToList();
         Assert.Equal([("SalesInvoice", "Cash", 24m), ("SalesInvoice", "CreditCard", 6m)],
             business.Select(r => (r.ReceiptType!, r.PaymentType!, r.Total!.Value)));
@@ -67,7 +68,7 @@ public class AnalyzesTests
     public async Task The_sales_report_over_a_date_range_lists_the_products_sold_and_their_amounts()
     {
         using var host = (await StartAsync("Sqlite"))!;
-        var customer = await CustomerAsync(host, "Ayşe Yılmaz");
+        var customer = await StockHost.CustomerAsync(host, "Ayşe Yılmaz");
         var cola = await ProductAsync(host, "Cola", 10m);
         var ayran = await ProductAsync(host, "Ayran", 5m);
         var invoices = host.Resolve<IInvoiceAppService>();
@@ -99,7 +100,7 @@ public class AnalyzesTests
     public async Task The_purchase_report_lists_the_purchase_lines_the_invoices_hold()
     {
         using var host = (await StartAsync("Sqlite"))!;
-        var supplier = await CustomerAsync(host, "Toptancı A.Ş.");
+        var supplier = await StockHost.CustomerAsync(host, "Toptancı A.Ş.");
         var cola = await ProductAsync(host, "Cola", 10m);
         var invoices = host.Resolve<IInvoiceAppService>();
         Ok(await invoices.AddAsync(StockHost.Invoice("PurchaseInvoice", "A-1", supplier, Day.AddHours(9), StockHost.Line(cola, 10m, 5m))));
@@ -115,7 +116,7 @@ public class AnalyzesTests
     public async Task The_customer_account_statement_is_filled_with_the_running_balance_and_the_invoice_lines()
     {
         using var host = (await StartAsync("Sqlite"))!;
-        var customer = await CustomerAsync(host, "Ayşe Yılmaz");
+        var customer = await StockHost.CustomerAsync(host, "Ayşe Yılmaz");
         var cola = await ProductAsync(host, "Cola", 10m);
         var invoices = host.Resolve<IInvoiceAppService>();
         Ok(await invoices.AddAsync(StockHost.Invoice("SalesInvoice", "S-1", customer, Day.AddHours(9), StockHost.Line(cola, 2m, 10m))));
@@ -135,8 +136,8 @@ public class AnalyzesTests
     /// </summary>
     private static async Task<(Guid Ayse, Guid Mehmet)> InstallmentsAsync(ZalnoRenTestHost host)
     {
-        var ayse = await CustomerAsync(host, "Ayşe Yılmaz");
-        var mehmet = await CustomerAsync(host, "Mehmet Demir");
+        var ayse = await StockHost.CustomerAsync(host, "Ayşe Yılmaz");
+        var mehmet = await StockHost.CustomerAsync(host, "Mehmet Demir");
         await AnalyzesHost.InstallmentsAsync(host, ayse, "TP-1", (Day.AddDays(-40), 100m, 100m, "Paid"),
             (Day.AddDays(-10), 100m, 40m, "Pending_PartiallyPaid"), (Day.AddDays(20), 100m, 0m, "Pending_NotDue"));
         await AnalyzesHost.InstallmentsAsync(host, mehmet, "TP-2", (Day.AddDays(-5), 50m, 0m, "Pending_PastDue"));

@@ -1,6 +1,5 @@
 using System.Reflection;
 using Autofac;
-using Obmerio.Core.Data;
 using Obmerio.ZalnoRen.Lite.Bank.Application.Contracts.Transactions;
 using Obmerio.ZalnoRen.Lite.Case.Domain.Entities;
 using Obmerio.ZalnoRen.Lite.Case.Domain.Repositories;
@@ -8,10 +7,11 @@ using Obmerio.ZalnoRen.Lite.Case.EntityFrameworkCore;
 using Obmerio.ZalnoRen.Lite.Case.EntityFrameworkCore.Sqlite;
 using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore;
 using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore.Sqlite;
-using Obmerio.ZalnoRen.Lite.Installment.Domain.Entities;
 using Obmerio.ZalnoRen.Lite.Installment.Domain.Repositories;
 using Xunit;
+using ZalnoRen.Tests.Shared;
 using static ZalnoRen.Tests.Bank.BankTests;
+using static ZalnoRen.Tests.Shared.Responses;
 
 namespace ZalnoRen.Tests.Bank;
 
@@ -19,16 +19,8 @@ namespace ZalnoRen.Tests.Bank;
 public class BankCaseTests
 {
     /// <summary>
-    /// The instalment links a cash-box transaction looks up belong to the Installment part (043),
-    /// which has no database here: it holds no rows.
+    /// The instalment links a cash-box transaction looks up belong to the Installment part, not loaded here.
     /// </summary>
-    public class NoInstallmentLinks : DispatchProxy
-    {
-        protected override object? Invoke(MethodInfo? method, object?[]? args) => method!.Name == "GetListAsync"
-            ? Task.FromResult(ServiceResponseBuilder.Success(new List<InstallmentCaseTransactionEntity>()))
-            : throw new NotSupportedException(method.Name);
-    }
-
     private sealed class InstallmentLinks : Autofac.Module
     {
         protected override void Load(ContainerBuilder builder) =>

@@ -1,7 +1,5 @@
-using Autofac;
 using Autofac.Core;
 using Obmerio.Core.Common;
-using Obmerio.Core.Data;
 using Obmerio.Primitives;
 using Obmerio.ZalnoRen.Lite.Bank.Application;
 using Obmerio.ZalnoRen.Lite.Bank.Application.Contracts.Accounts;
@@ -18,6 +16,7 @@ using Obmerio.ZalnoRen.Lite.Bank.EntityFrameworkCore.SqlServer;
 using Telerik.DataSource;
 using Xunit;
 using ZalnoRen.Tests.Shared;
+using static ZalnoRen.Tests.Shared.Responses;
 
 namespace ZalnoRen.Tests.Bank;
 
@@ -33,12 +32,9 @@ public class BankTests
     /// <summary>The bank modules on a migrated database; null when PostgreSQL is asked for without ZR_PG.</summary>
     internal static async Task<ZalnoRenTestHost?> StartAsync(string provider, params IModule[] more)
     {
-        if (provider == "Npgsql" && string.IsNullOrWhiteSpace(Environment.GetEnvironmentVariable("ZR_PG")))
-            return null;
-        var host = new ZalnoRenTestHost(provider, [.. Modules(), .. more], b => b.RegisterType<NoDataActions>().As<IDataActionManager>());
-        var migrations = await host.MigrateAsync();
-        Assert.Contains(migrations, m => m.ContextName.EndsWith("BanksDbContext"));
-        Assert.All(migrations, m => Assert.True(m.Response.IsSuccess, m.Response.Exception?.ToString()));
+        var host = ZalnoRenTestHost.Start(provider, [.. Modules(), .. more]);
+        if (host == null) return null;
+        Assert.Contains(await host.AssertMigratedAsync(), c => c.EndsWith("BanksDbContext"));
         return host;
     }
 
@@ -61,12 +57,6 @@ public class BankTests
             BankId = bank.Id, BankBranchId = branch.Id, AccountCode = "A2", AccountName = "Ticari TL", CurrencyType = "TRY", IBAN = "TR02"
         }));
         return new(bank.Id, branch.Id, first.Id, second.Id);
-    }
-
-    internal static T Ok<T>(ServiceResponse<T> response)
-    {
-        Assert.True(response.IsSuccess, response.Message + " " + response.Exception);
-        return response.Data!;
     }
 
     internal static CreateBankTransactionInput Movement(Guid accountId, string type, string direction, decimal amount) => new()

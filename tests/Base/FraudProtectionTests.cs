@@ -4,6 +4,7 @@ using Autofac;
 using Obmerio.FraudProtection;
 using Obmerio.FraudProtection.Abstractions;
 using Xunit;
+using ZalnoRen.Tests.Shared;
 
 namespace ZalnoRen.Tests.Base;
 
@@ -17,16 +18,16 @@ public class FraudProtectionTests
     {
         var blacklist = new List<JsonNode>();
         string? apiKey = null;
-        using var server = new LocalHttpServer((method, path, body, headers) =>
+        using var server = new LocalHttpServer(request =>
         {
-            apiKey = headers["X-Api-Key"];
-            switch (method, path)
+            apiKey = request.Headers["X-Api-Key"];
+            switch (request.Method, request.Path)
             {
                 case ("POST", "/blacklist/add"):
-                    blacklist.Add(JsonNode.Parse(body)!);
+                    blacklist.Add(JsonNode.Parse(request.Body)!);
                     return (200, "{}");
                 case ("POST", "/blacklist/check"):
-                    var id = (string?)JsonNode.Parse(body)!["nationalId"];
+                    var id = (string?)JsonNode.Parse(request.Body)!["nationalId"];
                     return (200, JsonSerializer.Serialize(new { isBlacklisted = blacklist.Any(e => (string?)e["nationalId"] == id) }));
                 case ("GET", "/blacklist"):
                     return (200, new JsonArray(blacklist.Select(e => e.DeepClone()).ToArray()).ToJsonString());
@@ -52,7 +53,7 @@ public class FraudProtectionTests
     [Fact]
     public async Task A_failed_check_throws_instead_of_reading_as_clean()
     {
-        using var server = new LocalHttpServer((_, _, _, _) => (503, "{}"));
+        using var server = new LocalHttpServer(503, "{}");
         var builder = new ContainerBuilder();
         builder.RegisterModule(new ObmerioFraudProtectionModule { ApiBaseUrl = server.BaseUrl });
         using var container = builder.Build();

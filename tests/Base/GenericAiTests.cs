@@ -10,6 +10,7 @@ using Obmerio.Generic.Ai.Abstractions;
 using Obmerio.Generic.Ai.Services;
 using Obmerio.Generic.Ai.Settings;
 using Xunit;
+using ZalnoRen.Tests.Shared;
 
 namespace ZalnoRen.Tests.Base;
 
@@ -39,10 +40,10 @@ public class GenericAiTests
         }
 
         var requests = new List<JsonNode>();
-        using var server = new LocalHttpServer((method, path, body, _) =>
+        using var server = new LocalHttpServer(call =>
         {
-            if (method != "POST" || path != "/v1/chat/completions") return (404, "{}");
-            var request = JsonNode.Parse(body)!;
+            if (call.Method != "POST" || call.Path != "/v1/chat/completions") return (404, "{}");
+            var request = JsonNode.Parse(call.Body)!;
             requests.Add(request);
             var last = (string)request["messages"]!.AsArray()[^1]!["content"]!;
             return (200, last.StartsWith("SQL result:")

@@ -1,8 +1,6 @@
-using Autofac;
 using Autofac.Core;
 using Obmerio.Communication.TopluSms;
 using Obmerio.Core.Common;
-using Obmerio.Core.Data;
 using Obmerio.Primitives;
 using Obmerio.ZalnoRen.Lite.BulkShortMessage.Application;
 using Obmerio.ZalnoRen.Lite.BulkShortMessage.Application.Contracts.BulkShortMessages;
@@ -27,6 +25,7 @@ using Obmerio.ZalnoRen.Lite.Location.EntityFrameworkCore.PostgreSql;
 using Obmerio.ZalnoRen.Lite.Location.EntityFrameworkCore.Sqlite;
 using Xunit;
 using ZalnoRen.Tests.Shared;
+using static ZalnoRen.Tests.Shared.Responses;
 
 namespace ZalnoRen.Tests.BulkSms;
 
@@ -39,8 +38,6 @@ public class BulkShortMessageTests
     /// </summary>
     private static async Task<ZalnoRenTestHost?> StartAsync(string provider)
     {
-        if (provider == "Npgsql" && string.IsNullOrWhiteSpace(Environment.GetEnvironmentVariable("ZR_PG")))
-            return null;
         IModule[] modules =
         [
             new ObmerioPrimitivesModule(), new BulkShortMessageApplicationModule(), new BulkShortMessageEntityFrameworkCoreModule(),
@@ -51,17 +48,10 @@ public class BulkShortMessageTests
             new CaseEntityFrameworkCoreModule(), new CaseEntityFrameworkCoreSqliteModule(), new CaseEntityFrameworkCorePostgreSqlModule(),
             new InstallmentEntityFrameworkCoreModule(), new InstallmentEntityFrameworkCoreSqliteModule(), new InstallmentEntityFrameworkCorePostgreSqlModule()
         ];
-        var host = new ZalnoRenTestHost(provider, modules, b => b.RegisterType<NoDataActions>().As<IDataActionManager>());
-        var migrations = await host.MigrateAsync();
-        Assert.Contains(migrations, m => m.ContextName.EndsWith("BulkShortMessagesDbContext"));
-        Assert.All(migrations, m => Assert.True(m.Response.IsSuccess, m.Response.Exception?.ToString()));
+        var host = ZalnoRenTestHost.Start(provider, modules);
+        if (host == null) return null;
+        Assert.Contains(await host.AssertMigratedAsync(), c => c.EndsWith("BulkShortMessagesDbContext"));
         return host;
-    }
-
-    private static T Ok<T>(ServiceResponse<T> response)
-    {
-        Assert.True(response.IsSuccess, response.Message + " " + response.Exception);
-        return response.Data!;
     }
 
     private static async Task<CustomerEntity> CustomerAsync(ZalnoRenTestHost host, string code, string name, string mobile) =>
@@ -92,7 +82,7 @@ public class BulkShortMessageTests
         var customers = Ok(await app.GetCustomerBalancesAsync(null, null)).OrderBy(c => c.CustomerName).ToList();
         Assert.Equal([250m, 0m], customers.Select(c => c.Balance ?? 0));
 
-        using var api = new LocalHttpServer((_, body) => (200, body.Contains("5554445566")
+        using var api = new LocalHttpServer(request => (200, request.Body.Contains("5554445566")
             ? """{"response":{"status":{"code":"401","message":"Auth failed"}}}"""
             : """{"response":{"status":{"code":200,"message":"OK"},"order":{"id":4567}}}"""));
         using var http = new HttpClient();

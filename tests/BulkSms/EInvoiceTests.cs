@@ -3,7 +3,6 @@ using System.Xml.Linq;
 using Autofac;
 using Autofac.Core;
 using Obmerio.Core.Common;
-using Obmerio.Core.Data;
 using Obmerio.Primitives;
 using Obmerio.ZalnoRen.Lite.Adjustment.Domain.Entities;
 using Obmerio.ZalnoRen.Lite.Adjustment.Domain.Repositories;
@@ -49,6 +48,7 @@ using Obmerio.ZalnoRen.Lite.Stock.EntityFrameworkCore.PostgreSql;
 using Obmerio.ZalnoRen.Lite.Stock.EntityFrameworkCore.Sqlite;
 using Xunit;
 using ZalnoRen.Tests.Shared;
+using static ZalnoRen.Tests.Shared.Responses;
 
 namespace ZalnoRen.Tests.BulkSms;
 
@@ -79,9 +79,9 @@ public class EInvoiceTests
         public LocalHttpServer Server { get; }
         public List<string> Calls { get; } = [];
 
-        public PostBox() => Server = new LocalHttpServer((_, body) =>
+        public PostBox() => Server = new LocalHttpServer(request =>
         {
-            var call = XDocument.Parse(body).Descendants().First(e => e.Name.LocalName == "Body").Elements().First();
+            var call = XDocument.Parse(request.Body).Descendants().First(e => e.Name.LocalName == "Body").Elements().First();
             lock (Calls) Calls.Add(call.Name.LocalName);
             return (200, Soap(call.Name.LocalName switch
             {
@@ -89,7 +89,7 @@ public class EInvoiceTests
                 "CheckGibUser" => "<CheckGibUserResponse><CheckGibUserResult><resultCode>1</resultCode></CheckGibUserResult><userList><string>urn:mail:pk@acme.com.tr</string></userList></CheckGibUserResponse>",
                 "SendDocument" => $"<SendDocumentResponse><SendDocumentResult>{SendResult()}</SendDocumentResult><refId>77</refId></SendDocumentResponse>",
                 "GetDocumentData" => "<GetDocumentDataResponse><GetDocumentDataResult><resultCode>1</resultCode></GetDocumentDataResult><document><binaryData><Value>"
-                    + Convert.ToBase64String(body.Contains("DATAFORMAT=PDF") ? Pdf : Ubl) + "</Value></binaryData><fileName>f</fileName></document></GetDocumentDataResponse>",
+                    + Convert.ToBase64String(request.Body.Contains("DATAFORMAT=PDF") ? Pdf : Ubl) + "</Value></binaryData><fileName>f</fileName></document></GetDocumentDataResponse>",
                 _ => $"<{call.Name.LocalName}Response />"
             }));
         });
@@ -106,8 +106,6 @@ public class EInvoiceTests
     /// </summary>
     private static async Task<ZalnoRenTestHost?> StartAsync(string provider)
     {
-        if (provider == "Npgsql" && string.IsNullOrWhiteSpace(Environment.GetEnvironmentVariable("ZR_PG")))
-            return null;
         IModule[] modules =
         [
             new ObmerioPrimitivesModule(),
@@ -122,21 +120,10 @@ public class EInvoiceTests
             new EInvoiceApplicationModule(), new EInvoiceEntityFrameworkCoreModule(), new EInvoiceEntityFrameworkCoreSqliteModule(),
             new EInvoiceEntityFrameworkCorePostgreSqlModule(), new EInvoiceEntityFrameworkCoreSqlServerModule()
         ];
-        var host = new ZalnoRenTestHost(provider, modules, b =>
-        {
-            b.RegisterType<NoDataActions>().As<IDataActionManager>();
-            b.Register(_ => DispatchProxy.Create<ICurrentUser, Clerk>());
-        });
-        var migrations = await host.MigrateAsync();
-        Assert.Contains(migrations, m => m.ContextName.EndsWith("EInvoiceDbContext"));
-        Assert.All(migrations, m => Assert.True(m.Response.IsSuccess, m.ContextName + ": " + m.Response.Exception));
+        var host = ZalnoRenTestHost.Start(provider, modules, b => b.Register(_ => DispatchProxy.Create<ICurrentUser, Clerk>()));
+        if (host == null) return null;
+        Assert.Contains(await host.AssertMigratedAsync(), c => c.EndsWith("EInvoiceDbContext"));
         return host;
-    }
-
-    private static T Ok<T>(ServiceResponse<T> response)
-    {
-        Assert.True(response.IsSuccess, response.Message + " " + response.Exception);
-        return response.Data!;
     }
 
     /// <summary>
@@ -155,7 +142,6 @@ public class EInvoiceTests
     /// <summary>A sales invoice of two colas to a company customer, saved through the invoice screen's service.</summary>
     private static async Task<Guid> InvoiceAsync(ZalnoRenTestHost host)
     {
-        var date = host.ProviderName == "Npgsql" ? DateTime.SpecifyKind(March, DateTimeKind.Utc) : March;
         var customer = Ok(await host.Resolve<ICustomerRepository>().AddAsync(new CustomerEntity
         {
             CustomerCode = "C1", CustomerName = "Acme Ltd", CompanyName = "Acme Ltd", CustomerLegalType = "LegalEntity", TaxNumber = "9876543210", TaxOffice = "Kadıköy"
@@ -170,7 +156,7 @@ public class EInvoiceTests
         line.Quantity = 2m;
         var invoice = new AddOrEditInvoiceDto
         {
-            ReceiptType = "SalesInvoice", DocumentNumber = "A-1", CustomerId = customer.Id, TransactionDate = date, PaymentType = "OnCredit", UserName = "admin",
+            ReceiptType = "SalesInvoice", DocumentNumber = "A-1", CustomerId = customer.Id, TransactionDate = host.At(March), PaymentType = "OnCredit", UserName = "admin",
             InvoiceDetails = [line], Total = line.SubTotal, Tax = line.VatAmount, Discount = 0m, GrandTotal = line.Total, OnCredit = line.Total
         };
         return Ok(await host.Resolve<IInvoiceAppService>().AddAsync(invoice)).Id;

@@ -1,4 +1,3 @@
-using Autofac;
 using Autofac.Core;
 using Obmerio.Core.Data;
 using Obmerio.Core.Extensions;
@@ -41,8 +40,8 @@ public class CampaignTests
             new ObmerioPrimitivesModule(), new CampaignApplicationModule(), new CampaignEntityFrameworkCoreModule(),
             new CampaignEntityFrameworkCoreSqliteModule(), .. extra
         ];
-        var host = new ZalnoRenTestHost("Sqlite", modules, b => b.RegisterType<NoDataActions>().As<IDataActionManager>());
-        Assert.All(await host.MigrateAsync(), r => Assert.True(r.Response.IsSuccess, r.Response.Exception?.ToString()));
+        var host = ZalnoRenTestHost.Sqlite(modules);
+        await host.AssertMigratedAsync();
         return host;
     }
 

@@ -1,7 +1,6 @@
 using System.Reflection;
 using Autofac;
 using Autofac.Core;
-using Obmerio.Core.Data;
 using Obmerio.Primitives;
 using Obmerio.ZalnoRen.Lite.Case.Application;
 using Obmerio.ZalnoRen.Lite.Case.Application.Contracts.CaseDefinitions;
@@ -15,7 +14,6 @@ using Obmerio.ZalnoRen.Lite.Customer.Domain.Repositories;
 using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore;
 using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore.PostgreSql;
 using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore.Sqlite;
-using Obmerio.ZalnoRen.Lite.Installment.Domain.Entities;
 using Obmerio.ZalnoRen.Lite.Installment.Domain.Repositories;
 using Telerik.DataSource;
 using Xunit;
@@ -26,39 +24,22 @@ namespace ZalnoRen.Tests.Case;
 [Collection("HostManager")]
 public class CaseTests
 {
-    /// <summary>
-    /// The instalment links a transaction delete clears belong to the Installment part (043), which
-    /// has no database here yet: it holds no rows.
-    /// </summary>
-    public class NoInstallmentLinks : DispatchProxy
-    {
-        protected override object? Invoke(MethodInfo? method, object?[]? args) => method!.Name == "GetListAsync"
-            ? Task.FromResult(ServiceResponseBuilder.Success(new List<InstallmentCaseTransactionEntity>()))
-            : throw new NotSupportedException(method.Name);
-    }
-
     private static readonly DateTime Day1 = new(2025, 3, 10, 9, 30, 0);
     private static readonly DateTime Day2 = new(2025, 3, 11, 14, 0, 0);
 
     /// <summary>The cash-box and customer modules on a migrated database; null for PostgreSQL without ZR_PG.</summary>
     private static async Task<ZalnoRenTestHost?> StartAsync(string provider)
     {
-        if (provider == "Npgsql" && string.IsNullOrWhiteSpace(Environment.GetEnvironmentVariable("ZR_PG")))
-            return null;
         IModule[] modules =
         [
             new ObmerioPrimitivesModule(), new CaseApplicationModule(), new CaseEntityFrameworkCoreModule(),
             new CaseEntityFrameworkCoreSqliteModule(), new CaseEntityFrameworkCorePostgreSqlModule(),
             new CustomerEntityFrameworkCoreModule(), new CustomerEntityFrameworkCoreSqliteModule(), new CustomerEntityFrameworkCorePostgreSqlModule()
         ];
-        var host = new ZalnoRenTestHost(provider, modules, b =>
-        {
-            b.RegisterType<NoDataActions>().As<IDataActionManager>();
-            b.Register(_ => DispatchProxy.Create<IInstallmentCaseTransactionRepository, NoInstallmentLinks>());
-        });
-        var migrations = await host.MigrateAsync();
-        Assert.Contains(migrations, m => m.ContextName.EndsWith("CasesDbContext"));
-        Assert.All(migrations, m => Assert.True(m.Response.IsSuccess, m.Response.Exception?.ToString()));
+        // The instalment links a transaction delete clears belong to the Installment part, not loaded here.
+        var host = ZalnoRenTestHost.Start(provider, modules, b => b.Register(_ => DispatchProxy.Create<IInstallmentCaseTransactionRepository, NoInstallmentLinks>()));
+        if (host == null) return null;
+        Assert.Contains(await host.AssertMigratedAsync(), c => c.EndsWith("CasesDbContext"));
         return host;
     }
 

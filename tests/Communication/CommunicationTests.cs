@@ -10,14 +10,9 @@ using Obmerio.Communication.Twilio;
 using Obmerio.Communication.WhatsApp;
 using Obmerio.Core.Common;
 using Xunit;
+using ZalnoRen.Tests.Shared;
 
 namespace ZalnoRen.Tests.Communication;
-
-/// <summary>
-/// Tests that set the process-wide HostManager run in this collection, apart from parallel tests.
-/// </summary>
-[CollectionDefinition("HostManager", DisableParallelization = true)]
-public class HostManagerCollection;
 
 [Collection("HostManager")]
 public class CommunicationTests
@@ -30,7 +25,7 @@ public class CommunicationTests
             {
                 b.RegisterModule<ObmerioCommunicationModule>();
                 b.RegisterModule<ObmerioCommunicationEMailModule>();
-                b.RegisterInstance<ITranslationSource>(new KeyTranslations());
+                b.RegisterInstance<ITranslationSource>(new KeyTranslations(" {0}"));
                 b.RegisterInstance<IApplicationSettings>(new DictionarySettings(settings));
             })
             .Build();
@@ -103,11 +98,11 @@ public class CommunicationTests
         // Code and order id come back as JSON numbers, as the API may send them.
         using var api = new LocalHttpServer(200, """{"response":{"status":{"code":200,"message":"OK"},"order":{"id":4567}}}""");
         using var http = new HttpClient();
-        var options = new TopluSmsApiSenderOptions { Key = "k", Hash = "h", Sender = "SHOP", EndpointUrl = api.BaseUrl + "/v1/send-sms/json" };
+        var options = new TopluSmsApiSenderOptions { Key = "k", Hash = "h", Sender = "SHOP", EndpointUrl = api.BaseUrl + "v1/send-sms/json" };
 
-        var result = await new TopluSmsApiSender(http, options, new KeyTranslations()).SendAsync("Sale today", ["5551112233", " ", "5554445566"]);
+        var result = await new TopluSmsApiSender(http, options, new KeyTranslations(" {0}")).SendAsync("Sale today", ["5551112233", " ", "5554445566"]);
 
-        var request = await api.Request;
+        var request = api.Requests[0];
         Assert.Equal("/v1/send-sms/json", request.Path);
         using var json = JsonDocument.Parse(request.Body);
         var order = json.RootElement.GetProperty("request").GetProperty("order");
@@ -126,9 +121,9 @@ public class CommunicationTests
     {
         using var api = new LocalHttpServer(200, """{"response":{"status":{"code":"401","message":"Auth failed"}}}""");
         using var http = new HttpClient();
-        var options = new TopluSmsApiSenderOptions { Key = "k", Hash = "bad", Sender = "SHOP", EndpointUrl = api.BaseUrl + "/" };
+        var options = new TopluSmsApiSenderOptions { Key = "k", Hash = "bad", Sender = "SHOP", EndpointUrl = api.BaseUrl };
 
-        var result = await new TopluSmsApiSender(http, options, new KeyTranslations()).SendAsync("Hi", ["5551112233"]);
+        var result = await new TopluSmsApiSender(http, options, new KeyTranslations(" {0}")).SendAsync("Hi", ["5551112233"]);
 
         Assert.False(result.IsSuccess);
         Assert.Equal("401", result.StatusCode);
@@ -142,11 +137,11 @@ public class CommunicationTests
         using var http = new HttpClient();
         var options = new WhatsAppBusinessSenderOptions { PhoneNumberId = "1093", AccessToken = "tok", BaseUrl = api.BaseUrl };
 
-        var result = await new WhatsAppBusinessSender(http, options, new KeyTranslations()).SendTextAsync("Hello", " whatsapp:+905551112233 ");
+        var result = await new WhatsAppBusinessSender(http, options, new KeyTranslations(" {0}")).SendTextAsync("Hello", " whatsapp:+905551112233 ");
 
-        var request = await api.Request;
+        var request = api.Requests[0];
         Assert.Equal("/v19.0/1093/messages", request.Path);
-        Assert.Equal("Bearer tok", request.Authorization);
+        Assert.Equal("Bearer tok", request.Headers["Authorization"]);
         using var json = JsonDocument.Parse(request.Body);
         Assert.Equal("+905551112233", json.RootElement.GetProperty("to").GetString());
         Assert.Equal("Hello", json.RootElement.GetProperty("text").GetProperty("body").GetString());
@@ -162,14 +157,14 @@ public class CommunicationTests
         var options = new TwilioWhatsAppSenderOptions
         {
             AccountSid = "AC1", AuthToken = "tok", FromPhoneNumber = "+14155238886",
-            EndpointUrlTemplate = api.BaseUrl + "/2010-04-01/Accounts/{0}/Messages.json"
+            EndpointUrlTemplate = api.BaseUrl + "2010-04-01/Accounts/{0}/Messages.json"
         };
 
-        var result = await new TwilioWhatsAppSender(http, options, new KeyTranslations()).SendAsync("Hello", "+905551112233");
+        var result = await new TwilioWhatsAppSender(http, options, new KeyTranslations(" {0}")).SendAsync("Hello", "+905551112233");
 
-        var request = await api.Request;
+        var request = api.Requests[0];
         Assert.Equal("/2010-04-01/Accounts/AC1/Messages.json", request.Path);
-        Assert.Equal("Basic " + Convert.ToBase64String("AC1:tok"u8.ToArray()), request.Authorization);
+        Assert.Equal("Basic " + Convert.ToBase64String("AC1:tok"u8.ToArray()), request.Headers["Authorization"]);
         Assert.Equal("From=whatsapp%3A%2B14155238886&To=whatsapp%3A%2B905551112233&Body=Hello", request.Body);
         Assert.True(result.IsSuccess);
         Assert.Equal("201", result.StatusCode);

@@ -1,18 +1,6 @@
-using System.ComponentModel;
-using System.Globalization;
 using Obmerio.Core.Common;
 
 namespace ZalnoRen.Tests.Communication;
-
-/// <summary>Returns each key as its text, with one "{0}" slot.</summary>
-internal sealed class KeyTranslations : ITranslationSource
-{
-    public string this[string key] => key + " {0}";
-    public string GetString(string key) => this[key];
-    public CultureInfo CurrentCulture { get; set; } = CultureInfo.InvariantCulture;
-    public event PropertyChangedEventHandler? PropertyChanged;
-    public Task InitAsync() => Task.CompletedTask;
-}
 
 /// <summary>Settings held in a dictionary, as the settings screens save them.</summary>
 internal sealed class DictionarySettings(Dictionary<string, object?> properties) : IApplicationSettings

@@ -1,9 +1,6 @@
-using System.ComponentModel;
-using System.Globalization;
 using Autofac;
 using Autofac.Core;
 using Obmerio.Core.Common;
-using Obmerio.Core.Data;
 using Obmerio.ZalnoRen.Lite.Contact.Application;
 using Obmerio.ZalnoRen.Lite.Contact.Domain;
 using Obmerio.ZalnoRen.Lite.Contact.EntityFrameworkCore;
@@ -61,30 +58,15 @@ internal static class ContactHost
 
     private static async Task<ZalnoRenTestHost> MigratedAsync(ZalnoRenTestHost host)
     {
-        var migrations = await host.MigrateAsync();
-        Assert.Equal(5, migrations.Count);
-        Assert.All(migrations, m => Assert.True(m.Response.IsSuccess, m.Response.Exception?.ToString()));
+        Assert.Equal(5, (await host.AssertMigratedAsync()).Count);
         return host;
     }
 
     /// <summary>
-    /// What the desktop (008, WPF) registers and these repositories call: its texts and data-change hook.
+    /// What the desktop (008, WPF) registers and these repositories call: its texts.
     /// </summary>
     private sealed class ServicesOfOtherParts : Module
     {
-        protected override void Load(ContainerBuilder builder)
-        {
-            builder.RegisterInstance(new KeyTranslations()).As<ITranslationSource>();
-            builder.RegisterInstance(new NoDataActions()).As<IDataActionManager>();
-        }
-    }
-
-    private sealed class KeyTranslations : ITranslationSource
-    {
-        public string this[string key] => key;
-        public string GetString(string key) => key;
-        public CultureInfo CurrentCulture { get; set; } = CultureInfo.InvariantCulture;
-        public event PropertyChangedEventHandler? PropertyChanged;
-        public Task InitAsync() => Task.CompletedTask;
+        protected override void Load(ContainerBuilder builder) => builder.RegisterInstance(new KeyTranslations()).As<ITranslationSource>();
     }
 }

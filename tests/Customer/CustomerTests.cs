@@ -1,4 +1,3 @@
-using Autofac;
 using Autofac.Core;
 using Obmerio.Core.Common;
 using Obmerio.Core.Data;
@@ -29,6 +28,7 @@ using Obmerio.ZalnoRen.Lite.Stock.EntityFrameworkCore.Sqlite;
 using Telerik.DataSource;
 using Xunit;
 using ZalnoRen.Tests.Shared;
+using static ZalnoRen.Tests.Shared.Responses;
 
 namespace ZalnoRen.Tests.Customer;
 
@@ -52,19 +52,10 @@ public class CustomerTests
     /// </summary>
     private static async Task<ZalnoRenTestHost?> StartAsync(string provider)
     {
-        if (provider == "Npgsql" && string.IsNullOrWhiteSpace(Environment.GetEnvironmentVariable("ZR_PG")))
-            return null;
-        var host = new ZalnoRenTestHost(provider, Modules(), b => b.RegisterType<NoDataActions>().As<IDataActionManager>());
-        var migrations = await host.MigrateAsync();
-        Assert.Contains(migrations, m => m.ContextName.EndsWith("CustomersDbContext"));
-        Assert.All(migrations, m => Assert.True(m.Response.IsSuccess, m.Response.Exception?.ToString()));
+        var host = ZalnoRenTestHost.Start(provider, Modules());
+        if (host == null) return null;
+        Assert.Contains(await host.AssertMigratedAsync(), c => c.EndsWith("CustomersDbContext"));
         return host;
-    }
-
-    private static T Ok<T>(ServiceResponse<T> response)
-    {
-        Assert.True(response.IsSuccess, response.Message + " " + response.Exception);
-        return response.Data!;
     }
 
     private static async Task<(Guid Group, Guid First, Guid Second)> TwoCustomersAsync(ZalnoRenTestHost host)

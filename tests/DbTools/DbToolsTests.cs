@@ -34,6 +34,7 @@ using Obmerio.ZalnoRen.Lite.Stock.Domain.Repositories;
 using Telerik.DataSource;
 using Xunit;
 using ZalnoRen.Tests.Shared;
+using static ZalnoRen.Tests.Shared.Responses;
 
 namespace ZalnoRen.Tests.DbTools;
 
@@ -67,21 +68,14 @@ public class DbToolsTests
         ];
         var host = new ZalnoRenTestHost("Sqlite", modules, b =>
         {
-            b.RegisterType<NoDataActions>().As<IDataActionManager>();
             b.Register(_ => DispatchProxy.Create<IStockTransactionRepository, NoRows>());
             b.Register(_ => DispatchProxy.Create<ICaseTransactionRepository, NoRows>());
             b.Register(_ => DispatchProxy.Create<IListBaseRepository, NoRows>()).Named<IListBaseRepository>("EfStockTransactionDetailRepository");
             // One importer instance, so the test reaches the service the import screen's app service wraps.
             b.RegisterType<ImportDatabaseToSqliteService>().As<IImportDatabaseService>().AsSelf().SingleInstance();
         });
-        Assert.All(await host.MigrateAsync(), m => Assert.True(m.Response.IsSuccess, m.ContextName + " " + m.Response.Exception));
+        await host.AssertMigratedAsync();
         return host;
-    }
-
-    private static T Ok<T>(ServiceResponse<T> response)
-    {
-        Assert.True(response.IsSuccess, response.Message + " " + response.Exception);
-        return response.Data!;
     }
 
     private static async Task SeedAsync(ZalnoRenTestHost host)
@@ -161,15 +155,7 @@ public class DbToolsTests
         finally
         {
             SqliteConnection.ClearAllPools();
-            if (targetProvider == DatabaseProviderType.PostgreSql)
-            {
-                NpgsqlConnection.ClearAllPools();
-                await using var connection = new NpgsqlConnection(pgAdmin);
-                await connection.OpenAsync();
-                await using var command = connection.CreateCommand();
-                command.CommandText = $"DROP DATABASE IF EXISTS \"{new NpgsqlConnectionStringBuilder(target).Database}\" WITH (FORCE)";
-                await command.ExecuteNonQueryAsync();
-            }
+            if (targetProvider == DatabaseProviderType.PostgreSql) ZalnoRenTestHost.DropPostgreSqlDatabase(target);
             else File.Delete(new SqliteConnectionStringBuilder(target).DataSource);
         }
     }

@@ -1,4 +1,3 @@
-using System.ComponentModel;
 using System.Globalization;
 using System.Text;
 using Autofac;
@@ -40,20 +39,11 @@ public class ImportExportTests
             [new("ImportProduct", "ImportProducts", typeof(ImportProduct).FullName!, ["Code"])];
     }
 
-    private sealed class KeyTranslations : ITranslationSource
-    {
-        public string this[string key] => key + " {0}";
-        public string GetString(string key) => this[key];
-        public CultureInfo CurrentCulture { get; set; } = CultureInfo.InvariantCulture;
-        public event PropertyChangedEventHandler? PropertyChanged;
-        public Task InitAsync() => Task.CompletedTask;
-    }
-
     private static Autofac.IContainer BuildImportContainer(DbContextOptions<ImportDbContext> options, string root)
     {
         var builder = new ContainerBuilder();
         builder.RegisterModule<ObmerioImportingModule>();
-        builder.RegisterInstance<ITranslationSource>(new KeyTranslations());
+        builder.RegisterInstance<ITranslationSource>(new KeyTranslations(" {0}"));
         builder.RegisterInstance<IAppInfo>(new TestAppInfo(root));
         builder.RegisterInstance<IImportableEntityDefinitionProvider>(new Definitions());
         builder.RegisterInstance(new EntityDbContextRegistration(typeof(ImportProduct), () => new ImportDbContext(options)));

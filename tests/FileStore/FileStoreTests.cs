@@ -1,8 +1,6 @@
 using System.Text;
-using Autofac;
 using Autofac.Core;
 using Obmerio.Abstractions.Data;
-using Obmerio.Core.Data;
 using Obmerio.Primitives;
 using Obmerio.ZalnoRen.Lite.Domain.Shared;
 using Obmerio.ZalnoRen.Lite.FileStore.Application;
@@ -18,24 +16,23 @@ namespace ZalnoRen.Tests.FileStore;
 
 internal static class FeatureHost
 {
-    /// <summary>The test host on the given provider with the feature's modules, migrated as at start.</summary>
-    public static async Task<ZalnoRenTestHost> StartAsync(string provider, params IModule[] modules)
+    /// <summary>
+    /// The test host on the given provider with the feature's modules, migrated as at start; null for
+    /// PostgreSQL without ZR_PG.
+    /// </summary>
+    public static async Task<ZalnoRenTestHost?> StartAsync(string provider, params IModule[] modules)
     {
-        var host = new ZalnoRenTestHost(provider, [new ObmerioPrimitivesModule(), .. modules],
-            b => b.RegisterType<NoDataActions>().As<IDataActionManager>().SingleInstance());
-        foreach (var (context, response) in await host.MigrateAsync())
-            Assert.True(response.IsSuccess, context + ": " + response.Exception);
+        var host = ZalnoRenTestHost.Start(provider, [new ObmerioPrimitivesModule(), .. modules]);
+        if (host != null) await host.AssertMigratedAsync();
         return host;
     }
-
-    public static bool HasPostgreSql => !string.IsNullOrWhiteSpace(Environment.GetEnvironmentVariable("ZR_PG"));
 }
 
 [Collection("HostManager")]
 public class FileStoreTests
 {
-    private static Task<ZalnoRenTestHost> StartAsync() => FeatureHost.StartAsync("Sqlite",
-        new FileStoreEntityFrameworkCoreModule(), new FileStoreEntityFrameworkCoreSqliteModule(), new FileStoreApplicationModule());
+    private static async Task<ZalnoRenTestHost> StartAsync() => (await FeatureHost.StartAsync("Sqlite",
+        new FileStoreEntityFrameworkCoreModule(), new FileStoreEntityFrameworkCoreSqliteModule(), new FileStoreApplicationModule()))!;
 
     [Fact]
     public async Task Two_files_stored_in_a_group_are_read_back_byte_for_byte_listed_and_deleted()

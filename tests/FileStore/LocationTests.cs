@@ -12,8 +12,8 @@ namespace ZalnoRen.Tests.FileStore;
 [Collection("HostManager")]
 public class LocationTests
 {
-    private static Task<ZalnoRenTestHost> StartSqliteAsync() => FeatureHost.StartAsync("Sqlite",
-        new LocationEntityFrameworkCoreModule(), new LocationEntityFrameworkCoreSqliteModule(), new LocationApplicationModule());
+    private static async Task<ZalnoRenTestHost> StartSqliteAsync() => (await FeatureHost.StartAsync("Sqlite",
+        new LocationEntityFrameworkCoreModule(), new LocationEntityFrameworkCoreSqliteModule(), new LocationApplicationModule()))!;
 
     /// <summary>Adds a province with two districts, lists the province's districts, deletes one.</summary>
     private static async Task ProvinceWithDistrictsAsync(ZalnoRenTestHost host)
@@ -42,9 +42,9 @@ public class LocationTests
     [Fact]
     public async Task A_province_with_two_districts_lists_them_and_one_is_deleted_on_postgresql()
     {
-        if (!FeatureHost.HasPostgreSql) return;
         using var host = await FeatureHost.StartAsync("Npgsql",
             new LocationEntityFrameworkCoreModule(), new LocationEntityFrameworkCorePostgreSqlModule(), new LocationApplicationModule());
+        if (host is null) return;
         await ProvinceWithDistrictsAsync(host);
     }
 

@@ -12,9 +12,9 @@ namespace ZalnoRen.Tests.FileStore;
 [Collection("HostManager")]
 public class TranslationTests
 {
-    private static Task<ZalnoRenTestHost> StartAsync() => FeatureHost.StartAsync("Sqlite",
+    private static async Task<ZalnoRenTestHost> StartAsync() => (await FeatureHost.StartAsync("Sqlite",
         new TranslationEntityFrameworkCoreModule(), new TranslationEntityFrameworkCoreSqliteModule(),
-        new TranslationApplicationModule(), new ObmerioTranslationModule());
+        new TranslationApplicationModule(), new ObmerioTranslationModule()))!;
 
     [Fact]
     public async Task A_translation_added_then_edited_is_what_the_translation_manager_loads_at_start()

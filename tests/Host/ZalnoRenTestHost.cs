@@ -1,3 +1,6 @@
+using System.ComponentModel;
+using System.Globalization;
+using System.Reflection;
 using Autofac;
 using Autofac.Core;
 using Autofac.Extensions.DependencyInjection;
@@ -12,9 +15,17 @@ using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Abstractions;
 using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.PostgreSql;
 using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.Sqlite;
 using Obmerio.ZalnoRen.Lite.EntityFrameworkCore.SqlServer;
+using Obmerio.ZalnoRen.Lite.Installment.Domain.Entities;
 using Telerik.DataSource;
+using Xunit;
 
 namespace ZalnoRen.Tests.Shared;
+
+/// <summary>
+/// Tests that set the process-wide HostManager run in this collection, apart from parallel tests.
+/// </summary>
+[CollectionDefinition("HostManager", DisableParallelization = true)]
+public class HostManagerCollection;
 
 /// <summary>
 /// The program's start for a test: the "Default" database setting on a fresh SQLite file (or a fresh
@@ -24,17 +35,18 @@ namespace ZalnoRen.Tests.Shared;
 public sealed class ZalnoRenTestHost : IDisposable
 {
     private readonly string root = Path.Combine(Path.GetTempPath(), "zr-host-" + Guid.NewGuid().ToString("N"));
-    private readonly string? pgAdmin;
 
     public IHost Host { get; }
     public string ProviderName { get; }
     public string ConnectionString { get; }
 
     /// <summary>SQLite ("Sqlite"), or PostgreSQL ("Npgsql", null when ZR_PG is unset: the test returns).</summary>
+    public static ZalnoRenTestHost? Start(string providerName, IEnumerable<IModule> modules, Action<ContainerBuilder>? configure = null) =>
+        providerName == "Npgsql" && string.IsNullOrWhiteSpace(Environment.GetEnvironmentVariable("ZR_PG")) ? null : new(providerName, modules, configure);
+
     public static ZalnoRenTestHost Sqlite(params IModule[] modules) => new("Sqlite", modules, null);
 
-    public static ZalnoRenTestHost? PostgreSql(params IModule[] modules) =>
-        string.IsNullOrWhiteSpace(Environment.GetEnvironmentVariable("ZR_PG")) ? null : new("Npgsql", modules, null);
+    public static ZalnoRenTestHost? PostgreSql(params IModule[] modules) => Start("Npgsql", modules);
 
     public ZalnoRenTestHost(string providerName, IEnumerable<IModule> modules, Action<ContainerBuilder>? configure)
     {
@@ -42,8 +54,7 @@ public sealed class ZalnoRenTestHost : IDisposable
         ProviderName = providerName;
         if (providerName == "Npgsql")
         {
-            pgAdmin = Environment.GetEnvironmentVariable("ZR_PG");
-            ConnectionString = new NpgsqlConnectionStringBuilder(pgAdmin) { Database = "zr_" + Guid.NewGuid().ToString("N")[..12] }.ConnectionString;
+            ConnectionString = new NpgsqlConnectionStringBuilder(Environment.GetEnvironmentVariable("ZR_PG")) { Database = "zr_" + Guid.NewGuid().ToString("N")[..12] }.ConnectionString;
         }
         else
         {
@@ -63,6 +74,7 @@ public sealed class ZalnoRenTestHost : IDisposable
             .ConfigureContainer<ContainerBuilder>(b =>
             {
                 b.RegisterInstance(appInfo).As<IAppInfo>();
+                b.RegisterType<NoDataActions>().As<IDataActionManager>();
                 b.RegisterModule<EntityFrameworkCoreAbstractionsModule>();
                 b.RegisterModule<EntityFrameworkCoreSqliteModule>();
                 b.RegisterModule<EntityFrameworkCorePostgreSqlModule>();
@@ -75,6 +87,9 @@ public sealed class ZalnoRenTestHost : IDisposable
     }
 
     public T Resolve<T>() where T : class => HostManager.GetRequiredService<T>();
+
+    /// <summary>A date as the provider stores it: UTC on PostgreSQL (timestamptz), as given on SQLite.</summary>
+    public DateTime At(DateTime date) => ProviderName == "Npgsql" ? DateTime.SpecifyKind(date, DateTimeKind.Utc) : date;
 
     /// <summary>The list screens' date range [from, to) on TransactionDate, in UTC on PostgreSQL as the date filter sends it.</summary>
     public DataSourceRequest TransactionsBetween(DateTime from, DateTime to)
@@ -103,6 +118,14 @@ public sealed class ZalnoRenTestHost : IDisposable
         return results;
     }
 
+    /// <summary>MigrateAsync on the host's database, each migration asserted successful; the contexts' names.</summary>
+    public async Task<List<string>> AssertMigratedAsync()
+    {
+        var results = await MigrateAsync();
+        Assert.All(results, r => Assert.True(r.Response.IsSuccess, r.ContextName + ": " + r.Response.Exception));
+        return results.ConvertAll(r => r.ContextName);
+    }
+
     public void Dispose()
     {
         Host.Dispose();
@@ -111,16 +134,19 @@ public sealed class ZalnoRenTestHost : IDisposable
         HostManager.CurrentDatabaseName = HostManager.CurrentProviderName = null!;
         HostManager.AppInfo = null!;
         SqliteConnection.ClearAllPools();
-        if (pgAdmin != null)
-        {
-            NpgsqlConnection.ClearAllPools();
-            using var connection = new NpgsqlConnection(pgAdmin);
-            connection.Open();
-            using var command = connection.CreateCommand();
-            command.CommandText = $"DROP DATABASE IF EXISTS \"{new NpgsqlConnectionStringBuilder(ConnectionString).Database}\" WITH (FORCE)";
-            command.ExecuteNonQuery();
-        }
+        if (ProviderName == "Npgsql") DropPostgreSqlDatabase(ConnectionString);
         try { Directory.Delete(root, true); } catch (IOException) { }
+    }
+
+    /// <summary>Drops a database a test made on the ZR_PG server, through its administration connection.</summary>
+    public static void DropPostgreSqlDatabase(string connectionString)
+    {
+        NpgsqlConnection.ClearAllPools();
+        using var connection = new NpgsqlConnection(Environment.GetEnvironmentVariable("ZR_PG"));
+        connection.Open();
+        using var command = connection.CreateCommand();
+        command.CommandText = $"DROP DATABASE IF EXISTS \"{new NpgsqlConnectionStringBuilder(connectionString).Database}\" WITH (FORCE)";
+        command.ExecuteNonQuery();
     }
 }
 
@@ -131,6 +157,45 @@ public sealed class ZalnoRenTestHost : IDisposable
 public sealed class NoDataActions : IDataActionManager
 {
     public Task OnDataChanged(object sender, DataActionEventArgs e) => Task.CompletedTask;
+}
+
+/// <summary>The program's texts as their keys, with the given suffix (" {0}" where a caller formats them).</summary>
+public sealed class KeyTranslations(string suffix = "") : ITranslationSource
+{
+    public string this[string key] => key + suffix;
+    public string GetString(string key) => this[key];
+    public CultureInfo CurrentCulture { get; set; } = CultureInfo.InvariantCulture;
+    public event PropertyChangedEventHandler? PropertyChanged;
+    public Task InitAsync() => Task.CompletedTask;
+}
+
+/// <summary>The logged-in user of the shell (008, WPF); a retail sale names it on the invoice.</summary>
+public class Cashier : DispatchProxy
+{
+    protected override object? Invoke(MethodInfo? method, object?[]? args) => method!.Name == "get_UserName"
+        ? "kasiyer"
+        : throw new NotSupportedException(method.Name);
+}
+
+/// <summary>
+/// The instalment links a cash-box transaction looks up (Installment part, 043) where its modules are
+/// not loaded: it holds no rows.
+/// </summary>
+public class NoInstallmentLinks : DispatchProxy
+{
+    protected override object? Invoke(MethodInfo? method, object?[]? args) => method!.Name == "GetListAsync"
+        ? Task.FromResult(ServiceResponseBuilder.Success(new List<InstallmentCaseTransactionEntity>()))
+        : throw new NotSupportedException(method.Name);
+}
+
+public static class Responses
+{
+    /// <summary>The response's data, once it is asserted successful.</summary>
+    public static T Ok<T>(ServiceResponse<T> response)
+    {
+        Assert.True(response.IsSuccess, response.Message + " " + response.Exception + " " + response.Details);
+        return response.Data!;
+    }
 }
 
 /// <summary>The program's folders under a temporary root, with the product's names.</summary>

@@ -1,9 +1,6 @@
-using System.ComponentModel;
-using System.Globalization;
 using Autofac;
 using Autofac.Core;
 using Obmerio.Core.Common;
-using Obmerio.Core.Data;
 using Obmerio.Abstractions.Data;
 using Obmerio.ZalnoRen.Lite.Adjustment.Application;
 using Obmerio.ZalnoRen.Lite.Adjustment.EntityFrameworkCore;
@@ -71,24 +68,17 @@ internal static class IdentityHost
 
     public static async Task<ZalnoRenTestHost> StartAsync(ZalnoRenTestHost host)
     {
-        var migrations = await host.MigrateAsync();
-        Assert.Superset(new HashSet<string> { "SqliteIdentityDbContext", "SqliteAdjustmentsDbContext" }, migrations.Select(m => m.ContextName).ToHashSet());
-        Assert.All(migrations, m => Assert.True(m.Response.IsSuccess, m.Response.Exception?.ToString()));
+        Assert.Superset(new HashSet<string> { "SqliteIdentityDbContext", "SqliteAdjustmentsDbContext" }, (await host.AssertMigratedAsync()).ToHashSet());
         await host.Resolve<IStartupAppService>().InitializeAsync();
         return host;
     }
 
     /// <summary>
-    /// What the desktop's own module (008, WPF) registers and the repositories call: texts and the
-    /// data-change hook.
+    /// What the desktop's own module (008, WPF) registers and the repositories call: texts.
     /// </summary>
     private sealed class ServicesOfTheWpfHost : Module
     {
-        protected override void Load(ContainerBuilder builder)
-        {
-            builder.RegisterInstance(new KeyTranslations()).As<ITranslationSource>();
-            builder.RegisterInstance(new NoDataActions()).As<IDataActionManager>();
-        }
+        protected override void Load(ContainerBuilder builder) => builder.RegisterInstance(new KeyTranslations()).As<ITranslationSource>();
     }
 
     private sealed class OtherSeedServices : Module
@@ -101,14 +91,4 @@ internal static class IdentityHost
             builder.RegisterType<FileStoreSeedService>().As<IModuleSeedService>();
         }
     }
-
-    private sealed class KeyTranslations : ITranslationSource
-    {
-        public string this[string key] => key;
-        public string GetString(string key) => key;
-        public CultureInfo CurrentCulture { get; set; } = CultureInfo.InvariantCulture;
-        public event PropertyChangedEventHandler? PropertyChanged;
-        public Task InitAsync() => Task.CompletedTask;
-    }
-
 }

@@ -30,7 +30,7 @@ public class IdentityTests
     private static async Task FirstRunSeedsOnceAsync(ZalnoRenTestHost host)
     {
         var startup = host.Resolve<IStartupAppService>();
-        Assert.All(await host.MigrateAsync(), m => Assert.True(m.Response.IsSuccess, m.Response.Exception?.ToString()));
+        await host.AssertMigratedAsync();
         Assert.True(await startup.IsSetupRequiredAsync());
         Assert.Superset(new HashSet<string> { "Users", "UserPermissions", "OrganizationInfo", "Banks", "Provinces", "FileGroups", "Products" }, startup.GetSeedDataTypes().ToHashSet());
 

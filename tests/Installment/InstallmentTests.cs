@@ -1,6 +1,4 @@
-using Autofac;
 using Autofac.Core;
-using Obmerio.Core.Data;
 using Obmerio.Core.Extensions;
 using Obmerio.Primitives;
 using Obmerio.ZalnoRen.Lite.Case.Application;
@@ -28,6 +26,7 @@ using Obmerio.ZalnoRen.Lite.Installment.EntityFrameworkCore.PostgreSql;
 using Obmerio.ZalnoRen.Lite.Installment.EntityFrameworkCore.Sqlite;
 using Xunit;
 using ZalnoRen.Tests.Shared;
+using static ZalnoRen.Tests.Shared.Responses;
 
 namespace ZalnoRen.Tests.Installment;
 
@@ -43,8 +42,6 @@ public class InstallmentTests
     /// </summary>
     private static async Task<ZalnoRenTestHost?> StartAsync(string provider)
     {
-        if (provider == "Npgsql" && string.IsNullOrWhiteSpace(Environment.GetEnvironmentVariable("ZR_PG")))
-            return null;
         IModule[] modules =
         [
             new InstallmentApplicationModule(), new InstallmentEntityFrameworkCoreModule(),
@@ -53,17 +50,10 @@ public class InstallmentTests
             new CaseEntityFrameworkCoreSqliteModule(), new CaseEntityFrameworkCorePostgreSqlModule(),
             new CustomerEntityFrameworkCoreModule(), new CustomerEntityFrameworkCoreSqliteModule(), new CustomerEntityFrameworkCorePostgreSqlModule()
         ];
-        var host = new ZalnoRenTestHost(provider, modules, b => b.RegisterType<NoDataActions>().As<IDataActionManager>());
-        var migrations = await host.MigrateAsync();
-        Assert.Contains(migrations, m => m.ContextName.EndsWith("InstallmentsDbContext"));
-        Assert.All(migrations, m => Assert.True(m.Response.IsSuccess, m.Response.Exception?.ToString()));
+        var host = ZalnoRenTestHost.Start(provider, modules);
+        if (host == null) return null;
+        Assert.Contains(await host.AssertMigratedAsync(), c => c.EndsWith("InstallmentsDbContext"));
         return host;
-    }
-
-    private static T Ok<T>(ServiceResponse<T> response)
-    {
-        Assert.True(response.IsSuccess, response.Message + " " + response.Exception);
-        return response.Data!;
     }
 
     /// <summary>A rule with one active and one inactive option, through the rule screens' services.</summary>

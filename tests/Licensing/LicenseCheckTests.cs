@@ -1,4 +1,3 @@
-using System.Globalization;
 using System.Net;
 using System.Reflection;
 using Autofac;
@@ -30,20 +29,11 @@ public class LicenseCheckTests
         }
     }
 
-    private sealed class KeyTranslations : ITranslationSource
-    {
-        public string this[string key] => key;
-        public string GetString(string key) => key;
-        public CultureInfo CurrentCulture { get; set; } = CultureInfo.InvariantCulture;
-        public event System.ComponentModel.PropertyChangedEventHandler? PropertyChanged;
-        public Task InitAsync() => Task.CompletedTask;
-    }
-
     [Fact]
     public async Task Start_check_without_licence_file_and_refusing_server_is_not_valid()
     {
         var root = Directory.CreateTempSubdirectory("zr-lic-").FullName;
-        using var server = new LocalHttpServer(HttpStatusCode.Forbidden);
+        using var server = new LocalHttpServer((int)HttpStatusCode.Forbidden);
         using var host = new HostBuilder()
             .UseServiceProviderFactory(new AutofacServiceProviderFactory())
             .ConfigureContainer<ContainerBuilder>(b =>
@@ -58,7 +48,7 @@ public class LicenseCheckTests
         RecordingMessages.Calls.Clear();
 
         // As App.OnStartup, with the licence server pointed at the refusing stand-in.
-        LicenseManager.Configure(options => options.ServerBaseEndpoint = server.Url);
+        LicenseManager.Configure(options => options.ServerBaseEndpoint = server.BaseUrl);
         var result = await LicenseHelper.LicenseCheck(typeof(LicenseCheckTests).Assembly,
             "ZalnoRen.Tests.obmerio-zalnoren-lite.lsx", "LICENSE_FILE_PASSWORD");
 

@@ -4,6 +4,7 @@ using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
 using Obmerio.Updater;
 using Xunit;
+using ZalnoRen.Tests.Shared;
 
 namespace ZalnoRen.Tests.Licensing;
 
@@ -13,7 +14,7 @@ public class UpdateCheckTests
 
     private static async Task<UpdateDecision> CheckAgainst(string manifestVersion)
     {
-        using var server = new LocalHttpServer(HttpStatusCode.OK,
+        using var server = new LocalHttpServer((int)HttpStatusCode.OK,
             $$$"""{"version":"{{{manifestVersion}}}","titleEn":"New","bundle":{"downloadUrl":"http://127.0.0.1/setup.exe"}}""");
         var builder = new ContainerBuilder();
         builder.RegisterGeneric(typeof(NullLogger<>)).As(typeof(ILogger<>));
@@ -23,7 +24,7 @@ public class UpdateCheckTests
         using var container = builder.Build();
 
         // As UpdaterUtils: the service from the container, the manifest at the address it names.
-        return await container.Resolve<IUpdateService>().CheckForUpdatesAsync(new Uri(server.Url + "UpdateManifest.json"));
+        return await container.Resolve<IUpdateService>().CheckForUpdatesAsync(new Uri(server.BaseUrl + "UpdateManifest.json"));
     }
 
     [Fact]

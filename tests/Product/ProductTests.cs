@@ -1,6 +1,4 @@
-using Autofac;
 using Autofac.Core;
-using Obmerio.Core.Data;
 using Obmerio.Core.Extensions;
 using Obmerio.Primitives;
 using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore;
@@ -27,9 +25,6 @@ public class ProductTests
 {
     private static ZalnoRenTestHost? Start(string provider)
     {
-        if (provider == "Npgsql" && string.IsNullOrWhiteSpace(Environment.GetEnvironmentVariable("ZR_PG")))
-            return null;
-
         // The stock lines a product delete asks about; customers first, as their documents name them.
         IModule[] modules =
         [
@@ -38,7 +33,7 @@ public class ProductTests
             new ObmerioPrimitivesModule(), new ProductApplicationModule(), new ProductEntityFrameworkCoreModule(),
             new ProductEntityFrameworkCoreSqliteModule(), new ProductEntityFrameworkCorePostgreSqlModule()
         ];
-        return new ZalnoRenTestHost(provider, modules, b => b.RegisterType<NoDataActions>().As<IDataActionManager>());
+        return ZalnoRenTestHost.Start(provider, modules);
     }
 
     private static CreateProductInput NewProduct(string name, string barcode, Guid groupId, Guid brandId) => new()
@@ -57,7 +52,7 @@ public class ProductTests
     {
         using var host = Start(provider);
         if (host == null) return;
-        Assert.All(await host.MigrateAsync(), m => Assert.True(m.Response.IsSuccess, m.ContextName + ": " + m.Response.Exception));
+        await host.AssertMigratedAsync();
 
         var groups = host.Resolve<IProductGroupAppService>();
         var brands = host.Resolve<IProductBrandAppService>();

@@ -9,6 +9,7 @@ using Obmerio.ZalnoRen.Lite.Stock.Domain.Repositories;
 using Telerik.DataSource;
 using Xunit;
 using ZalnoRen.Tests.Shared;
+using static ZalnoRen.Tests.Shared.Responses;
 using static ZalnoRen.Tests.Stock.StockHost;
 
 namespace ZalnoRen.Tests.Stock;
@@ -29,14 +30,13 @@ public class InvoiceTests
     {
         using var host = await StartAsync(provider);
         if (host == null) return;
-        var date = provider == "Npgsql" ? DateTime.SpecifyKind(March, DateTimeKind.Utc) : March;
         var customer = await CustomerAsync(host, "Ayşe Yılmaz");
         var cola = await ProductAsync(host, "Cola", "8690000000011", 10m);
         var ayran = await ProductAsync(host, "Ayran", "8690000000028", 5m);
         var invoices = host.Resolve<IInvoiceAppService>();
 
         // Two lines: 2 x 10 less 10 % and 4 x 5, both at 20 % VAT, and 1.60 off the invoice.
-        var dto = Invoice("SalesInvoice", "A-1", customer, date, Line(cola, 2m, 10m, 10m), Line(ayran, 4m, 5m));
+        var dto = Invoice("SalesInvoice", "A-1", customer, host.At(March), Line(cola, 2m, 10m, 10m), Line(ayran, 4m, 5m));
         dto.Discount = 1.60m;
         Totals(dto);
         var id = Ok(await invoices.AddAsync(dto)).Id;
@@ -55,8 +55,7 @@ public class InvoiceTests
         Ok(await invoices.UpdateAsync(id, saved));
         var edited = Ok(await invoices.GetForEditAsync(id));
         Assert.Equal((54m, 52.40m), (Assert.Single(edited.InvoiceDetails!).Total!.Value, edited.GrandTotal!.Value));
-        var april = provider == "Npgsql" ? DateTime.SpecifyKind(April, DateTimeKind.Utc) : April;
-        var second = Ok(await invoices.AddAsync(Invoice("SalesInvoice", "A-2", customer, april, Line(ayran, 1m, 5m)))).Id;
+        var second = Ok(await invoices.AddAsync(Invoice("SalesInvoice", "A-2", customer, host.At(April), Line(ayran, 1m, 5m)))).Id;
 
         var marchList = Ok(await invoices.GetListAsync(host.TransactionsBetween(March.Date, March.Date.AddDays(1))));
         var row = Assert.IsType<ListOfInvoiceDto>(Assert.Single(marchList.Data.Cast<object>()));

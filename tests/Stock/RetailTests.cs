@@ -5,6 +5,7 @@ using Obmerio.ZalnoRen.Lite.Retail.Application.Contracts.Dtos;
 using Obmerio.ZalnoRen.Lite.Retail.Application.Contracts.Services;
 using Obmerio.ZalnoRen.Lite.Stock.Domain.Repositories;
 using Xunit;
+using static ZalnoRen.Tests.Shared.Responses;
 using static ZalnoRen.Tests.Stock.StockHost;
 
 namespace ZalnoRen.Tests.Stock;

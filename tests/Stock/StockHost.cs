@@ -2,7 +2,6 @@ using System.Reflection;
 using Autofac;
 using Autofac.Core;
 using Obmerio.Core.Common;
-using Obmerio.Core.Data;
 using Obmerio.Primitives;
 using Obmerio.ZalnoRen.Lite.Case.Application;
 using Obmerio.ZalnoRen.Lite.Case.Application.Contracts.CaseDefinitions;
@@ -15,7 +14,6 @@ using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore;
 using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore.PostgreSql;
 using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore.Sqlite;
 using Obmerio.ZalnoRen.Lite.Installment.Application.Contracts.Rules;
-using Obmerio.ZalnoRen.Lite.Installment.Domain.Entities;
 using Obmerio.ZalnoRen.Lite.Installment.Domain.Repositories;
 using Obmerio.ZalnoRen.Lite.Invoice.Application;
 using Obmerio.ZalnoRen.Lite.Invoice.Application.Contracts.Dtos;
@@ -35,6 +33,7 @@ using Obmerio.ZalnoRen.Lite.Stock.EntityFrameworkCore.PostgreSql;
 using Obmerio.ZalnoRen.Lite.Stock.EntityFrameworkCore.Sqlite;
 using Xunit;
 using ZalnoRen.Tests.Shared;
+using static ZalnoRen.Tests.Shared.Responses;
 
 namespace ZalnoRen.Tests.Stock;
 
@@ -44,30 +43,8 @@ namespace ZalnoRen.Tests.Stock;
 /// </summary>
 internal static class StockHost
 {
-    /// <summary>
-    /// The logged-in user of the shell (008, WPF); the retail sale names it on the invoice.
-    /// </summary>
-    public class Cashier : DispatchProxy
-    {
-        protected override object? Invoke(MethodInfo? method, object?[]? args) => method!.Name == "get_UserName"
-            ? "kasiyer"
-            : throw new NotSupportedException(method.Name);
-    }
-
-    /// <summary>
-    /// The Installment part (043/214) is not part of these jobs: it holds no links and no rules.
-    /// </summary>
-    public class NoInstallments : DispatchProxy
-    {
-        protected override object? Invoke(MethodInfo? method, object?[]? args) => method!.Name == "GetListAsync"
-            ? Task.FromResult(ServiceResponseBuilder.Success(new List<InstallmentCaseTransactionEntity>()))
-            : throw new NotSupportedException(method.Name);
-    }
-
     public static async Task<ZalnoRenTestHost?> StartAsync(string provider)
     {
-        if (provider == "Npgsql" && string.IsNullOrWhiteSpace(Environment.GetEnvironmentVariable("ZR_PG")))
-            return null;
         // Customers first: the stock transactions' foreign key names their table.
         IModule[] modules =
         [
@@ -79,23 +56,16 @@ internal static class StockHost
             new StockApplicationModule(), new StockEntityFrameworkCoreModule(), new StockEntityFrameworkCoreSqliteModule(), new StockEntityFrameworkCorePostgreSqlModule(),
             new InvoiceApplicationModule(), new InvoiceEntityFrameworkCoreModule(), new RetailApplicationModule()
         ];
-        var host = new ZalnoRenTestHost(provider, modules, b =>
+        // The Installment part (043/214) is not part of these jobs: it holds no links and no rules.
+        var host = ZalnoRenTestHost.Start(provider, modules, b =>
         {
-            b.RegisterType<NoDataActions>().As<IDataActionManager>();
             b.Register(_ => DispatchProxy.Create<ICurrentUser, Cashier>());
-            b.Register(_ => DispatchProxy.Create<IInstallmentCaseTransactionRepository, NoInstallments>());
-            b.Register(_ => DispatchProxy.Create<IInstallmentRuleAppService, NoInstallments>());
+            b.Register(_ => DispatchProxy.Create<IInstallmentCaseTransactionRepository, NoInstallmentLinks>());
+            b.Register(_ => DispatchProxy.Create<IInstallmentRuleAppService, NoInstallmentLinks>());
         });
-        var migrations = await host.MigrateAsync();
-        Assert.Contains(migrations, m => m.ContextName.EndsWith("StocksDbContext"));
-        Assert.All(migrations, m => Assert.True(m.Response.IsSuccess, m.ContextName + ": " + m.Response.Exception));
+        if (host == null) return null;
+        Assert.Contains(await host.AssertMigratedAsync(), c => c.EndsWith("StocksDbContext"));
         return host;
-    }
-
-    public static T Ok<T>(ServiceResponse<T> response)
-    {
-        Assert.True(response.IsSuccess, response.Message + " " + response.Exception);
-        return response.Data!;
     }
 
     public static async Task<Guid> CustomerAsync(ZalnoRenTestHost host, string name) =>

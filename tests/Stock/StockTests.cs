@@ -6,6 +6,7 @@ using Obmerio.ZalnoRen.Lite.Stock.Application.Contracts.StockTransactionDetails;
 using Obmerio.ZalnoRen.Lite.Stock.Application.Contracts.StockTransactions;
 using Telerik.DataSource;
 using Xunit;
+using static ZalnoRen.Tests.Shared.Responses;
 using static ZalnoRen.Tests.Stock.StockHost;
 
 namespace ZalnoRen.Tests.Stock;

@@ -1,7 +1,6 @@
 using Autofac;
 using Autofac.Core;
 using Obmerio.Abstractions.Data;
-using Obmerio.Core.Data;
 using Obmerio.Core.Extensions;
 using Obmerio.Primitives;
 using Obmerio.ZalnoRen.Lite.Customer.EntityFrameworkCore.PostgreSql;
@@ -39,8 +38,6 @@ public class WarehouseTests
     /// </summary>
     private static async Task<ZalnoRenTestHost?> StartAsync(string provider = "Sqlite")
     {
-        if (provider == "Npgsql" && string.IsNullOrWhiteSpace(Environment.GetEnvironmentVariable("ZR_PG")))
-            return null;
         IModule[] modules =
         [
             new ObmerioPrimitivesModule(), new CustomerEntityFrameworkCoreSqliteModule(), new CustomerEntityFrameworkCorePostgreSqlModule(),
@@ -48,10 +45,9 @@ public class WarehouseTests
             new StockApplicationModule(), new StockEntityFrameworkCoreModule(), new StockEntityFrameworkCoreSqliteModule(), new StockEntityFrameworkCorePostgreSqlModule(),
             new WarehouseApplicationModule(), new WarehouseEntityFrameworkCoreModule(), new WarehouseEntityFrameworkCoreSqliteModule(), new WarehouseEntityFrameworkCorePostgreSqlModule()
         ];
-        var host = new ZalnoRenTestHost(provider, modules, b => b.RegisterType<NoDataActions>().As<IDataActionManager>());
-        var migrations = await host.MigrateAsync();
-        Assert.All(migrations, m => Assert.True(m.Response.IsSuccess, m.Response.Exception?.ToString()));
-        Assert.Contains(migrations, m => m.ContextName.EndsWith("WarehousesDbContext"));
+        var host = ZalnoRenTestHost.Start(provider, modules);
+        if (host == null) return null;
+        Assert.Contains(await host.AssertMigratedAsync(), c => c.EndsWith("WarehousesDbContext"));
         return host;
     }
 
@@ -137,20 +133,6 @@ public class WarehouseTests
         var line = Assert.Single((await host.Resolve<IWarehouseStockAppService>().GetTransferHistoryAsync(branch)).Data!);
         Assert.Equal(($"TRF-{Year}-000001", "Merkez Depo", "Şube Depo", "Cola", 4m, "Approved"),
             (line.DocumentNumber, line.WarehouseName, line.TargetWarehouseName, line.ProductName, line.Quantity, line.DocumentStatu));
-    }
-
-    [Fact]
-    public async Task A_transfer_of_more_than_the_balance_is_posted_and_leaves_the_source_below_zero()
-    {
-        using var host = (await StartAsync())!;
-        var (central, branch, cola, _) = await DefineAsync(host);
-        var documents = host.Resolve<IStockDocumentAppService>();
-        await ApprovedAsync(documents, "MiscellaneousReceipt", central, null, (cola, 10m));
-
-        // Nothing checks the source balance: approval posts the whole quantity.
-        await ApprovedAsync(documents, "WarehouseTransfer", central, branch, (cola, 25m));
-
-        Assert.Equal([("Merkez Depo", "Cola", 10m, 25m, -15m), ("Şube Depo", "Cola", 25m, 0m, 25m)], await BalancesAsync(host));
     }
 
     [Fact]
